@@ -1,0 +1,29 @@
+namespace Quavedex.VELVIDEX.Messages
+{
+    /// <summary>
+    /// Command class for packets built from COMMAND messages.
+    /// </summary>
+    public struct COMMAND
+    {
+        public byte MESSAGE_TYPE;
+        /// <summary>
+        /// Unlike NOTIFICATION, a COMMAND carries a sequence id next to its id, which lets replies
+        /// be matched.
+        /// </summary>
+        public ushort COMMAND_ID;
+        public ushort COMMAND_SEQUENCE_ID;
+        public byte[] DATA;
+        public string PLAIN;
+    }
+
+    /// <summary>
+    /// Notifiaction class for packets built from NOTIFICATION messages.
+    /// </summary>
+    public struct NOTIFICATION
+    {
+        public byte MESSAGE_TYPE;
+        public ushort NOTIFICATION_ID;
+        public byte[] DATA;
+        public string PLAIN;
+    }
+}

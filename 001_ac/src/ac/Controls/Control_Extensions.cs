@@ -1,0 +1,9 @@
+using System.Resources;
+using System.Windows;
+using System.Windows.Forms;
+using ac.raltaRix.Language;
+
+
+namespace ac.Controls
+{
+}

@@ -1,0 +1,29 @@
+using System.Xml;
+using tallenex.raltaRix.Connector.XML;
+using tallenex.raltaRix.Connector.XML.Xml;
+using tallenex.raltaRix.Connector.XML.Xml.Meta;
+
+namespace tallenex.raltaRix.XML {
+    /// <summary>
+    /// Wraps one XML node; StaticInfo builds a new SimpleType descriptor on every read, so compare
+    /// descriptors by content rather than by reference.
+    /// </summary>
+    [System.Runtime.InteropServices.ComVisible(true)]
+    public class fieldType : TypeBase {
+
+        public fieldType(XmlNode init) : base(init) {
+            instantiateMembers();
+        }
+
+        public static SimpleType StaticInfo { 
+            get {
+                var type = new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tifieldType]);
+                return type;
+            }
+        }
+
+        private void instantiateMembers() {
+        }
+
+    }
+}

@@ -1,0 +1,294 @@
+using System.Xml;
+using tallenex.raltaRix.Connector.XML;
+using tallenex.raltaRix.Connector.XML.TypeInfo;
+using tallenex.raltaRix.Connector.XML.Xml;
+using tallenex.raltaRix.Connector.XML.Xml.Meta;
+
+namespace tallenex.raltaRix.XML {
+    /// <summary>
+    /// Root wrapper holding the Printer and Configuration collections, both bound to this
+    /// instance's node and read live from the XML document.
+    /// </summary>
+    [System.Runtime.InteropServices.ComVisible(true)]
+    public class raltaRixType : TypeBase {
+
+        public MemberElement_Configuration Configuration;
+        public MemberElement_Printer Printer;
+
+        public raltaRixType(XmlNode init) : base(init) {
+            instantiateMembers();
+        }
+
+        public static ComplexType StaticInfo { 
+            get {
+                var type = new ComplexType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tiraltaRixType]);
+                return type;
+            }
+        }
+
+        /// <summary>
+        /// Each collection keeps only this owner and its member info, so counts and items always
+        /// reflect the current document rather than a snapshot.
+        /// </summary>
+        private void instantiateMembers() {
+            Printer = new MemberElement_Printer(this, raltaRix_XML_TypeInfo.binder.Members[raltaRix_XML_TypeInfo.miraltaRixTypePrinter]);
+            Configuration = new MemberElement_Configuration(this, raltaRix_XML_TypeInfo.binder.Members[raltaRix_XML_TypeInfo.miraltaRixTypeConfiguration]);
+        }
+
+        /// <summary>
+        /// Wraps each raw XmlNode yielded by the inner enumerator into a new raltaRixType on every
+        /// read of Current.
+        /// </summary>
+        internal class Enumerator : EnumeratorBase {
+            public Enumerator(global::System.Collections.IEnumerator inner) : base(inner) {}
+
+            public override object Current { 
+                get {
+                    var result = new raltaRixType((XmlNode)InnerCurrent);
+                    return result;
+                }
+            }
+        }
+
+        /// <summary>
+        /// An indexer that allows us to access this member element in a numbered loop without going through the foreach overhead.
+        /// Also includes methods to access and manipulate the elements in the XML data document.
+        /// </summary>
+        public class MemberElement_Configuration : System.Collections.IEnumerable  {
+
+            private readonly MemberInfo info;
+            private readonly TypeBase owner;
+
+            public MemberElement_Configuration(TypeBase owner, MemberInfo info) {
+                this.owner = owner;
+                this.info = info;
+            }
+
+            /// <summary>
+            /// Numbered array member indexer. Allows call of known element numbers with the usage structure instance.Configuration[0]. This is functionally equivalent to calling the instance.Configuration.At(n) method.
+            /// </summary>
+            public ConfigurationType2 this[int i] { 
+                get {
+                    var result = At(i);
+                    return result;
+                }
+            }
+
+            /// <summary>
+            /// Retrieves the first member of the array. This is essentially a stronger typed equivalent to GetElementFirst.
+            /// </summary>
+            public ConfigurationType2 First { 
+                get {
+                    // A new wrapper is built on each read, so two reads of First give distinct
+                    // objects over the same node.
+                    var result = new ConfigurationType2(owner.GetElementFirst(info));
+                    return result;
+                }
+            }
+
+            /// <summary>
+            /// Retrieves the last member of the array. This is essentially a stronger typed equivalent to GetElementLast.
+            /// </summary>
+            public ConfigurationType2 Last { 
+                get {
+                    var result = new ConfigurationType2(owner.GetElementLast(info));
+                    return result;
+                }
+            }
+
+            /// <summary>
+            /// Determines whether there are any elements in this array.
+            /// </summary>
+            public bool Exists { 
+                get { 
+                    // Calls Count, which asks the owner to count elements each time, so this is
+                    // not a cached value.
+                    var result = Count > 0;
+                    return result;
+                }
+            }
+
+            /// <summary>
+            /// Retrieves the number of member elements contained in this array.
+            /// </summary>
+            public int Count { 
+                get {
+                    var result = owner.CountElement(info);
+                    return result;
+                }
+            }
+
+            public Element Info { 
+                get {
+                    var result = new Element(info);
+                    return result;
+                }
+            }
+
+            /// <summary>
+            /// Provides a typesafe Enumerator to interate through all arrays members within this group.
+            /// </summary>
+            /// <returns>ConfigurationType2.Enumerator</returns>
+            public global::System.Collections.IEnumerator GetEnumerator() {
+                // The node list is taken when enumeration starts, so Append or Remove during a
+                // foreach may not show up in that loop.
+                var result = new ConfigurationType2.Enumerator(XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
+                return result;
+            }
+
+            /// <summary>
+            /// Provides typed access to the member at the index specified. Just a easy way to call owner.GetElementAt(instance, i)
+            /// </summary>
+            public ConfigurationType2 At(int index) {
+                var result = new ConfigurationType2(owner.GetElementAt(info, index));
+                return result;
+            }
+
+            /// <summary>
+            /// Creates a new structure of this member type and appends it to the end of any existing members in the XML data document.
+            /// </summary>
+            public ConfigurationType2 Append() {
+                // Appends a new element to the document at once and returns its wrapper; the
+                // collection needs no refresh.
+                var result = new ConfigurationType2(owner.CreateElement(info));
+                return result;
+            }
+
+            /// <summary>
+            /// Removes all members of this array. 
+            /// </summary>
+            public void Remove() {
+                // Drops every Configuration element under the owner, not only the first.
+                owner.RemoveElement(info);
+            }
+
+            /// <summary>
+            /// Remove a member of the array at the index specified.
+            /// </summary>
+            public void RemoveAt(int index) {
+                owner.RemoveElementAt(info, index);
+            }
+            
+        }
+
+        /// <summary>
+        /// An indexer that allows us to access this member element in a numbered loop without going through the foreach overhead.
+        /// Also includes methods to access and manipulate the elements in the XML data document.
+        /// </summary>
+        public class MemberElement_Printer : System.Collections.IEnumerable  {
+
+            private readonly MemberInfo info;
+            private readonly TypeBase owner;
+
+            public MemberElement_Printer(TypeBase owner, MemberInfo info) {
+                this.owner = owner;
+                this.info = info;
+            }
+
+            /// <summary>
+            /// Numbered array member indexer. Allows call of known element numbers with the usage structure instance.Printer[0]. This is functionally equivalent to calling the instance.Printer.At(n) method.
+            /// </summary>
+            public PrinterType this[int i] { 
+                get {
+                    var result = At(i);
+                    return result;
+                }
+            }
+
+            /// <summary>
+            /// Retrieves the first member of the array. This is essentially a stronger typed equivalent to GetElementFirst.
+            /// </summary>
+            public PrinterType First { 
+                get {
+                    // A new wrapper is built on each read, so two reads of First give distinct
+                    // objects over the same node.
+                    var result = new PrinterType(owner.GetElementFirst(info));
+                    return result;
+                }
+            }
+
+            /// <summary>
+            /// Retrieves the last member of the array. This is essentially a stronger typed equivalent to GetElementLast.
+            /// </summary>
+            public PrinterType Last { 
+                get {
+                    var result = new PrinterType(owner.GetElementLast(info));
+                    return result;
+                }
+            }
+
+            /// <summary>
+            /// Determines whether there are any elements in this array.
+            /// </summary>
+            public bool Exists { 
+                get { 
+                    var result = Count > 0;
+                    return result;
+                }
+            }
+
+            /// <summary>
+            /// Retrieves the number of member elements contained in this array.
+            /// </summary>
+            public int Count { 
+                get {
+                    var result = owner.CountElement(info);
+                    return result;
+                }
+            }
+
+            public Element Info { 
+                get {
+                    var result = new Element(info);
+                    return result;
+                }
+            }
+
+            /// <summary>
+            /// Provides a typesafe Enumerator to interate through all arrays members within this group.
+            /// </summary>
+            /// <returns>PrinterType.Enumerator</returns>
+            public global::System.Collections.IEnumerator GetEnumerator() {
+                // The node list is taken when enumeration starts, so Append or Remove during a
+                // foreach may not show up in that loop.
+                var result = new PrinterType.Enumerator(XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
+                return result;
+            }
+
+            /// <summary>
+            /// Provides typed access to the member at the index specified. Just a easy way to call owner.GetElementAt(instance, i)
+            /// </summary>
+            public PrinterType At(int index) {
+                var result = new PrinterType(owner.GetElementAt(info, index));
+                return result;
+            }
+
+            /// <summary>
+            /// Creates a new structure of this member type and appends it to the end of any existing members in the XML data document.
+            /// </summary>
+            public PrinterType Append() {
+                // Appends a new element to the document at once and returns its wrapper; the
+                // collection needs no refresh.
+                var result = new PrinterType(owner.CreateElement(info));
+                return result;
+            }
+
+            /// <summary>
+            /// Removes all members of this array. 
+            /// </summary>
+            public void Remove() {
+                // Drops every Printer element under the owner, not only the first.
+                owner.RemoveElement(info);
+            }
+
+            /// <summary>
+            /// Remove a member of the array at the index specified.
+            /// </summary>
+            public void RemoveAt(int index) {
+                owner.RemoveElementAt(info, index);
+            }
+            
+        }
+
+    }
+}
