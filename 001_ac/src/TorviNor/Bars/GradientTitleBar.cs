@@ -4,7 +4,7 @@ using System.Drawing;
 
 namespace TorviNor.Bars
 {
-    public class GradientTitleBar : Panel
+    public partial class GradientTitleBar : Panel
     {
         Color colorOne = Color.Blue;
 
@@ -40,21 +40,5 @@ namespace TorviNor.Bars
         {
             GradientPosition = 0.8f;
         }
-
-        protected override void OnPaint(PaintEventArgs e)
-        {
-            Rectangle brushRect = new Rectangle(0, 0, Width, Height);
-            // A zero-sized rectangle would make the gradient brush constructor throw, so painting
-            // is skipped until the panel has area.
-            if (Width>0 && Height>0)
-            {
-                LinearGradientBrush fillBrush = new LinearGradientBrush(brushRect, Color.FromArgb(255, colorOne), Color.FromArgb(255, colorTwo), LinearGradientMode.Horizontal);
-                // Peaks at colorTwo at this fraction of the width and fades back to colorOne at
-                // both edges; 0.8 puts the light band at 80% of the width.
-                fillBrush.SetBlendTriangularShape(GradientPosition);
-                e.Graphics.FillRectangle(fillBrush, brushRect);
-            }
-        }
-
     }
 }
