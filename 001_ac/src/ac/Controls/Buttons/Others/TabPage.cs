@@ -1,6 +1,4 @@
 using System;
-using ac.Dialogs;
-using ac.Forms;
 
 namespace ac.Controls.Buttons.Others
 {
@@ -8,7 +6,7 @@ namespace ac.Controls.Buttons.Others
     /// Password name, category and ID all live in one password info value; the properties below
     /// read and write its fields.
     /// </summary>
-    public class TabPage : System.Windows.Forms.TabPage, IPasswordInterface, IVersionKeyInterface
+    public partial class TabPage : System.Windows.Forms.TabPage, IPasswordInterface, IVersionKeyInterface
     {
         public VersionKey[] VersionKey { get; set; }
         private strucPasswordInfo m_strucPasswordInfo;
