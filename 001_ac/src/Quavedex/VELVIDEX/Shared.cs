@@ -6,14 +6,14 @@ using System.Text;
 
 namespace Quavedex.VELVIDEX
 {
-  class Shared
+  static class Shared
   {
     /// <summary>
     /// Splits source at each match of separator. Adjacent separators produce empty parts, and a
     /// separator at the end yields a trailing empty part, so [1,0,2] split on [0] gives [1] and
     /// [2].
     /// </summary>
-    internal static IEnumerable<byte[]> Separate(byte[] source, byte[] separator)
+    internal static IEnumerable<byte[]> Separate(this byte[] source, byte[] separator)
     {
       var Parts = new List<byte[]>();
 

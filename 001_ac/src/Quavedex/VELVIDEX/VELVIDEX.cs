@@ -7,7 +7,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using Quavedex.VELVIDEX.Connection;
-using Quavedex.VELVIDEX.Errors;
+using static Quavedex.VELVIDEX.Errors;
 using Quavedex.VELVIDEX.Messages;
 using Quavedex.VELVIDEX.Variables;
 using ac.raltaRix.MessageBoxes;
@@ -333,7 +333,8 @@ namespace Quavedex.VELVIDEX
 		{
 			RAW = 0,
 			PNG = 1,
-			BMP = 2
+			BMP = 2,
+			BINARY = 3
 		}
 
 		public enum LABELCONTENTTYPE
@@ -835,7 +836,7 @@ namespace Quavedex.VELVIDEX
 					if (len > 0)
 					{
 						var readBuf = new byte[len];
-						Connection.Read(ref readBuf);
+						Connection.Read(ref readBuf, 0);
 
 						if (readBuf.Length >= 0)
 						{
@@ -2518,6 +2519,16 @@ namespace Quavedex.VELVIDEX
 			ALLVARIABLES,
 			GLOBALVARIABLES,
 			FORMATVARIABLES
+		}
+
+		/// <summary>
+		/// The type byte that leads a VARIABLE_GET reply; VARIABLE_ALL is a text variable.
+		/// </summary>
+		public enum VARIABLETYPE
+		{
+			VARIABLE_ALL = 1,
+			VARIABLE_COUNTER = 2,
+			VARIABLE_DATE = 3
 		}
 
 		public enum VARIABLE_TYPE

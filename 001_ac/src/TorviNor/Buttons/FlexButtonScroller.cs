@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ac.Controls.Global;
-using ac.LocalData;
-using ac.LocalData.PrinterDevice;
 using System.Threading;
 
 namespace TorviNor.Buttons

@@ -3,7 +3,7 @@ using Quavedex.VELVIDEX.Messages;
 
 namespace Quavedex.VELVIDEX.Messages
 {
-    using Errors;
+    using static Quavedex.VELVIDEX.Errors;
     using System;
 
     /// <summary>

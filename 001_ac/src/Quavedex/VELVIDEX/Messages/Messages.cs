@@ -26,4 +26,18 @@ namespace Quavedex.VELVIDEX.Messages
         public byte[] DATA;
         public string PLAIN;
     }
+
+    /// <summary>
+    /// Response class for packets built from RESPONSE messages. COMMAND_ERROR is 0 when the
+    /// command succeeded, else an error code of Errors.
+    /// </summary>
+    public struct RESPONSE
+    {
+        public byte MESSAGE_TYPE;
+        public ushort COMMAND_ID;
+        public ushort COMMAND_SEQUENCE_ID;
+        public ushort COMMAND_ERROR;
+        public byte[] DATA;
+        public string PLAIN;
+    }
 }

@@ -3,7 +3,7 @@ namespace Quavedex.VELVIDEX.Variables {
     using System.Globalization;
     using System.Linq;
     using System.Text;
-    using Errors;
+    using static Quavedex.VELVIDEX.Errors;
     using Messages;
 
     /// <summary>

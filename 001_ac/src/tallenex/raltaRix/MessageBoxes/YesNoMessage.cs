@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 #endregion
 
-namespace tallenex.raltaRix.MessageBoxes {
+namespace ac.raltaRix.MessageBoxes {
     public class YesNoMessage : Form {
         public delegate void delYesNoMessage(string sText);
 
@@ -47,7 +47,7 @@ namespace tallenex.raltaRix.MessageBoxes {
 
             labMessage.Text = sText;                                    
 
-            tallenex.Controls.LogManager.GetInstance().AppendLogEntry("Question: " + sText, "AppLog", "Program", true);
+            ac.Controls.LogManager.GetInstance().AppendLogEntry("Question: " + sText, "AppLog", "Program", true);
 
             // Must run after InitializeComponent, which sets the button texts to fixed designer
             // strings that this replaces.
