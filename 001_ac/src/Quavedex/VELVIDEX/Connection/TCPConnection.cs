@@ -148,8 +148,8 @@ namespace Quavedex.VELVIDEX.Connection
 
                     //Ping-Process is ASYNC
                     Ping ping = new Ping();
-					ping.SendAsync(ipAddress, null);
 					ping.PingCompleted += new PingCompletedEventHandler(PingCompleted);
+					ping.SendAsync(ipAddress, null);
 
                     // iTimeout is never decreased inside this loop, so the wait ends only when a
                     // status arrives.

@@ -1,0 +1,37 @@
+using System;
+using PrinterStandIn;
+using Quavedex.VELVIDEX;
+using Xunit;
+
+// The API keeps static link state, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// A printer stand-in on a free port of 127.0.0.1 and an API opened on it, as the tool opens it.
+    /// </summary>
+    public abstract class StandInTest : IDisposable
+    {
+        protected readonly Printer Printer = new Printer(0);
+        protected readonly VELVIDEX Api = new VELVIDEX(false);
+
+        protected StandInTest()
+        {
+            Printer.Start();
+            Api.Open(ConnectionString, "", "user", "pass");
+            Assert.True(Api.IsConnected);
+        }
+
+        protected string ConnectionString
+        {
+            get { return "tcpip://127.0.0.1:" + Printer.Port; }
+        }
+
+        public void Dispose()
+        {
+            Api.CloseDevice(true);
+            Printer.Stop();
+        }
+    }
+}
