@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using PrinterStandIn;
 using Quavedex.VELVIDEX;
 using Xunit;
@@ -15,6 +16,13 @@ namespace Tests
     {
         protected readonly Printer Printer = new Printer(0);
         protected readonly VELVIDEX Api = new VELVIDEX(false);
+
+        static StandInTest()
+        {
+            // Each open link keeps a pool thread listening; the runner's own pool use must not
+            // delay a new link's listener, or the bootloader's ACKs arrive late.
+            ThreadPool.SetMinThreads(16, 16);
+        }
 
         protected StandInTest()
         {

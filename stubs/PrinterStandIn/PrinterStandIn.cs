@@ -2,7 +2,9 @@
 // rebuilt here. It listens on 127.0.0.1 (port from the command line, default 9100) through the
 // project's own DemoServer.TCPLib.TcpServer and speaks the framed protocol of shared/protocol.md,
 // answering every command from its own state: version fields, configuration keys with their value
-// types, device-info keys and a card of files. It keeps what it received, so a test can compare.
+// types, device-info keys, a card of files, fonts and the firmware images. SOFT_REBOOT (or <ZR>)
+// puts it into its bootloader, which takes the raw ASCII exchange of shared/protocol.md section 4.
+// It keeps what it received, so a test can compare; Refuse names commands it answers with an error.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,6 +15,7 @@ using System.Threading;
 using Quavedex.VELVIDEX;
 using Quavedex.VELVIDEX.DemoServer.TCPLib;
 using Quavedex.VELVIDEX.Messages;
+using PIC_CRC;
 
 namespace PrinterStandIn
 {
@@ -29,6 +32,11 @@ namespace PrinterStandIn
         public const ushort ERROR_COMMAND_UNKNOWN_KEY = (ushort)Errors.COMMAND_ERROR_ID.ERROR_COMMAND_UNKNOWN_KEY;
         public const ushort ERROR_COMMAND_INVALIDPAYLOAD = (ushort)Errors.COMMAND_ERROR_ID.ERROR_COMMAND_INVALIDPAYLOAD;
         public const ushort ERROR_APC_UNHANDLED_COMMAND = (ushort)Errors.ERROR_APC.ERROR_APC_UNHANDLED_COMMAND;
+        public const ushort ERROR_COMMAND_REFUSED = (ushort)Errors.COMMAND_ERROR_ID.ERROR_COMMAND_REFUSED;
+        public const ushort ERROR_COMMAND_PIC_UPDATE = (ushort)Errors.COMMAND_ERROR_ID.ERROR_COMMAND_PIC_UPDATE;
+        public const ushort ERROR_FONT_NULL = (ushort)Errors.ERROR_FONT.ERROR_FONT_NULL;
+        public const byte ACK = 0x06;
+        public const byte NAK = 0x15;
 
         private readonly TcpServer _server;
         private readonly Dictionary<VELVIDEX.COMMANDID, Func<byte[], Reply>> _handlers;
@@ -37,8 +45,17 @@ namespace PrinterStandIn
         public readonly Dictionary<string, Key> Config = new Dictionary<string, Key>();
         public readonly Dictionary<string, Key> DeviceInfo = new Dictionary<string, Key>();
         public readonly Dictionary<string, byte[]> Card = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
+        public readonly Dictionary<string, byte[]> Fonts = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
+        public readonly Dictionary<byte, byte[]> FontSlots = new Dictionary<byte, byte[]>();
         public readonly List<VELVIDEX.COMMANDID> Received = new List<VELVIDEX.COMMANDID>();
+        public readonly HashSet<VELVIDEX.COMMANDID> Refuse = new HashSet<VELVIDEX.COMMANDID>();
         public ushort PrintsPerformed;
+        public bool Bootloader;
+        public byte[] Fs = new byte[0], Mr = new byte[0], Fpga = new byte[0];
+        public List<byte[]> Pic = new List<byte[]>();
+        private List<byte[]> _picRecords = new List<byte[]>();
+        private byte _fontSlot;
+        private readonly Dictionary<VELVIDEX.COMMANDID, List<byte>> _images = new Dictionary<VELVIDEX.COMMANDID, List<byte>>();
 
         public struct Reply
         {
@@ -68,6 +85,15 @@ namespace PrinterStandIn
                 { VELVIDEX.COMMANDID.DEVICE_INFO_VALUETYPE, data => WithKey(DeviceInfo, data, (key, rest) => Ok(ValueType(key))) },
                 { VELVIDEX.COMMANDID.FILE_STORAGE_FREE, data => { Card.Clear(); return Ok(null); } },
                 { VELVIDEX.COMMANDID.STOP, data => Ok(data.Length > 0 && data[0] == 1 ? BitConverter.GetBytes(PrintsPerformed) : null) },
+                { VELVIDEX.COMMANDID.FPGA_UPDATE, data => Collect(VELVIDEX.COMMANDID.FPGA_UPDATE, data, image => Fpga = image, (ushort)Errors.ERROR_FPGA_FIRMWARE.ERROR_FPGA_FIRMWARE_CRC_MISMATCH) },
+                { VELVIDEX.COMMANDID.FONT_UPDATE, data => Collect(VELVIDEX.COMMANDID.FONT_UPDATE, data, image => FontSlots[_fontSlot] = image, (ushort)Errors.ERROR_FONT.ERROR_FONT_CRC_MISMATCH) },
+                { VELVIDEX.COMMANDID.FONT_UPDATE_SELECTSLOT, data => { _fontSlot = data[0]; return Ok(null); } },
+                { VELVIDEX.COMMANDID.FONT_EXISTS, data => { byte[] rest; return Fonts.ContainsKey(Name(data, out rest)) ? Ok(null) : Fail(ERROR_FONT_NULL); } },
+                { VELVIDEX.COMMANDID.FONT_STORAGE_DELETE, data => { byte[] rest; return Fonts.Remove(Name(data, out rest)) ? Ok(null) : Fail(ERROR_FONT_NULL); } },
+                { VELVIDEX.COMMANDID.FONT_STORAGE_PUT, data => Store(Fonts, data) },
+                { VELVIDEX.COMMANDID.PIC_UPDATESTART, data => { _picRecords = new List<byte[]>(); return Ok(null); } },
+                { VELVIDEX.COMMANDID.PIC_UPDATEPKT, PicPacket },
+                { VELVIDEX.COMMANDID.PIC_UPDATEFINALIZE, PicFinalize },
             };
 
             _server = new TcpServer(IPAddress.Loopback, port);
@@ -168,49 +194,235 @@ namespace PrinterStandIn
             return Ok(value);
         }
 
+        private static uint BigEndian(byte[] data, int index)
+        {
+            return (uint)((data[index] << 24) | (data[index + 1] << 16) | (data[index + 2] << 8) | data[index + 3]);
+        }
+
+        // CRC-32 (4), total length (4), offset (4), chunk; the finished image must match the CRC.
+        private Reply Collect(VELVIDEX.COMMANDID id, byte[] data, Action<byte[]> done, ushort crcMismatch)
+        {
+            uint crc = BigEndian(data, 0), total = BigEndian(data, 4), offset = BigEndian(data, 8);
+            if (offset == 0 || !_images.ContainsKey(id))
+                _images[id] = new List<byte>();
+            List<byte> image = _images[id];
+            if (offset != image.Count)
+                return Fail(ERROR_COMMAND_INVALIDPAYLOAD);
+            image.AddRange(data.Skip(12));
+            if (image.Count < total)
+                return Ok(null);
+            _images.Remove(id);
+            var crc32 = new Ionic.Crc.CRC32();
+            crc32.SlurpBlock(image.ToArray(), 0, image.Count);
+            if ((uint)crc32.Crc32Result != crc)
+                return Fail(crcMismatch);
+            done(image.ToArray());
+            return Ok(null);
+        }
+
+        // Name and NUL, total length (4), offset (4), overwrite (1), chunk.
+        private static Reply Store(Dictionary<string, byte[]> store, byte[] data)
+        {
+            byte[] rest;
+            string name = Name(data, out rest);
+            uint total = BigEndian(rest, 0), offset = BigEndian(rest, 4);
+            byte[] file;
+            if (offset == 0 || !store.TryGetValue(name, out file))
+                file = new byte[0];
+            if (offset != file.Length || offset == 0 && rest[8] == 0 && store.ContainsKey(name))
+                return Fail(ERROR_COMMAND_INVALIDPAYLOAD);
+            store[name] = file.Concat(rest.Skip(9)).Take((int)total).ToArray();
+            return Ok(null);
+        }
+
+        // Length (2, little-endian), then one decoded Intel-HEX record.
+        private Reply PicPacket(byte[] data)
+        {
+            byte[] record = data.Skip(2).ToArray();
+            if (BitConverter.ToUInt16(data, 0) != record.Length || !PicCrc.IsValid(record))
+                return Fail(ERROR_COMMAND_PIC_UPDATE);
+            _picRecords.Add(record);
+            return Ok(null);
+        }
+
+        // Start (4), length (4) and CRC (2), little-endian, as the PIC_CRC helper computes them.
+        private Reply PicFinalize(byte[] data)
+        {
+            uint start, length;
+            ushort crc;
+            PicCrc.Compute(_picRecords, out start, out length, out crc);
+            if (BitConverter.ToUInt32(data, 0) != start || BitConverter.ToUInt32(data, 4) != length || BitConverter.ToUInt16(data, 8) != crc)
+                return Fail(ERROR_COMMAND_PIC_UPDATE);
+            Pic = _picRecords;
+            return Ok(null);
+        }
+
         public Reply Handle(VELVIDEX.COMMANDID id, byte[] data)
         {
             lock (this)
             {
                 Received.Add(id);
                 Func<byte[], Reply> handler;
+                if (Refuse.Contains(id))
+                    return Fail(ERROR_COMMAND_REFUSED);
                 return _handlers.TryGetValue(id, out handler) ? handler(data) : Fail(ERROR_APC_UNHANDLED_COMMAND);
             }
         }
 
-        private readonly Dictionary<ConnectionState, List<byte>> _buffers = new Dictionary<ConnectionState, List<byte>>();
+        private class Link
+        {
+            public readonly List<byte> Buffer = new List<byte>();
+            public char BlockFor;
+            public int BlockLength;
+            public byte[] Block;
+        }
+
+        private readonly Dictionary<ConnectionState, Link> _links = new Dictionary<ConnectionState, Link>();
 
         private void OnDataReceived(object sender, TcpServerEventArgs e)
         {
             Socket socket = e.ConnectionState.Connection;
             var bytes = new byte[socket.Available];
             socket.Receive(bytes);
-            List<byte> buffer;
-            if (!_buffers.TryGetValue(e.ConnectionState, out buffer))
-                _buffers[e.ConnectionState] = buffer = new List<byte>();
+            Link link;
+            if (!_links.TryGetValue(e.ConnectionState, out link))
+                _links[e.ConnectionState] = link = new Link();
+            List<byte> buffer = link.Buffer;
             buffer.AddRange(bytes);
 
-            // A packet: magic 0x80, flags, length high, length low, then the payload.
-            while (buffer.Count >= VELVIDEX.HEADER_LENGHT)
+            while (buffer.Count > 0 && socket.Connected)
             {
-                if (buffer[0] != 0x80)
+                if (link.BlockLength > 0)
+                {
+                    // A bootloader data block: n bytes, then their byte sum.
+                    if (buffer.Count < link.BlockLength + 1)
+                        break;
+                    byte[] block = buffer.Take(link.BlockLength).ToArray();
+                    byte sum = buffer[link.BlockLength];
+                    buffer.RemoveRange(0, link.BlockLength + 1);
+                    link.BlockLength = 0;
+                    link.Block = block.Aggregate((byte)0, (total, b) => (byte)(total + b)) == sum ? block : null;
+                    socket.Send(new[] { link.Block != null ? ACK : NAK });
+                }
+                else if (buffer[0] == '<')
+                {
+                    int end = buffer.IndexOf((byte)'>');
+                    if (end < 0)
+                        break;
+                    string command = Encoding.ASCII.GetString(buffer.Take(end + 1).ToArray());
+                    buffer.RemoveRange(0, end + 1);
+                    Bootload(socket, link, command);
+                }
+                else if (buffer[0] == 0x80)
+                {
+                    // A packet: magic 0x80, flags, length high, length low, then the payload.
+                    if (buffer.Count < VELVIDEX.HEADER_LENGHT)
+                        break;
+                    int length = (buffer[2] << 8) | buffer[3];
+                    if (buffer.Count < VELVIDEX.HEADER_LENGHT + length)
+                        break;
+                    byte[] payload = buffer.Skip(VELVIDEX.HEADER_LENGHT).Take(length).ToArray();
+                    buffer.RemoveRange(0, VELVIDEX.HEADER_LENGHT + length);
+                    Bootloader = false;
+                    if (payload.Length > 0 && payload[0] == (byte)VELVIDEX.MESSAGETYPES.COMMAND)
+                        Answer(e.ConnectionState, new CommandMessage(payload, 0));
+                }
+                else
                 {
                     buffer.RemoveAt(0);
-                    continue;
                 }
-                int length = (buffer[2] << 8) | buffer[3];
-                if (buffer.Count < VELVIDEX.HEADER_LENGHT + length)
-                    break;
-                byte[] payload = buffer.Skip(VELVIDEX.HEADER_LENGHT).Take(length).ToArray();
-                buffer.RemoveRange(0, VELVIDEX.HEADER_LENGHT + length);
-                if (payload.Length > 0 && payload[0] == (byte)VELVIDEX.MESSAGETYPES.COMMAND)
-                    Answer(socket, new CommandMessage(payload, 0));
             }
         }
 
-        private void Answer(Socket socket, CommandMessage command)
+        private void Bootload(Socket socket, Link link, string command)
+        {
+            lock (this)
+            {
+                string name = command.Trim('<', '>').Split(',')[0];
+                int argument = command.Contains(",") ? int.Parse(command.Trim('<', '>').Split(',')[1]) : 0;
+                if (name == "ZR")
+                {
+                    Bootloader = true;
+                    return;
+                }
+                if (!Bootloader)
+                    return;
+                switch (name)
+                {
+                    case "E":
+                        // Erasing takes more than 3 s; the configuration goes back to its defaults.
+                        Thread.Sleep(3200);
+                        foreach (var key in Config.Values)
+                            key.Value = (byte[])key.Default.Clone();
+                        Fs = new byte[0];
+                        Mr = new byte[0];
+                        break;
+                    case "L":
+                    case "l":
+                        link.BlockFor = name[0];
+                        link.BlockLength = argument;
+                        break;
+                    case "P":
+                    case "p":
+                        if (link.Block == null || char.IsUpper(link.BlockFor) != char.IsUpper(name[0]))
+                        {
+                            socket.Send(new[] { NAK });
+                            return;
+                        }
+                        if (name == "P")
+                            Fs = Write(Fs, argument, link.Block);
+                        else
+                            Mr = Write(Mr, argument, link.Block);
+                        link.Block = null;
+                        break;
+                    case "X":
+                        Bootloader = false;
+                        // The new firmware boots, says hello on the same link, then finishes booting.
+                        new Thread(() =>
+                        {
+                            Thread.Sleep(1500);
+                            Notify(socket, VELVIDEX.NOTIFICATIONID.NOTIFY_HELLO);
+                            Thread.Sleep(500);
+                            Notify(socket, VELVIDEX.NOTIFICATIONID.NOTIFY_BOOTCOMPLETE);
+                        }) { IsBackground = true }.Start();
+                        break;
+                }
+                socket.Send(new[] { ACK });
+            }
+        }
+
+        private static byte[] Write(byte[] image, int offset, byte[] block)
+        {
+            var programmed = new byte[Math.Max(image.Length, offset + block.Length)];
+            image.CopyTo(programmed, 0);
+            block.CopyTo(programmed, offset);
+            return programmed;
+        }
+
+        private static void Send(Socket socket, List<byte> payload)
+        {
+            socket.Send(new byte[] { 0x80, 0, (byte)(payload.Count >> 8), (byte)payload.Count }.Concat(payload).ToArray());
+        }
+
+        private static void Notify(Socket socket, VELVIDEX.NOTIFICATIONID id)
+        {
+            Send(socket, new List<byte> { (byte)VELVIDEX.MESSAGETYPES.NOTIFICATION, (byte)((int)id >> 8), (byte)id });
+        }
+
+        private void Answer(ConnectionState connection, CommandMessage command)
         {
             var id = (VELVIDEX.COMMANDID)command.Command.COMMAND_ID;
+            if (id == VELVIDEX.COMMANDID.SOFT_REBOOT)
+            {
+                // No reply: the printer closes the link and reboots into its bootloader.
+                lock (this)
+                {
+                    Received.Add(id);
+                    Bootloader = true;
+                }
+                connection.Close();
+                return;
+            }
             Reply reply = Handle(id, command.GetData());
             var payload = new List<byte> { (byte)VELVIDEX.MESSAGETYPES.RESPONSE };
             foreach (ushort field in new[] { command.Command.COMMAND_ID, command.Command.COMMAND_SEQUENCE_ID, reply.Error })
@@ -219,7 +431,7 @@ namespace PrinterStandIn
                 payload.Add((byte)field);
             }
             payload.AddRange(reply.Data);
-            socket.Send(new byte[] { 0x80, 0, (byte)(payload.Count >> 8), (byte)payload.Count }.Concat(payload).ToArray());
+            Send(connection.Connection, payload);
         }
     }
 
@@ -228,6 +440,9 @@ namespace PrinterStandIn
         public static void Main(string[] args)
         {
             var printer = new Printer(args.Length > 0 ? int.Parse(args[0]) : 9100);
+            // Further arguments name commands to refuse, e.g. FPGA_UPDATE.
+            foreach (var refused in args.Skip(1))
+                printer.Refuse.Add((VELVIDEX.COMMANDID)Enum.Parse(typeof(VELVIDEX.COMMANDID), refused));
             printer.Start();
             Console.WriteLine("Printer stand-in listening on 127.0.0.1:" + printer.Port);
             Thread.Sleep(Timeout.Infinite);

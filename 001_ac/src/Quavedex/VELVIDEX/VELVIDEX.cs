@@ -1222,7 +1222,7 @@ namespace Quavedex.VELVIDEX
 							{
 								try
 								{
-									packages.Add(tmpKey, Commands.CONFIG_GET(tmpKey).GetBytes());
+									packages.Add(tmpKey, Commands.CONFIG_GET(tmpKey).GetData());
 								}
 								catch (Exception)
 								{
@@ -1264,8 +1264,9 @@ namespace Quavedex.VELVIDEX
 
 		/// <summary>
 		/// Returns an empty string when the update may proceed, otherwise a text explaining the
-		/// unmet requirement. The installed version is the part before the first '-' on the last
-		/// line of the version information. An installed "MLI" skips the check.
+		/// unmet requirement. The installed version is the last line of the version information;
+		/// its part before the first '-' is compared, and a "-1024K" suffix must match the
+		/// package's. An installed "MLI" skips the check.
 		/// </summary>
 		private string CheckInstalledFirmware(FirmwareBytes firmware)
 		{
@@ -1281,7 +1282,7 @@ namespace Quavedex.VELVIDEX
 				var requiredVersion = Encoding.UTF8.GetString(firmware.REQUIRED).Split('-')[0];
 				if (!string.IsNullOrEmpty(requiredVersion))
 				{
-					var installedVers = Methods.GET_VERSION_INFORMATION().Split(new[] { Environment.NewLine }, StringSplitOptions.None).Last().Split('-')[0];
+					var installedVers = Methods.GET_VERSION_INFORMATION().Split(new[] { Environment.NewLine }, StringSplitOptions.None).Last();
 					if (installedVers == "MLI")
 					{
 						// printer not initialized -> skip check

@@ -274,23 +274,24 @@ namespace Quavedex.VELVIDEX.Connection
         /// </summary>
         public void Close()
         {
+            // Clearing Socket first ends the Listener loop, so it does not reconnect the link
+            // while it is being closed.
+            Socket socket = Socket;
+            Socket = null;
+
             // Nothing to do if connection was not opened successfully
             try
             {
-                if (Socket != null)
-                    Socket.Shutdown(SocketShutdown.Both);
-                if (Socket != null)
-                    Socket.Close();
-                // Throws if no client exists. The catch swallows it and Socket is still cleared
-                // below.
+                if (socket != null)
+                    socket.Shutdown(SocketShutdown.Both);
+                if (socket != null)
+                    socket.Close();
+                // Throws if no client exists. The catch swallows it.
                 TcpClient.Close();
             }
             catch (Exception)
             {
             }
-
-            // Clearing Socket ends the Listener loop.
-            Socket = null;
         }
 
         /// <summary>
