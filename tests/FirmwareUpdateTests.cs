@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -40,6 +41,43 @@ namespace Tests
             Assert.Equal("2.20", Printer.Version.Last());
             Assert.Equal(new byte[] { 10, 1, 2, 3 }, Printer.Config["NETWORK_IP"].Value);
             Assert.Equal(new byte[] { 1 }, Printer.Config["AUTO_START"].Value);
+        }
+
+        [Fact]
+        public void ExpertSelectionSendsOnlyTheTickedParts()
+        {
+            var parts = Packages.Full();
+            parts.Remove("font_main.ttf");
+            parts.Remove("font2_main.ttf");
+            string package = Packages.Build(parts);
+            var form = new MLi_FirmwareUpdate.frmUpdateFirmware();
+            Func<string, object> field = name => form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Func<string, object[], object> call = (name, args) => form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+            ((TextBox)field("txtFirmwareFile")).Text = package;
+            var list = (CheckedListBox)field("ckFWContent");
+
+            call("cmdExt_Click", new object[] { form, EventArgs.Empty });
+            Assert.Equal(new[] { "FSMR", "FPGA", "PIC" }, list.Items.Cast<string>());
+            list.SetItemChecked(0, false);
+            list.SetItemChecked(2, false);
+            call("btnBack2_Click", new object[] { form, EventArgs.Empty });
+            var rebuilt = (string)call("Getnewpath", new object[] { package });
+
+            Assert.True(Api.UpdatePrinterFirmware(rebuilt, true, VELVIDEX.Action.NONE, true));
+            Assert.Equal(parts["fpga_main.bin"], Printer.Fpga);
+            Assert.Empty(Printer.Fs);
+            Assert.Empty(Printer.Pic);
+            Assert.DoesNotContain(VELVIDEX.COMMANDID.SOFT_REBOOT, Printer.Received);
+        }
+
+        [Fact]
+        public void XluTakesTheFsmrOnlyPath()
+        {
+            var form = new MLi_FirmwareUpdate.frmUpdateFirmware();
+            var fsmrOnly = form.GetType().GetMethod("FSMR_only", BindingFlags.NonPublic | BindingFlags.Instance);
+            Assert.False((bool)fsmrOnly.Invoke(form, null));
+            ((RadioButton)form.GetType().GetField("rbXLU", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Checked = true;
+            Assert.True((bool)fsmrOnly.Invoke(form, null));
         }
 
         [Fact]

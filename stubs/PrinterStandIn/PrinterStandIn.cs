@@ -285,8 +285,9 @@ namespace PrinterStandIn
             var bytes = new byte[socket.Available];
             socket.Receive(bytes);
             Link link;
-            if (!_links.TryGetValue(e.ConnectionState, out link))
-                _links[e.ConnectionState] = link = new Link();
+            lock (_links)
+                if (!_links.TryGetValue(e.ConnectionState, out link))
+                    _links[e.ConnectionState] = link = new Link();
             List<byte> buffer = link.Buffer;
             buffer.AddRange(bytes);
 

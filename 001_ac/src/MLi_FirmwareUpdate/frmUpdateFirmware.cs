@@ -1129,11 +1129,15 @@ namespace MLi_FirmwareUpdate
         #region FSMR-only release
 
         /// <summary>
-        /// True only when FS and MR both hold bytes and FONT, FONT2, FPGA, PIC and PICROHM are null
-        /// or empty. VERSION and REQUIRED do not count.
+        /// True for XLU, which forces the FSMR-only selection. Otherwise true only when FS and MR
+        /// both hold bytes and FONT, FONT2, FPGA, PIC and PICROHM are null or empty. VERSION and
+        /// REQUIRED do not count.
         /// </summary>
         private bool FSMR_only()
         {
+            if (rbXLU.Checked)
+                return true;
+
             bool font1_has_bytes = false;
             bool font2_has_bytes = false;
             bool FPGA_has_bytes = false;
