@@ -5,6 +5,8 @@
 // types, device-info keys, a card of files, fonts and the firmware images. SOFT_REBOOT (or <ZR>)
 // puts it into its bootloader, which takes the raw ASCII exchange of shared/protocol.md section 4.
 // It keeps what it received, so a test can compare; Refuse names commands it answers with an error.
+// Traffic that starts with '~' or ESC is an NGT printer's (section 5): a status request and a file
+// upload.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -51,6 +53,7 @@ namespace PrinterStandIn
         public readonly HashSet<VELVIDEX.COMMANDID> Refuse = new HashSet<VELVIDEX.COMMANDID>();
         public ushort PrintsPerformed;
         public bool Bootloader;
+        public string NgtVersion = "3.45";
         public byte[] Fs = new byte[0], Mr = new byte[0], Fpga = new byte[0];
         public List<byte[]> Pic = new List<byte[]>();
         private List<byte[]> _picRecords = new List<byte[]>();
@@ -327,6 +330,37 @@ namespace PrinterStandIn
                     Bootloader = false;
                     if (payload.Length > 0 && payload[0] == (byte)VELVIDEX.MESSAGETYPES.COMMAND)
                         Answer(e.ConnectionState, new CommandMessage(payload, 0));
+                }
+                else if (buffer[0] == '~')
+                {
+                    // NGT status: "~", receipt flag, six-digit length counting the ESC, ESC, request.
+                    if (buffer.Count < 8)
+                        break;
+                    int length = int.Parse(Encoding.ASCII.GetString(buffer.Skip(2).Take(6).ToArray()));
+                    if (buffer.Count < 8 + length)
+                        break;
+                    string request = Encoding.ASCII.GetString(buffer.Skip(9).Take(length - 1).ToArray());
+                    buffer.RemoveRange(0, 8 + length);
+                    if (request == "ZRS")
+                        socket.Send(Text("NGT STATUS " + NgtVersion));
+                }
+                else if (buffer[0] == 0x1B)
+                {
+                    // NGT upload: ESC "UFF", name, 0xFF, length (4), byte sum (4), the file, NUL.
+                    int end = buffer.IndexOf(0xFF);
+                    if (end < 0 || buffer.Count < end + 9)
+                        break;
+                    int length = BitConverter.ToInt32(buffer.ToArray(), end + 1);
+                    int sum = BitConverter.ToInt32(buffer.ToArray(), end + 5);
+                    if (buffer.Count < end + 10 + length)
+                        break;
+                    string name = Encoding.ASCII.GetString(buffer.Skip(4).Take(end - 4).ToArray());
+                    byte[] file = buffer.Skip(end + 9).Take(length).ToArray();
+                    bool ended = buffer[end + 9 + length] == 0;
+                    buffer.RemoveRange(0, end + 10 + length);
+                    if (ended && file.Aggregate(0, (total, b) => total + b) == sum)
+                        lock (this)
+                            Card[name] = file;
                 }
                 else
                 {

@@ -39,7 +39,8 @@ namespace MLi_FirmwareUpdate
         private void btnStart_Click(object sender, EventArgs e)
         {
             // With no expert selection made, all parts in the file are loaded and selected first.
-            if ((ckFWContent.Items.Count == 0) & (!ckVersion.Checked & !ckFormat.Checked) )
+            // An NGT file is no package, so it is left out, as in cmdExt_Click.
+            if ((ckFWContent.Items.Count == 0) & (!ckVersion.Checked & !ckFormat.Checked) & !rbNG.Checked)
             {
                 CheckAll();
             }
@@ -252,7 +253,8 @@ namespace MLi_FirmwareUpdate
             btnBack.Enabled = enable && rbMLi.Enabled;
             btnBack2.Enabled = enable && rbMLi.Enabled;
             cmdExt.Enabled = enable && rbMLi.Enabled;
-            btnCheck.Enabled = enable && rbMLi.Enabled;
+            // Show version reads an NGT printer's status too, so it stays on for NGT.
+            btnCheck.Enabled = (enable || rbNG.Checked) && rbMLi.Enabled;
             btnEcho.Enabled = enable && rbMLi.Enabled;
             btnSetMACID.Enabled = enable && rbMLi.Enabled;
             btnSetMACID1.Enabled = enable && rbMLi.Enabled;
@@ -903,10 +905,15 @@ namespace MLi_FirmwareUpdate
         private string GetNGTFirmwareFromStatus(Quavedex.VELVIDEX.VELVIDEX api)
         {
             // Sends the framed "ZRS" request, then reads the whole reply into data. Reply text
-            // from index 11 on is taken as the version.
-            SendRawData(api, Encoding.GetEncoding(1252).GetBytes(CreateSequence("ZRS", true)));
-            byte[] data = new byte[0];
-            api.Connection.Read(ref data, 0);
+            // from index 11 on is taken as the version. The API is detached from its link
+            // meanwhile, so its own DataReceived leaves the reply to this read.
+            var connection = api.Connection;
+            api.Connection = null;
+            connection.Send(Encoding.GetEncoding(1252).GetBytes(CreateSequence("ZRS", true)));
+            Thread.Sleep(500);
+            byte[] data = new byte[Math.Max(1, connection.AvailableBytes)];
+            connection.Read(ref data, 0);
+            api.Connection = connection;
 
             string firmwareVersion = Encoding.ASCII.GetString(data);
             decimal retD = 0;
