@@ -107,6 +107,11 @@ namespace Quavedex.VELVIDEX.Connection {
             if (File.Exists(FileInfo.FullName)) {
                 _buffer = File.ReadAllBytes(FileInfo.FullName);
             }
+            // The reloaded file is the reply. Raised synchronously with null arguments, so
+            // handlers must not read the event args.
+            if (DataReceived != null) {
+                DataReceived(this, null);
+            }
         }
 
         /// <summary>
@@ -141,10 +146,6 @@ namespace Quavedex.VELVIDEX.Connection {
             _buffer = new byte[len];
             Buffer.BlockCopy(buffer, offset, _buffer, 0, len);
             int numRead = buffer.Length;
-            // Raised synchronously with null arguments, so handlers must not read the event args.
-            if (DataReceived != null) {
-                DataReceived(this, null);
-            }
             if (numRead < 0) {
                 return 0;
             }

@@ -78,8 +78,8 @@ namespace Quavedex.VELVIDEX.Connection
                     // calls must not overlap.
                     _pingStatus = IPStatus.Unknown;
                     var oPing = new Ping();
-                    oPing.SendAsync(sIP, null);
                     oPing.PingCompleted += PingCompleted;
+                    oPing.SendAsync(sIP, null);
                     // Waits in 100 ms steps and pumps UI messages so the completion handler can
                     // run. iTimeout is not reset between the two attempts. With 50, the first
                     // attempt waits once (50 becomes -50) and the second checks at once.
