@@ -291,7 +291,7 @@ private void InitializeComponent()
     this.panelDot.ColumnCount = 2;
     this.panelDot.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 66.66666F));
     this.panelDot.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 33.33333F));
-    this.panelDot.Controls.Add(this.cmdDot, 0, 0);
+    this.panelDot.Controls.Add(this.cmdDot, 1, 0);
     this.panelDot.Controls.Add(this.flexButton9, 0, 0);
     this.panelDot.Dock = System.Windows.Forms.DockStyle.Fill;
     this.panelDot.ForeColor = System.Drawing.SystemColors.ActiveCaptionText;

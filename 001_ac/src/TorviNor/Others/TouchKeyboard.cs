@@ -2275,11 +2275,10 @@ namespace TorviNor.Others
 						{
 							this.Charsets[this.Charsets.Count - 1].SubCharsets.Add(new TouchPadCharSet("Spez. " + setNumber.ToString(), subset));
 							setNumber++;
-							// Later pages are 27 long while only 26 buttons exist, so the last
-							// slot stays null and displayCharset never reaches it.
-							subset = new string[27];
+							// The character that overflowed the page is the first of the next one.
+							subset = new string[26];
 							position = 0;
-							count = 0;
+							count = 1;
 						}
 						subset[position] = character;
 						position++;

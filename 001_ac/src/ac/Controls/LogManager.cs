@@ -97,8 +97,9 @@ namespace ac.Controls
 
         /// <summary>
         /// Reads MaxLogFileSize and UseLogging from Config.xml once. A missing node or a read or
-        /// parse error leaves whatever was read so far, which is 0 and false by default. The log
-        /// thread is started only when logging is on. Otherwise the existing logs are deleted.
+        /// parse error leaves whatever was read so far, which is the 10 MB MaxFileSize and false by
+        /// default. The log thread is started only when logging is on. Otherwise the existing
+        /// logs are deleted.
         /// </summary>
         public static LogManager GetInstance()
         {
@@ -109,7 +110,7 @@ namespace ac.Controls
                 String sPath = Filesystem.LocalApplicationDataPath() + System.IO.Path.DirectorySeparatorChar + "Config" + System.IO.Path.DirectorySeparatorChar + "Config.xml";
                 if (File.Exists(sPath))
                 {
-                    long maxLogFileSize = 0;
+                    long maxLogFileSize = MaxFileSize;
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
                     try
@@ -138,7 +139,7 @@ namespace ac.Controls
                 }
                 else
                 {
-                    _instance = new LogManager(0, _useLogfile);
+                    _instance = new LogManager(MaxFileSize, _useLogfile);
                 }
 
                 // The thread is started only here, on the first call, so turning UseLogfile on

@@ -79,7 +79,7 @@ namespace ac.Controls
                 case "1.0":
                     // Define regular expression based on the specification from 
                     // http://www.w3.org/TR/xml/#charsets 
-                    illegalCharRxSearchPattern = @"#x((10?|[2-F])FFF[EF]|FDD[0-9A-F]|7F|8[0-46-9A-F]9[0-9A-F])";
+                    illegalCharRxSearchPattern = @"#x((10?|[2-F])FFF[EF]|FDD[0-9A-F]|7F|8[0-46-9A-F]|9[0-9A-F])";
                     break;
                 case "1.1":
                     // Define regular expression based on the specification from 
