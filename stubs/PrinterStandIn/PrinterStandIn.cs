@@ -436,7 +436,7 @@ namespace PrinterStandIn
 
         private static void Send(Socket socket, List<byte> payload)
         {
-            socket.Send(new byte[] { 0x80, 0, (byte)(payload.Count >> 8), (byte)payload.Count }.Concat(payload).ToArray());
+            socket.Send(new Packet(payload.ToArray(), 0).GetBytes());
         }
 
         private static void Notify(Socket socket, VELVIDEX.NOTIFICATIONID id)
