@@ -2,13 +2,17 @@
 // rebuilt here. It listens on 127.0.0.1 (port from the command line, default 9100) through the
 // project's own DemoServer.TCPLib.TcpServer and speaks the framed protocol of shared/protocol.md,
 // answering every command from its own state: version fields, configuration keys with their value
-// types, device-info keys, a card of files, fonts and the firmware images. SOFT_REBOOT (or <ZR>)
+// types, device-info keys, a card of files and labels, fonts, variables, pending errors, print
+// counters, device status, the diagnostics GPIO outputs, the notifications it was asked to raise,
+// and the firmware images. LABEL_POSTVIEW draws the loaded label's name and sends the picture, like
+// FILE_STORAGE_GET, in several packets; CutAfter stops such a reply short. SOFT_REBOOT (or <ZR>)
 // puts it into its bootloader, which takes the raw ASCII exchange of shared/protocol.md section 4.
 // It keeps what it received, so a test can compare; Refuse names commands it answers with an error.
 // Traffic that starts with '~' or ESC is an NGT printer's (section 5): a status request and a file
 // upload.
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -37,6 +41,8 @@ namespace PrinterStandIn
         public const ushort ERROR_COMMAND_REFUSED = (ushort)Errors.COMMAND_ERROR_ID.ERROR_COMMAND_REFUSED;
         public const ushort ERROR_COMMAND_PIC_UPDATE = (ushort)Errors.COMMAND_ERROR_ID.ERROR_COMMAND_PIC_UPDATE;
         public const ushort ERROR_FONT_NULL = (ushort)Errors.ERROR_FONT.ERROR_FONT_NULL;
+        public const ushort ERROR_LABEL_NULL = (ushort)Errors.ERROR_LABEL.ERROR_LABEL_NULL;
+        public const ushort ERROR_LABEL_NOT_LOADED = (ushort)Errors.ERROR_LABEL.ERROR_LABEL_NOT_LOADED;
         public const byte ACK = 0x06;
         public const byte NAK = 0x15;
 
@@ -51,7 +57,6 @@ namespace PrinterStandIn
         public readonly Dictionary<byte, byte[]> FontSlots = new Dictionary<byte, byte[]>();
         public readonly List<VELVIDEX.COMMANDID> Received = new List<VELVIDEX.COMMANDID>();
         public readonly HashSet<VELVIDEX.COMMANDID> Refuse = new HashSet<VELVIDEX.COMMANDID>();
-        public ushort PrintsPerformed;
         public bool Bootloader;
         public string NgtVersion = "3.45";
         public byte[] Fs = new byte[0], Mr = new byte[0], Fpga = new byte[0];
@@ -64,7 +69,38 @@ namespace PrinterStandIn
         {
             public ushort Error;
             public byte[] Data;
+            public bool InParts;
         }
+
+        public class PendingError
+        {
+            public VELVIDEX.MODULE_ID Module = VELVIDEX.MODULE_ID.RenesasUserApplication;
+            public ushort Code;
+            public string Text = "(Renesas error)";
+            public string Details = "";
+        }
+
+        public class Variable
+        {
+            public VELVIDEX.VARIABLE_TYPE Type;
+            public string Value;
+            // A counter's value is its properties: variant, start, end, step, value, repeats, pad
+            // length; a date keeps its offsets (variant, days, months, years) beside its value.
+            public string Offsets = "0 0 0 0";
+        }
+
+        public readonly List<PendingError> PendingErrors = new List<PendingError>();
+        public readonly Dictionary<string, Variable> Variables = new Dictionary<string, Variable>();
+        public readonly List<byte[]> Notifications = new List<byte[]>();
+        public VELVIDEX.LABELINFO Label;
+        public byte[] LabelContent;
+        public string LoadedFont;
+        public ushort Serialization;
+        public bool Diagnostics;
+        public byte GpioOut;
+        public int CutAfter = int.MaxValue;
+        public const uint CardSize = 8 * 1024 * 1024;
+        private readonly Dictionary<string, List<byte>> _loads = new Dictionary<string, List<byte>>();
 
         public Printer(int port)
         {
@@ -87,7 +123,35 @@ namespace PrinterStandIn
                 { VELVIDEX.COMMANDID.DEVICE_INFO_GET, data => WithKey(DeviceInfo, data, (key, rest) => Ok(key.Value)) },
                 { VELVIDEX.COMMANDID.DEVICE_INFO_VALUETYPE, data => WithKey(DeviceInfo, data, (key, rest) => Ok(ValueType(key))) },
                 { VELVIDEX.COMMANDID.FILE_STORAGE_FREE, data => { Card.Clear(); return Ok(null); } },
-                { VELVIDEX.COMMANDID.STOP, data => Ok(data.Length > 0 && data[0] == 1 ? BitConverter.GetBytes(PrintsPerformed) : null) },
+                { VELVIDEX.COMMANDID.FILE_STORAGE_PUT, data => Store(Card, data) },
+                { VELVIDEX.COMMANDID.FILE_STORAGE_GET, data => Fetch(Card, data, true) },
+                { VELVIDEX.COMMANDID.FILE_STORAGE_DELETE, data => { byte[] rest; return Card.Remove(Name(data, out rest)) ? Ok(null) : Fail(ERROR_LABEL_NULL); } },
+                { VELVIDEX.COMMANDID.FILE_STORAGE_LIST, data => List(Card, data) },
+                { VELVIDEX.COMMANDID.LIST_LABELS, data => Ok(Text(string.Concat(Card.Keys.Select(name => name + "\r\n")))) },
+                { VELVIDEX.COMMANDID.LABEL_EXISTS, data => { byte[] rest; return Card.ContainsKey(Name(data, out rest)) ? Ok(null) : Fail(ERROR_LABEL_NULL); } },
+                { VELVIDEX.COMMANDID.LABEL_LOAD, LoadLabel },
+                { VELVIDEX.COMMANDID.LABEL_POSTVIEW, data => Label.LABEL_NAME == null ? Fail(ERROR_LABEL_NOT_LOADED) : new Reply { Data = Postview(), InParts = true } },
+                { VELVIDEX.COMMANDID.GET_PRINT_INFO, data => Label.LABEL_NAME == null ? Fail(ERROR_LABEL_NOT_LOADED) : Ok(Counts().Concat(Text(Label.LABEL_NAME + "\0")).ToArray()) },
+                { VELVIDEX.COMMANDID.PRINT_TRIGGER, Print },
+                { VELVIDEX.COMMANDID.STOP, Stop },
+                { VELVIDEX.COMMANDID.GET_DEVICE_STATUS, data => Ok(new[] { (byte)(Label.LABEL_NAME == null ? VELVIDEX.DEVICE_STATUS.IDLE : VELVIDEX.DEVICE_STATUS.READY) }) },
+                { VELVIDEX.COMMANDID.GET_FREE_MEMORY, data => Ok(BitConverter.GetBytes(CardSize - (uint)Card.Values.Sum(file => file.Length))) },
+                { VELVIDEX.COMMANDID.RETRIEVE_DIAGNOSTIC_LOG, data => Ok(Text((VELVIDEX.MCU_IDENTIFIER)BitConverter.ToUInt16(data, 0) + ":\n" + string.Join("\n", Received))) },
+                { VELVIDEX.COMMANDID.GET_PENDING_ERRORS, data => Ok(PendingErrors.SelectMany(error => new[] { (byte)error.Module, (byte)(error.Code >> 8), (byte)error.Code }.Concat(Text(error.Text + "\0" + error.Details + "\0"))).ToArray()) },
+                { VELVIDEX.COMMANDID.RESET_ERRORS, data => { PendingErrors.Clear(); return Ok(null); } },
+                { VELVIDEX.COMMANDID.RIBBON_CLEAR, data => { Count("RIBBON_USED", Count("RIBBON_USED") + BitConverter.ToUInt16(data, 0)); return Ok(null); } },
+                { VELVIDEX.COMMANDID.RESET_RIBBON_COUNTER, data => { Count("RIBBON_USED", 0); return Ok(null); } },
+                { VELVIDEX.COMMANDID.RESET_SERIALIZATION, data => { Serialization = 0; return Ok(null); } },
+                { VELVIDEX.COMMANDID.RESET_DEFAULTS, data => WithKey(Config, data, (key, rest) => Ok(key.Value = (byte[])key.Default.Clone())) },
+                { VELVIDEX.COMMANDID.VARIABLE_SET, SetVariable },
+                { VELVIDEX.COMMANDID.VARIABLE_GET, GetVariable },
+                { VELVIDEX.COMMANDID.VARIABLE_DELETE, data => { byte[] rest; return Variables.Remove(Name(data, out rest)) ? Ok(null) : Fail(ERROR_COMMAND_UNKNOWN_KEY); } },
+                { VELVIDEX.COMMANDID.VARIABLE_LISTKEYS, data => Ok(Text(string.Concat(Variables.Select(pair => (int)pair.Value.Type + "\0" + pair.Key + "\0")))) },
+                { VELVIDEX.COMMANDID.FONT_STORAGE_GET, data => Fetch(Fonts, data, false) },
+                { VELVIDEX.COMMANDID.FONT_STORAGE_LIST, data => List(Fonts, data) },
+                { VELVIDEX.COMMANDID.LIST_FONTS, data => Ok(Text(string.Join(",", Fonts.Keys))) },
+                { VELVIDEX.COMMANDID.FONT_LOAD, LoadFont },
+                { VELVIDEX.COMMANDID.DIAGNOSTICS, Diagnose },
                 { VELVIDEX.COMMANDID.FPGA_UPDATE, data => Collect(VELVIDEX.COMMANDID.FPGA_UPDATE, data, image => Fpga = image, (ushort)Errors.ERROR_FPGA_FIRMWARE.ERROR_FPGA_FIRMWARE_CRC_MISMATCH) },
                 { VELVIDEX.COMMANDID.FONT_UPDATE, data => Collect(VELVIDEX.COMMANDID.FONT_UPDATE, data, image => FontSlots[_fontSlot] = image, (ushort)Errors.ERROR_FONT.ERROR_FONT_CRC_MISMATCH) },
                 { VELVIDEX.COMMANDID.FONT_UPDATE_SELECTSLOT, data => { _fontSlot = data[0]; return Ok(null); } },
@@ -137,6 +201,7 @@ namespace PrinterStandIn
                 case "LOCALE": return NewKey("STRING", Text("en-US"));
                 case "FORMAT_FONTNAME":
                 case "FORMAT_SPECIFIC_CONFIG": return NewKey("STRING", new byte[0]);
+                case "PRINT_LENGTH": return NewKey("UINT16 0-65535", new byte[] { 0x03, 0xE8 });
                 case "DATETIME_UTC":
                 case "MACHINE_PRINTS":
                 case "BAUDRATE": return NewKey("UINT32", new byte[4]);
@@ -260,15 +325,199 @@ namespace PrinterStandIn
             return Ok(null);
         }
 
+        // A stored file or font: in parts for FILE_STORAGE_GET, else one reply with the same
+        // 10-byte header (number, total length, offset) before the bytes.
+        private static Reply Fetch(Dictionary<string, byte[]> store, byte[] data, bool inParts)
+        {
+            byte[] rest, file;
+            if (!store.TryGetValue(Name(data, out rest), out file))
+                return Fail(inParts ? ERROR_LABEL_NULL : ERROR_FONT_NULL);
+            return inParts ? new Reply { Data = file, InParts = true } : Ok(PartHeader(file.Length, 0).Concat(file).ToArray());
+        }
+
+        private static byte[] PartHeader(int total, int offset)
+        {
+            return new byte[] { 0, 0 }.Concat(BitConverter.GetBytes((uint)total).Reverse()).Concat(BitConverter.GetBytes((uint)offset).Reverse()).ToArray();
+        }
+
+        // Type ("*" or an extension) and NUL, mode and directory; the names each after a NUL.
+        private static Reply List(Dictionary<string, byte[]> store, byte[] data)
+        {
+            byte[] rest;
+            string type = Name(data, out rest);
+            return Ok(Text(string.Concat(store.Keys.Where(name => type == "*" || name.EndsWith("." + type, StringComparison.OrdinalIgnoreCase)).Select(name => "\0" + name))));
+        }
+
+        // Name and NUL, prints to perform (2); with content also the parser (1), total length (4),
+        // offset (4) and a chunk. Without content the label comes from the card.
+        private Reply LoadLabel(byte[] data)
+        {
+            byte[] rest, content;
+            string name = Name(data, out rest);
+            if (rest.Length == 2)
+            {
+                if (!Card.TryGetValue(name, out content))
+                    return Fail(ERROR_LABEL_NULL);
+            }
+            else if ((content = Load(name, rest.Skip(3).ToArray())) == null)
+                return Ok(null);
+            Label = new VELVIDEX.LABELINFO { LABEL_NAME = name, PRINTS_TO_PERFORM = (ushort)((rest[0] << 8) | rest[1]) };
+            LabelContent = content;
+            return Ok(null);
+        }
+
+        // Total length (4), offset (4), chunk: gives the whole content once the last chunk is in.
+        private byte[] Load(string name, byte[] part)
+        {
+            if (BigEndian(part, 4) == 0)
+                _loads[name] = new List<byte>();
+            _loads[name].AddRange(part.Skip(8));
+            if (_loads[name].Count < BigEndian(part, 0))
+                return null;
+            byte[] content = _loads[name].ToArray();
+            _loads.Remove(name);
+            return content;
+        }
+
+        private byte[] Counts()
+        {
+            return BitConverter.GetBytes(Label.PRINTS_PERFORMED).Concat(BitConverter.GetBytes(Label.PRINTS_TO_PERFORM)).ToArray();
+        }
+
+        private ushort Count(string key)
+        {
+            return (ushort)((DeviceInfo[key].Value[0] << 8) | DeviceInfo[key].Value[1]);
+        }
+
+        private void Count(string key, int value)
+        {
+            DeviceInfo[key].Value = new[] { (byte)(value >> 8), (byte)value };
+        }
+
+        private Reply Print(byte[] data)
+        {
+            if (Label.LABEL_NAME == null)
+                return Fail(ERROR_LABEL_NOT_LOADED);
+            Label.PRINTS_PERFORMED++;
+            Serialization++;
+            Count("MACHINE_PRINTS_TOTAL", Count("MACHINE_PRINTS_TOTAL") + 1);
+            Count("RIBBON_USED", Count("RIBBON_USED") + 1);
+            return Ok(Counts());
+        }
+
+        // {01}: stop and give the prints performed (2, little-endian); no data: also unload.
+        private Reply Stop(byte[] data)
+        {
+            if (data.Length > 0 && data[0] == 1)
+                return Ok(BitConverter.GetBytes(Label.PRINTS_PERFORMED));
+            Label = new VELVIDEX.LABELINFO();
+            LabelContent = null;
+            return Ok(null);
+        }
+
+        // The loaded label's name drawn on a head-wide picture, one bit a dot, rows of whole bytes.
+        private byte[] Postview()
+        {
+            int width = DeviceInfo["TPH_TYPE"].Value[0] == (byte)VELVIDEX.TPH_TYPE.TPH_NE3002 ? 640 : 672, height = 96;
+            var bits = new List<byte>();
+            using (var image = new Bitmap(width, height))
+            {
+                using (Graphics graphics = Graphics.FromImage(image))
+                using (var font = new Font(FontFamily.GenericSansSerif, 28))
+                {
+                    graphics.Clear(Color.White);
+                    graphics.DrawString(Label.LABEL_NAME, font, Brushes.Black, 8, 24);
+                }
+                for (int y = 0; y < height; y++)
+                    for (int x = 0; x < width; x += 8)
+                        bits.Add((byte)Enumerable.Range(0, 8).Sum(dot => image.GetPixel(x + dot, y).GetBrightness() < 0.5 ? 0x80 >> dot : 0));
+            }
+            return bits.ToArray();
+        }
+
+        // Type (1), name and NUL, then the value and NUL (a date may add its offsets and NUL).
+        private Reply SetVariable(byte[] data)
+        {
+            byte[] rest;
+            string name = Name(data.Skip(1).ToArray(), out rest);
+            string[] fields = Encoding.UTF8.GetString(rest).Split('\0');
+            Variable variable;
+            if (!Variables.TryGetValue(name, out variable))
+                Variables[name] = variable = new Variable { Type = (VELVIDEX.VARIABLE_TYPE)data[0], Value = "0 0 9999 1 0 0 0" };
+            if (variable.Type != VELVIDEX.VARIABLE_TYPE.VARIABLE_COUNTER || fields[0].Contains(" "))
+                variable.Value = fields[0];
+            else
+            {
+                string[] properties = variable.Value.Split(' ');
+                properties[4] = fields[0];
+                variable.Value = string.Join(" ", properties);
+            }
+            if (variable.Type == VELVIDEX.VARIABLE_TYPE.VARIABLE_DATE && fields.Length > 2)
+                variable.Offsets = fields[1];
+            return Ok(null);
+        }
+
+        private Reply GetVariable(byte[] data)
+        {
+            byte[] rest;
+            string name = Name(data, out rest);
+            Variable variable;
+            if (!Variables.TryGetValue(name, out variable))
+                return Fail(ERROR_COMMAND_UNKNOWN_KEY);
+            string fields = name + "\0" + variable.Value + "\0" + (variable.Type == VELVIDEX.VARIABLE_TYPE.VARIABLE_DATE ? variable.Offsets + "\0" : "");
+            return Ok(new[] { (byte)variable.Type }.Concat(Text(fields)).ToArray());
+        }
+
+        // Name and NUL, store mode (1); with content also the type (1), total length (4), offset
+        // (4) and a chunk. Without content the font comes from storage; SERIALFLASH keeps it there.
+        private Reply LoadFont(byte[] data)
+        {
+            byte[] rest, content;
+            string name = Name(data, out rest);
+            if (rest.Length == 1)
+            {
+                if (!Fonts.ContainsKey(name))
+                    return Fail(ERROR_FONT_NULL);
+            }
+            else if ((content = Load(name, rest.Skip(2).ToArray())) == null)
+                return Ok(null);
+            else if (rest[0] == (byte)VELVIDEX.FONTSTOREMODE.SERIALFLASH)
+                Fonts[name] = content;
+            LoadedFont = name;
+            return Ok(null);
+        }
+
+        // Command (1), data length (4), data. Only ENTER_DIAGNOSTICS_MODE opens the others; the
+        // GPIO_OUT_EXTERN_* and later commands set their output bit from a data byte, and each
+        // answers with the output bits.
+        private Reply Diagnose(byte[] data)
+        {
+            var command = (VELVIDEX.DIAGNOSTICS_COMMAND)data[0];
+            if (command <= VELVIDEX.DIAGNOSTICS_COMMAND.ENTER_DIAGNOSTICS_MODE)
+            {
+                Diagnostics = command == VELVIDEX.DIAGNOSTICS_COMMAND.ENTER_DIAGNOSTICS_MODE;
+                return Ok(null);
+            }
+            if (!Diagnostics)
+                return Fail(ERROR_COMMAND_REFUSED);
+            int bit = command - VELVIDEX.DIAGNOSTICS_COMMAND.GPIO_OUT_EXTERN_ERROR;
+            if (bit >= 0 && data.Length > 5)
+                GpioOut = (byte)(data[5] != 0 ? GpioOut | (1 << bit) : GpioOut & ~(1 << bit));
+            return Ok(new[] { command >= VELVIDEX.DIAGNOSTICS_COMMAND.GPIO_OUT_ALL ? GpioOut : (byte)0 });
+        }
+
         public Reply Handle(VELVIDEX.COMMANDID id, byte[] data)
         {
             lock (this)
             {
                 Received.Add(id);
                 Func<byte[], Reply> handler;
-                if (Refuse.Contains(id))
-                    return Fail(ERROR_COMMAND_REFUSED);
-                return _handlers.TryGetValue(id, out handler) ? handler(data) : Fail(ERROR_APC_UNHANDLED_COMMAND);
+                Reply reply = Refuse.Contains(id) ? Fail(ERROR_COMMAND_REFUSED)
+                    : _handlers.TryGetValue(id, out handler) ? handler(data) : Fail(ERROR_APC_UNHANDLED_COMMAND);
+                // A refused command leaves a pending error until RESET_ERRORS.
+                if (reply.Error != 0)
+                    PendingErrors.Add(new PendingError { Code = reply.Error, Details = id.ToString() });
+                return reply;
             }
         }
 
@@ -458,15 +707,37 @@ namespace PrinterStandIn
                 connection.Close();
                 return;
             }
-            Reply reply = Handle(id, command.GetData());
-            var payload = new List<byte> { (byte)VELVIDEX.MESSAGETYPES.RESPONSE };
-            foreach (ushort field in new[] { command.Command.COMMAND_ID, command.Command.COMMAND_SEQUENCE_ID, reply.Error })
+            if (id == VELVIDEX.COMMANDID.RAISENOTIFICATION)
             {
-                payload.Add((byte)(field >> 8));
-                payload.Add((byte)field);
+                // No reply: the notification (id little-endian, then its data) is raised back.
+                byte[] data = command.GetData();
+                lock (this)
+                {
+                    Received.Add(id);
+                    Notifications.Add(data);
+                }
+                Send(connection.Connection, new List<byte> { (byte)VELVIDEX.MESSAGETYPES.NOTIFICATION, data[1], data[0] }.Concat(data.Skip(2)).ToList());
+                return;
             }
-            payload.AddRange(reply.Data);
-            Send(connection.Connection, payload);
+            Reply reply = Handle(id, command.GetData());
+            var parts = new List<byte[]> { reply.Data };
+            if (reply.InParts)
+            {
+                // Parts of 4096 bytes, each after a header; CutAfter stops the transfer short.
+                parts = Enumerable.Range(0, Math.Max(1, (reply.Data.Length + 4095) / 4096)).TakeWhile(part => part * 4096 < CutAfter)
+                    .Select(part => PartHeader(reply.Data.Length, part * 4096).Concat(reply.Data.Skip(part * 4096).Take(4096)).ToArray()).ToList();
+            }
+            foreach (byte[] part in parts)
+            {
+                var payload = new List<byte> { (byte)VELVIDEX.MESSAGETYPES.RESPONSE };
+                foreach (ushort field in new[] { command.Command.COMMAND_ID, command.Command.COMMAND_SEQUENCE_ID, reply.Error })
+                {
+                    payload.Add((byte)(field >> 8));
+                    payload.Add((byte)field);
+                }
+                payload.AddRange(part);
+                Send(connection.Connection, payload);
+            }
         }
     }
 

@@ -1111,7 +1111,7 @@ namespace Quavedex.VELVIDEX
                     data.AddRange(Encoding.UTF8.GetBytes(s));
                     if (i2 > 0)
                     {
-                        data.AddRange(Encoding.UTF8.GetBytes(Environment.NewLine));
+                        data.AddRange(Encoding.UTF8.GetBytes("\r\n"));
                     }
                     i2++;
                 }
@@ -1119,7 +1119,7 @@ namespace Quavedex.VELVIDEX
                 ((ResponseMessage)result).Response.DATA = data.ToArray();
 
 
-                if (result.PlainText != Environment.NewLine)
+                if (result.PlainText != "\r\n")
                     break;
             }
             return result;
@@ -1525,7 +1525,7 @@ namespace Quavedex.VELVIDEX
                     data.AddRange(Encoding.UTF8.GetBytes(s));
                     if (i2 > 0)
                     {
-                        data.AddRange(Encoding.UTF8.GetBytes(Environment.NewLine));
+                        data.AddRange(Encoding.UTF8.GetBytes("\r\n"));
                     }
                     i2++;
                 }
@@ -1533,7 +1533,7 @@ namespace Quavedex.VELVIDEX
                 ((ResponseMessage)result).Response.DATA = data.ToArray();
 
 
-                if (result.PlainText != Environment.NewLine)
+                if (result.PlainText != "\r\n")
                     break;
             }
             return result;

@@ -172,7 +172,7 @@ namespace Quavedex.VELVIDEX
                     {
                         error = new VELVIDEX.PENDING_ERRORS()
                         {
-                            MODULE = (VELVIDEX.MODULE_ID) b,
+                            MODULE = (VELVIDEX.MODULE_ID) data[pos],
                             ERROR_CODE_TEXT = null,
                             ERROR_CODE = 0xFFFF,
                             ERROR_TEXT = null

@@ -696,6 +696,7 @@ namespace Quavedex.VELVIDEX
 
 				if (!awaitingResponse)
 				{
+					_isSending = false;
 					return null;
 				}
 
