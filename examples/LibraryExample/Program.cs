@@ -1,11 +1,14 @@
 // The library example: one window with the controls shipped beside the tool, each used as a
-// caller uses it. What the controls report is written to the status line and the console.
+// caller uses it, and the raltaRix configuration that the first run copies from XMLConfig into the
+// data folder, listed, changed and saved. What they report goes to the status line and the console.
 using System;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using ac.Controls;
 using ac.Controls.Buttons.Others;
 using ac.raltaRix.MessageBoxes;
+using ac.raltaRix.XML;
 using TorviNor.Bars;
 using TorviNor.Buttons;
 using TorviNor.Others;
@@ -61,6 +64,9 @@ namespace LibraryExample
             tabs.TabPages[1].Controls.Add(keyboard);
             tabs.TabPages[2].Controls.Add(new PlusMinusPanel { Dock = DockStyle.Fill });
 
+            tabs.TabPages.Add(new ac.Controls.Buttons.Others.TabPage { Text = "Configuration" });
+            tabs.TabPages[3].Controls.Add(Configuration());
+
             var right = new Panel { Dock = DockStyle.Fill };
             right.Controls.Add(tabs);
             right.Controls.Add(input);
@@ -70,6 +76,31 @@ namespace LibraryExample
             form.Controls.Add(navigation);
             form.Controls.Add(menu);
             Application.Run(form);
+        }
+
+        // Lists the printers and their commands, sets the first parameter, appends a command, saves
+        // the file and loads it back.
+        private static ListBox Configuration()
+        {
+            string file = Path.Combine(Filesystem.LocalApplicationDataPath(), "Config", "raltarix.xml");
+            var list = new ListBox { Dock = DockStyle.Fill };
+            Connector document = Connector.LoadFromFile(file);
+            foreach (PrinterType printer in document.raltaRix.First.Printer)
+            {
+                list.Items.Add("Printer " + printer.id.Value + ": " + printer.name.Value);
+                foreach (CMDType command in printer.CMD)
+                    list.Items.Add("    " + command.name.Value + " (" + command.action.EnumerationValue + ")");
+            }
+            PrinterType first = document.raltaRix.First.Printer.First;
+            first.CMD.First.Parameters.First.Parameter.First.value2.Value = "1200";
+            CMDType print = first.CMD.Append();
+            print.name.Value = "Print";
+            print.action.EnumerationValue = actionType.EnumValues.eSendFormat;
+            document.SaveToFile(file, true);
+
+            CMDType saved = Connector.LoadFromFile(file).raltaRix.First.Printer.First.CMD.First;
+            Report("Saved " + file + ": PRINT_LENGTH " + saved.Parameters.First.Parameter.First.value2.Value);
+            return list;
         }
     }
 }

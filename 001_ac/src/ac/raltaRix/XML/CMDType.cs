@@ -98,7 +98,7 @@ namespace ac.raltaRix.XML {
         /// <summary>
         /// Walks the underlying node sequence and exposes each node as a CMDType.
         /// </summary>
-        internal new class Enumerator : global::ac.raltaRix.Connector.XML.Xml.TypeBase.EnumeratorBase {
+        internal class Enumerator : EnumeratorBase {
             
             public Enumerator(global::System.Collections.IEnumerator inner) : 
                     base(inner) {

@@ -328,8 +328,9 @@ namespace ac.raltaRix.XML {
 		}
 		public void SetXsiType()
 		{
-			// The xsi:type value is the qualified name raltaRix_XML with an empty namespace.
-			XmlTreeOperations.SetAttribute(Node, "xsi:type", "http://www.w3.org/2001/XMLSchema-instance", new System.Xml.XmlQualifiedName("raltaRix_XML", ""));
+			// The xsi:type value is the qualified name raltaRix_XML with an empty namespace; it goes
+			// on the root element.
+			XmlTreeOperations.SetAttribute(((System.Xml.XmlDocument)Node).DocumentElement, "xsi:type", "http://www.w3.org/2001/XMLSchema-instance", new System.Xml.XmlQualifiedName("raltaRix_XML", ""));
 		}
 		/// <summary>
 		/// Summary for MemberElement CMD

@@ -2,15 +2,15 @@ using System;
 using System.Collections; 
 using System.Runtime.InteropServices; 
 using System.Xml; 
-using tallenex.raltaRix.Connector.XML.Xml; 
-using tallenex.raltaRix.Connector.XML.Xml.Meta; 
-using tallenex.raltaRix.Connector.XML.TypeInfo; 
-using tallenex.raltaRix.Connector.XML; 
-using Meta = tallenex.raltaRix.Connector.XML.Xml.Meta;
-using TypeInfo = tallenex.raltaRix.Connector.XML.TypeInfo;
+using ac.raltaRix.Connector.XML.Xml; 
+using ac.raltaRix.Connector.XML.Xml.Meta; 
+using ac.raltaRix.Connector.XML.TypeInfo; 
+using ac.raltaRix.Connector.XML; 
+using Meta = ac.raltaRix.Connector.XML.Xml.Meta;
+using TypeInfo = ac.raltaRix.Connector.XML.TypeInfo;
 
 
-namespace tallenex.raltaRix.XML
+namespace ac.raltaRix.XML
 {
   /// <summary>
   /// Typed wrapper over one image source element; all state lives in the wrapped XmlNode, so

@@ -2,12 +2,12 @@ using System;
 using System.Collections;
 using System.Xml;
 
-using tallenex.raltaRix.Connector.XML.XmlServices;
-using tallenex.raltaRix.Connector.XML.Xml;
-using tallenex.raltaRix.Connector.XML.Xml.Meta;
-using tallenex.raltaRix.Connector.XML.TypeInfo;
+using ac.raltaRix.Connector.XML.XmlServices;
+using ac.raltaRix.Connector.XML.Xml;
+using ac.raltaRix.Connector.XML.Xml.Meta;
+using ac.raltaRix.Connector.XML.TypeInfo;
 
-namespace tallenex.raltaRix.XML
+namespace ac.raltaRix.XML
 {
 // !!! ATTENTION: usually do not touch this source file!!!
 
@@ -478,4 +478,4 @@ namespace tallenex.raltaRix.XML
 		} // MemberElement_Content class
 	} // FormatType class
 
-} // tallenex.raltaRix.XML namespace
+} // ac.raltaRix.XML namespace

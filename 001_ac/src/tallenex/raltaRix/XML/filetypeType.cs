@@ -1,9 +1,9 @@
 using System.Xml;
-using tallenex.raltaRix.Connector.XML;
-using tallenex.raltaRix.Connector.XML.Xml;
-using tallenex.raltaRix.Connector.XML.Xml.Meta;
+using ac.raltaRix.Connector.XML;
+using ac.raltaRix.Connector.XML.Xml;
+using ac.raltaRix.Connector.XML.Xml.Meta;
 
-namespace tallenex.raltaRix.XML {
+namespace ac.raltaRix.XML {
     /// <summary>
     /// Wraps one XML node; StaticInfo builds a new SimpleType descriptor on every read, so compare
     /// descriptors by content rather than by reference.

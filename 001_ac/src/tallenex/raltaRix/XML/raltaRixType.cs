@@ -1,10 +1,10 @@
 using System.Xml;
-using tallenex.raltaRix.Connector.XML;
-using tallenex.raltaRix.Connector.XML.TypeInfo;
-using tallenex.raltaRix.Connector.XML.Xml;
-using tallenex.raltaRix.Connector.XML.Xml.Meta;
+using ac.raltaRix.Connector.XML;
+using ac.raltaRix.Connector.XML.TypeInfo;
+using ac.raltaRix.Connector.XML.Xml;
+using ac.raltaRix.Connector.XML.Xml.Meta;
 
-namespace tallenex.raltaRix.XML {
+namespace ac.raltaRix.XML {
     /// <summary>
     /// Root wrapper holding the Printer and Configuration collections, both bound to this
     /// instance's node and read live from the XML document.
