@@ -127,9 +127,11 @@ namespace Tests
         {
             foreach (var answer in new[] { DialogResult.Yes, DialogResult.No })
             {
-                var message = new YesNoMessage("Print the label?");
-                message.Shown += (sender, e) => Press(Field<FlexButton>(message, answer == DialogResult.Yes ? "cmdYes" : "cmdNo"));
-                Assert.Equal(answer, message.ShowDialog());
+                using (var message = new YesNoMessage("Print the label?"))
+                {
+                    message.Shown += (sender, e) => Press(Field<FlexButton>(message, answer == DialogResult.Yes ? "cmdYes" : "cmdNo"));
+                    Assert.Equal(answer, message.ShowDialog());
+                }
             }
         }
 

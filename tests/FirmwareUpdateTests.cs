@@ -122,7 +122,7 @@ namespace Tests
                 while (question == null)
                 {
                     Thread.Sleep(100);
-                    var box = Application.OpenForms.OfType<YesNoMessage>().FirstOrDefault();
+                    var box = Application.OpenForms.OfType<YesNoMessage>().FirstOrDefault(form => form.Visible);
                     if (box != null)
                     {
                         question = box.Controls.Find("labMessage", true)[0].Text;

@@ -26,9 +26,20 @@ namespace Tests
 
         protected StandInTest()
         {
+            NoFormsContext();
             Printer.Start();
             Api.Open(ConnectionString, "", "user", "pass");
             Assert.True(Api.IsConnected);
+        }
+
+        /// <summary>
+        /// Open pings first, and the ping's completion goes to the calling thread's context. A
+        /// control made in an earlier test leaves a Windows Forms context there that may belong to
+        /// another thread, which nothing pumps while this one waits.
+        /// </summary>
+        public static void NoFormsContext()
+        {
+            SynchronizationContext.SetSynchronizationContext(null);
         }
 
         protected string ConnectionString

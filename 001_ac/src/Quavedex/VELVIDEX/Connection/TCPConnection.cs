@@ -151,11 +151,12 @@ namespace Quavedex.VELVIDEX.Connection
 					ping.PingCompleted += new PingCompletedEventHandler(PingCompleted);
 					ping.SendAsync(ipAddress, null);
 
-                    // iTimeout is never decreased inside this loop, so the wait ends only when a
-                    // status arrives.
+                    // Waits for a status at most iTimeout ms, so a reply that never comes ends the
+                    // attempt.
                     while ((_pingStatus == IPStatus.Unknown) && (iTimeout > 1))
                     {
 						Thread.Sleep(100);
+						iTimeout -= 100;
                         // Pumps Windows messages while waiting so the calling UI thread stays
                         // responsive.
                         Application.DoEvents();
