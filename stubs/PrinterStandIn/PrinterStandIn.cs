@@ -63,7 +63,6 @@ namespace PrinterStandIn
         public List<byte[]> Pic = new List<byte[]>();
         private List<byte[]> _picRecords = new List<byte[]>();
         private byte _fontSlot;
-        private readonly Dictionary<VELVIDEX.COMMANDID, List<byte>> _images = new Dictionary<VELVIDEX.COMMANDID, List<byte>>();
 
         public struct Reply
         {
@@ -270,21 +269,16 @@ namespace PrinterStandIn
         // CRC-32 (4), total length (4), offset (4), chunk; the finished image must match the CRC.
         private Reply Collect(VELVIDEX.COMMANDID id, byte[] data, Action<byte[]> done, ushort crcMismatch)
         {
-            uint crc = BigEndian(data, 0), total = BigEndian(data, 4), offset = BigEndian(data, 8);
-            if (offset == 0 || !_images.ContainsKey(id))
-                _images[id] = new List<byte>();
-            List<byte> image = _images[id];
-            if (offset != image.Count)
+            byte[] image;
+            if (!Load(id.ToString(), data.Skip(4).ToArray(), out image))
                 return Fail(ERROR_COMMAND_INVALIDPAYLOAD);
-            image.AddRange(data.Skip(12));
-            if (image.Count < total)
+            if (image == null)
                 return Ok(null);
-            _images.Remove(id);
             var crc32 = new Ionic.Crc.CRC32();
-            crc32.SlurpBlock(image.ToArray(), 0, image.Count);
-            if ((uint)crc32.Crc32Result != crc)
+            crc32.SlurpBlock(image, 0, image.Length);
+            if ((uint)crc32.Crc32Result != BigEndian(data, 0))
                 return Fail(crcMismatch);
-            done(image.ToArray());
+            done(image);
             return Ok(null);
         }
 
@@ -359,24 +353,32 @@ namespace PrinterStandIn
                 if (!Card.TryGetValue(name, out content))
                     return Fail(ERROR_LABEL_NULL);
             }
-            else if ((content = Load(name, rest.Skip(3).ToArray())) == null)
+            else if (!Load("LABEL " + name, rest.Skip(3).ToArray(), out content))
+                return Fail(ERROR_COMMAND_INVALIDPAYLOAD);
+            else if (content == null)
                 return Ok(null);
             Label = new VELVIDEX.LABELINFO { LABEL_NAME = name, PRINTS_TO_PERFORM = (ushort)((rest[0] << 8) | rest[1]) };
             LabelContent = content;
             return Ok(null);
         }
 
-        // Total length (4), offset (4), chunk: gives the whole content once the last chunk is in.
-        private byte[] Load(string name, byte[] part)
+        // Total length (4), offset (4), chunk, added to the transfer under key; false for a chunk
+        // out of order. whole is the content once the last chunk is in, else null.
+        private bool Load(string key, byte[] part, out byte[] whole)
         {
-            if (BigEndian(part, 4) == 0)
-                _loads[name] = new List<byte>();
-            _loads[name].AddRange(part.Skip(8));
-            if (_loads[name].Count < BigEndian(part, 0))
-                return null;
-            byte[] content = _loads[name].ToArray();
-            _loads.Remove(name);
-            return content;
+            List<byte> content;
+            whole = null;
+            if (BigEndian(part, 4) == 0 || !_loads.TryGetValue(key, out content))
+                _loads[key] = content = new List<byte>();
+            if (BigEndian(part, 4) != content.Count)
+                return false;
+            content.AddRange(part.Skip(8));
+            if (content.Count >= BigEndian(part, 0))
+            {
+                whole = content.ToArray();
+                _loads.Remove(key);
+            }
+            return true;
         }
 
         private byte[] Counts()
@@ -479,7 +481,9 @@ namespace PrinterStandIn
                 if (!Fonts.ContainsKey(name))
                     return Fail(ERROR_FONT_NULL);
             }
-            else if ((content = Load(name, rest.Skip(2).ToArray())) == null)
+            else if (!Load("FONT " + name, rest.Skip(2).ToArray(), out content))
+                return Fail(ERROR_COMMAND_INVALIDPAYLOAD);
+            else if (content == null)
                 return Ok(null);
             else if (rest[0] == (byte)VELVIDEX.FONTSTOREMODE.SERIALFLASH)
                 Fonts[name] = content;
