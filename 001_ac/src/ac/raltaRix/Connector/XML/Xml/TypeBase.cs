@@ -35,7 +35,7 @@ namespace ac.raltaRix.Connector.XML.Xml
 
         public XmlNode GetElementLast(MemberInfo member)
         {
-            return GetElementAt(member, CountElement(member) - 1);
+            return XmlTreeOperations.GetElements(Node, member).LastOrDefault();
         }
 
         public int CountElement(MemberInfo member)
