@@ -153,6 +153,11 @@ namespace Tests
             Assert.Equal(new[] { "Dejavu.ttf" }, Api.Methods.LIST_FONTS());
             Assert.True(Api.Methods.FONT_EXISTS("Dejavu.ttf"));
             Assert.Equal(font, Api.Methods.FONT_STORAGE_GET("Dejavu.ttf"));
+            // A font too large for one reply is refused, and the link stays in step.
+            Printer.Fonts["Big.ttf"] = new byte[70000];
+            Assert.Empty(Api.Methods.FONT_STORAGE_GET("Big.ttf"));
+            Assert.Equal("ERROR_FONT_TOO_BIG", Api.Commands.LastError.ErrorText);
+            Assert.Equal("#", Api.Commands.ECHO("#").PlainText);
             Assert.Null(Api.Methods.FONT_LOAD_VOLATILE("Dejavu.ttf").ErrorId);
             Assert.Equal("Dejavu.ttf", Printer.LoadedFont);
             Assert.Equal("1B06", Api.Methods.FONT_LOAD_VOLATILE("Missing.ttf").ErrorId);

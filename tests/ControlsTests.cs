@@ -104,6 +104,11 @@ namespace Tests
             Assert.Equal("Spez. 1", shift.ControlText);
             Press(shift);
             Assert.Equal("}", keys[0].ControlText);
+
+            // The third row, laid out, reads Shift, y x c v b n m, Backspace.
+            var row = Field<TableLayoutPanel>(keyboard, "tableLayoutPanel4");
+            Assert.Equal(new[] { "cmdShift", "flexButton22", "flexButton19", "flexButton20", "flexButton23", "flexButton26", "flexButton27", "flexButton24", "cmdBack" }.Select(name => Field<Control>(keyboard, name)),
+                row.Controls.Cast<Control>().OrderBy(key => key.Left));
         }
 
         [Fact]

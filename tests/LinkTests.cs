@@ -23,6 +23,9 @@ namespace Tests
             Assert.IsType<FileConnection>(api.Open(path));
             Assert.Equal("2.10", api.Methods.GET_VERSION_INFORMATION(true));
             api.CloseDevice(true);
+            // Closed, the link says so and a command fails at once.
+            Assert.False(api.IsConnected);
+            Assert.Throws<APCException>(() => api.Commands.ECHO("#"));
         }
 
         [Theory]

@@ -41,6 +41,7 @@ namespace PrinterStandIn
         public const ushort ERROR_COMMAND_REFUSED = (ushort)Errors.COMMAND_ERROR_ID.ERROR_COMMAND_REFUSED;
         public const ushort ERROR_COMMAND_PIC_UPDATE = (ushort)Errors.COMMAND_ERROR_ID.ERROR_COMMAND_PIC_UPDATE;
         public const ushort ERROR_FONT_NULL = (ushort)Errors.ERROR_FONT.ERROR_FONT_NULL;
+        public const ushort ERROR_FONT_TOO_BIG = (ushort)Errors.ERROR_FONT.ERROR_FONT_TOO_BIG;
         public const ushort ERROR_LABEL_NULL = (ushort)Errors.ERROR_LABEL.ERROR_LABEL_NULL;
         public const ushort ERROR_LABEL_NOT_LOADED = (ushort)Errors.ERROR_LABEL.ERROR_LABEL_NOT_LOADED;
         public const byte ACK = 0x06;
@@ -326,6 +327,10 @@ namespace PrinterStandIn
             byte[] rest, file;
             if (!store.TryGetValue(Name(data, out rest), out file))
                 return Fail(inParts ? ERROR_LABEL_NULL : ERROR_FONT_NULL);
+            // A font goes back in one reply, whose payload (7 bytes, the part header, the font) must fit
+            // the frame's 16-bit length.
+            if (!inParts && 7 + 10 + file.Length > ushort.MaxValue)
+                return Fail(ERROR_FONT_TOO_BIG);
             return inParts ? new Reply { Data = file, InParts = true } : Ok(PartHeader(file.Length, 0).Concat(file).ToArray());
         }
 

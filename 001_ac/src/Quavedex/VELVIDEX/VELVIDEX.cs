@@ -601,6 +601,7 @@ namespace Quavedex.VELVIDEX
 				Logger.Log(ex, "", this);
 			}
 			Connection = null;
+			IsConnected = false;
 			Idle = false;
 		}
 
