@@ -220,11 +220,9 @@ namespace Tests
         {
             var raised = new List<byte[]>();
             var done = new ManualResetEvent(false);
-            Api.OnNotification += (sender, id, data, state) =>
-            {
-                raised.Add(data);
-                done.Set();
-            };
+            Api.OnNotification += (sender, id, data, state) => raised.Add(data);
+            // Raised on the same thread once the notification is in the list.
+            Api.OnNotificationRecieved += (sender, message) => done.Set();
             Assert.True(Api.Methods.RAISE_NOTIFICATION(new VELVIDEX.NOTIFICATION_TYPE { INFO_CODE = 5, INFO_DATA = new byte[] { 1, 2 } }));
             Assert.True(done.WaitOne(4000));
             Assert.Equal(new byte[] { 5, 1, 2 }, raised.Single());
