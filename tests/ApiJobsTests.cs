@@ -106,6 +106,9 @@ namespace Tests
             Assert.Equal(Content, Api.Methods.FILE_STORAGE_GET("label1.MLI"));
             Assert.True(Api.Methods.FILE_STORAGE_DELETE("Label1.mli"));
             Assert.Equal(new[] { "Other.lab" }, Printer.Card.Keys);
+            // A name without an extension is measured whole.
+            Assert.True(Api.Methods.FILE_STORAGE_PUT("Notes", Content));
+            Assert.Equal(Content, Printer.Card["Notes"]);
         }
 
         [Fact]
@@ -129,6 +132,10 @@ namespace Tests
             Assert.Equal(Content, Printer.LabelContent);
             Api.Methods.LABEL_LOAD(new VELVIDEX.LABELINFO { LABEL_NAME = "B.MLI" }, VELVIDEX.LABELCONTENTTYPE.MLI01, Content.Take(5000).ToArray());
             Assert.Equal(Content.Take(5000), Printer.LabelContent);
+            // Loaded in portions, of which the first already holds the whole label.
+            Api.Methods.LABEL_LOAD(new VELVIDEX.LABELINFO { LABEL_NAME = "C.MLI" }, VELVIDEX.LABELCONTENTTYPE.MLI01, Content.Take(100).ToArray(), 0, 100);
+            Assert.Equal(Content.Take(100), Printer.LabelContent);
+            Api.Methods.LABEL_LOAD(new VELVIDEX.LABELINFO { LABEL_NAME = "B.MLI" }, VELVIDEX.LABELCONTENTTYPE.MLI01, Content.Take(5000).ToArray());
 
             Printer.Variables["Name"] = new Printer.Variable { Type = VELVIDEX.VARIABLE_TYPE.VARIABLE_TEXT, Value = "abc" };
             Printer.Variables["Count"] = new Printer.Variable { Type = VELVIDEX.VARIABLE_TYPE.VARIABLE_COUNTER, Value = "0 1 999 1 5 0 3" };
@@ -142,6 +149,10 @@ namespace Tests
                 Assert.InRange(image.Height, 10, 90);
                 Assert.Contains(Enumerable.Range(0, image.Width), x => image.GetPixel(x, image.Height / 2).GetBrightness() < 0.5);
             }
+            // A blank print result has nothing to crop, and comes back whole.
+            LoadLabel("", 1);
+            using (var image = new Bitmap(new MemoryStream(Api.Methods.LABEL_POSTVIEW(0, VELVIDEX.IMAGEFORMAT.PNG, false))))
+                Assert.Equal(96, image.Height);
         }
 
         [Fact]
@@ -149,8 +160,9 @@ namespace Tests
         {
             byte[] font = Content.Take(5000).ToArray();
             Assert.True(Api.Methods.FONT_STORAGE_PUT("DEJAVU.TTF", font));
-            Assert.Equal(new[] { "Dejavu.ttf" }, Api.Methods.FONT_STORAGE_LIST().FILE_NAMES);
-            Assert.Equal(new[] { "Dejavu.ttf" }, Api.Methods.LIST_FONTS());
+            Printer.Fonts["Serif.ttf"] = font;
+            Assert.Equal(new[] { "Dejavu.ttf", "Serif.ttf" }, Api.Methods.FONT_STORAGE_LIST().FILE_NAMES);
+            Assert.Equal(new[] { "Dejavu.ttf", "Serif.ttf" }, Api.Methods.LIST_FONTS());
             Assert.True(Api.Methods.FONT_EXISTS("Dejavu.ttf"));
             Assert.Equal(font, Api.Methods.FONT_STORAGE_GET("Dejavu.ttf"));
             // A font too large for one reply is refused, and the link stays in step.
@@ -161,6 +173,7 @@ namespace Tests
             Assert.Null(Api.Methods.FONT_LOAD_VOLATILE("Dejavu.ttf").ErrorId);
             Assert.Equal("Dejavu.ttf", Printer.LoadedFont);
             Assert.Equal("1B06", Api.Methods.FONT_LOAD_VOLATILE("Missing.ttf").ErrorId);
+            Assert.Equal("1B06", Api.Methods.FONT_LOAD_VOLATILE("Missing").ErrorId);
 
             var info = new VELVIDEX.FONTINFO { FONT_NAME = "other.ttf", FONT_STORE_MODE = VELVIDEX.FONTSTOREMODE.SERIALFLASH, FONT_TYPE = VELVIDEX.FONTCONTENTTYPE.TTF };
             Assert.Null(Api.Methods.FONT_LOAD(info, Content).ERROR.ErrorId);
@@ -213,6 +226,30 @@ namespace Tests
 
             Api.Methods.STOP(true);
             Assert.Equal("1707", Api.Methods.PRINT_TRIGGER().ERROR.ErrorId);
+        }
+
+        [Fact]
+        public void ACommandFromASecondThreadWaitsForTheOneBeingSent()
+        {
+            Thread second = null;
+            string echoed = null;
+            System.Exception failed = null;
+            Api.OnCommandSend += (sender, message) =>
+            {
+                if (second != null)
+                    return;
+                second = new Thread(() =>
+                {
+                    try { echoed = Api.Commands.ECHO("2").PlainText; }
+                    catch (System.Exception ex) { failed = ex; }
+                });
+                second.Start();
+                second.Join(300);
+            };
+            Assert.Equal("1", Api.Commands.ECHO("1").PlainText);
+            second.Join(4000);
+            Assert.Null(failed);
+            Assert.Equal("2", echoed);
         }
 
         [Fact]

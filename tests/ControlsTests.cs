@@ -69,6 +69,8 @@ namespace Tests
             Press(header);
             Assert.Equal("InfoRoot", clicked.Last());
             scroller.IsOnErrorStatus = false;
+            scroller.RemoveButton(buttons[2]);
+            Assert.DoesNotContain(buttons[2], Field<Control>(scroller, "picControls").Controls.Cast<Control>());
             form.Close();
         }
 
@@ -96,6 +98,10 @@ namespace Tests
             Press(shift);
             Press(shift);
             Assert.Equal("q", keys[0].ControlText);
+            // After a full cycle, Shift is one-shot again: one capital, then small letters.
+            Press(shift);
+            Press(keys[0]);
+            Assert.Equal("q", keys[0].ControlText);
 
             Press(Field<FlexButton>(keyboard, "cmdNextCharSet"));
             Assert.Equal("0123!?.", Field<List<TouchPadCharSet>>(keyboard, "Charsets")[keyboard.CharsetIndex].Symbol);
@@ -118,7 +124,9 @@ namespace Tests
             bar.addItem("Printer");
             bar.addItem("Label");
             bar.addItem("Print");
+            Control replaced = bar.Controls[0];
             bar.removeLastItem();
+            Assert.True(replaced.IsDisposed);
             Assert.Equal(new[] { "Start", "Printer", "Label" }, bar.Steps);
             Assert.Equal(3, bar.Controls.Count);
             var clicks = new List<int[]>();
@@ -138,6 +146,10 @@ namespace Tests
                     Assert.Equal(answer, message.ShowDialog());
                 }
             }
+            EventHandler no = (sender, e) => Application.OpenForms.OfType<YesNoMessage>().Where(box => box.Visible).ToList().ForEach(box => Press(Field<FlexButton>(box, "cmdNo")));
+            Application.Idle += no;
+            Assert.Equal(DialogResult.No, YesNoMessage.ShowMessage("Print the label?"));
+            Application.Idle -= no;
         }
 
         [Fact]

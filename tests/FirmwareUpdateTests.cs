@@ -49,6 +49,9 @@ namespace Tests
             var parts = Packages.Full();
             parts.Remove("font_main.ttf");
             parts.Remove("font2_main.ttf");
+            // The required version under a name the package reader takes too.
+            parts["required.txt"] = Encoding.UTF8.GetBytes("9.00");
+            parts.Remove("required_fw.txt");
             string package = Packages.Build(parts);
             var form = new MLi_FirmwareUpdate.frmUpdateFirmware();
             Func<string, object> field = name => form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -62,6 +65,9 @@ namespace Tests
             list.SetItemChecked(2, false);
             call("btnBack2_Click", new object[] { form, EventArgs.Empty });
             var rebuilt = (string)call("Getnewpath", new object[] { package });
+            Assert.Throws<APCException>(() => Api.UpdatePrinterFirmware(rebuilt, true, VELVIDEX.Action.NONE, true));
+            parts["required.txt"] = Encoding.UTF8.GetBytes("2.00");
+            rebuilt = (string)call("Getnewpath", new object[] { Packages.Build(parts) });
 
             Assert.True(Api.UpdatePrinterFirmware(rebuilt, true, VELVIDEX.Action.NONE, true));
             Assert.Equal(parts["fpga_main.bin"], Printer.Fpga);
@@ -94,6 +100,20 @@ namespace Tests
             Assert.Empty(Printer.Fpga);
             Assert.DoesNotContain(VELVIDEX.COMMANDID.SOFT_REBOOT, Printer.Received);
             Assert.DoesNotContain(VELVIDEX.COMMANDID.SET_VERSION_INFORMATION, Printer.Received);
+        }
+
+        [Fact]
+        public void AnUpdateWithoutRebootFlashesTheControllersAndGoesOn()
+        {
+            var parts = Packages.Full();
+            parts.Remove("font_main.ttf");
+            parts.Remove("font2_main.ttf");
+            parts.Remove("pic_main.hex");
+
+            Assert.True(Api.UpdatePrinterFirmware(Packages.Build(parts), false, VELVIDEX.Action.NONE, true));
+
+            Assert.Equal(parts["re_main.bin"], Printer.Mr);
+            Assert.Equal(parts["fpga_main.bin"], Printer.Fpga);
         }
 
         [Fact]

@@ -18,7 +18,8 @@ namespace Tests
         public void AFileOfRepliesAnswersTheCommand()
         {
             string path = Path.GetTempFileName();
-            File.WriteAllBytes(path, new byte[] { 0x80, 0, 0, 13, 0x30, 0, 0x10, 0, 0, 0, 0, (byte)'M', 0, (byte)'2', (byte)'.', (byte)'1', (byte)'0' });
+            // Two stray bytes come ahead of the framed reply.
+            File.WriteAllBytes(path, new byte[] { 0x55, 0x00, 0x80, 0, 0, 13, 0x30, 0, 0x10, 0, 0, 0, 0, (byte)'M', 0, (byte)'2', (byte)'.', (byte)'1', (byte)'0' });
             var api = new VELVIDEX(false);
             Assert.IsType<FileConnection>(api.Open(path));
             Assert.Equal("2.10", api.Methods.GET_VERSION_INFORMATION(true));

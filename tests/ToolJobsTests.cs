@@ -1,3 +1,8 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using MLi_FirmwareUpdate;
 using Quavedex.VELVIDEX;
 using Xunit;
@@ -9,6 +14,42 @@ namespace Tests
     /// </summary>
     public class ToolJobsTests : StandInTest
     {
+        private readonly frmUpdateFirmware _form = new frmUpdateFirmware();
+
+        public ToolJobsTests()
+        {
+            Field<TextBox>("txtConnectionString").Text = ConnectionString;
+        }
+
+        private T Field<T>(string name)
+        {
+            return (T)typeof(frmUpdateFirmware).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_form);
+        }
+
+        /// <summary>
+        /// Runs a button's handler on the form's own link, as a click does, answers each message
+        /// box with Yes and gives back what the boxes said.
+        /// </summary>
+        private List<string> Click(string handler)
+        {
+            Api.CloseDevice(true);
+            var said = new List<string>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.Visible).ToList())
+                    {
+                        said.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.DialogResult = DialogResult.Yes;
+                    }
+                };
+                timer.Start();
+                typeof(frmUpdateFirmware).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_form, new object[] { _form, EventArgs.Empty });
+            }
+            return said;
+        }
+
         [Fact]
         public void ShowVersionGivesThePackageVersion()
         {
@@ -26,6 +67,14 @@ namespace Tests
         {
             Assert.True(Api.Methods.SET_VERSION_INFORMATION("2.11"));
             Assert.Equal("2.11", Api.Methods.GET_VERSION_INFORMATION(true));
+
+            // Set through the form with a package chosen: the version only, no update after it.
+            Field<TextBox>("txtFirmwareFile").Text = Packages.Build(Packages.Full());
+            Field<CheckBox>("ckVersion").Checked = true;
+            Field<TextBox>("txtVersion").Text = "2.12";
+            Assert.Equal(new[] { "set version to 2.12?", "version set to: 2.12" }, Click("btnStart_Click"));
+            Assert.Equal("2.12", Printer.Version.Last());
+            Assert.DoesNotContain(VELVIDEX.COMMANDID.SOFT_REBOOT, Printer.Received);
         }
 
         [Fact]
@@ -65,6 +114,25 @@ namespace Tests
             Api.Methods.CONFIG_SET(VELVIDEX.CONFIGKEY.NETWORK_GATEWAY, new byte[] { 10, 0, 0, 1 });
             Assert.Equal(new byte[] { 0x00, 0x06, 0xB3, 0x01, 0x02, 0x03 }, Printer.Config["NETWORK_MAC_ID"].Value);
             Assert.Equal(new byte[] { 10, 0, 0, 1 }, Api.Methods.CONFIG_GET(VELVIDEX.CONFIGKEY.NETWORK_GATEWAY));
+        }
+
+        [Fact]
+        public void TheFormSetsEachNetworkSettingAndClosesItsLinkOnAFailure()
+        {
+            Field<TextBox>("txtMACID").Text = "00-06-B3-01-02-03";
+            Field<TextBox>("txtIP").Text = "10.0.0.5";
+            Field<CheckBox>("ckDHCP").Checked = true;
+            Assert.StartsWith("MACID set to: 0006B3010203" + Environment.NewLine + "IP set to: 10.0.0.5", Click("btnSetNetwork_Click").Single());
+            Assert.Equal(new byte[] { 10, 0, 0, 5 }, Printer.Config["NETWORK_IP"].Value);
+            Assert.Equal(new byte[] { 1 }, Printer.Config["NETWORK_DHCP_ENABLED"].Value);
+
+            Printer.Refuse.Add(VELVIDEX.COMMANDID.CONFIG_SET);
+            Field<TextBox>("txtMACID").Text = "00:06:B3:01:02:04";
+            Assert.Equal(new[] { "Could not set MACID" }, Click("btnSetNetwork_Click"));
+            Assert.False(Field<VELVIDEX>("_api").IsConnected);
+
+            Field<TextBox>("txtConnectionString").Text = "tcpip://127.0.0.1:9999";
+            Assert.StartsWith("Could not get network defaults", Click("btnNetworkDefaults_Click").Single());
         }
 
         [Fact]

@@ -339,12 +339,12 @@ namespace PrinterStandIn
             return new byte[] { 0, 0 }.Concat(BitConverter.GetBytes((uint)total).Reverse()).Concat(BitConverter.GetBytes((uint)offset).Reverse()).ToArray();
         }
 
-        // Type ("*" or an extension) and NUL, mode and directory; the names each after a NUL.
+        // Type ("*" or an extension) and NUL, mode and directory; the names each ended by a NUL.
         private static Reply List(Dictionary<string, byte[]> store, byte[] data)
         {
             byte[] rest;
             string type = Name(data, out rest);
-            return Ok(Text(string.Concat(store.Keys.Where(name => type == "*" || name.EndsWith("." + type, StringComparison.OrdinalIgnoreCase)).Select(name => "\0" + name))));
+            return Ok(Text(string.Concat(store.Keys.Where(name => type == "*" || name.EndsWith("." + type, StringComparison.OrdinalIgnoreCase)).Select(name => name + "\0"))));
         }
 
         // Name and NUL, prints to perform (2); with content also the parser (1), total length (4),

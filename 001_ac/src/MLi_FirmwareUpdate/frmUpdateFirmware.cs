@@ -88,7 +88,8 @@ namespace MLi_FirmwareUpdate
                 string firmwareFile = txtFirmwareFile.Text;
 
                 // Version setting runs only for the MLi type. The read-back below checks the
-                // result even if the user answered No.
+                // result even if the user answered No. The firmware file is then dropped, so no
+                // update follows.
                 if ((ckVersion.Checked) && !String.IsNullOrEmpty(txtVersion.Text) && !rbNG.Checked && !rbXLU.Checked)
                 {
                     try
@@ -103,7 +104,7 @@ namespace MLi_FirmwareUpdate
                         else
                             MessageBox.Show("version set to: " + txtVersion.Text);
 
-                        txtFirmwareFile.Text = "";
+                        txtFirmwareFile.Text = firmwareFile = "";
                     }
                     catch (Exception)
                     {
@@ -129,7 +130,8 @@ namespace MLi_FirmwareUpdate
                     {
                         if (rbNG.Checked)
                         {
-                            UpdateNGTFirmware(_api, firmwareFile);
+                            if (!UpdateNGTFirmware(_api, firmwareFile))
+                                MessageBox.Show("Update failed!");
                         }
                         else
                         {
@@ -648,8 +650,9 @@ namespace MLi_FirmwareUpdate
 
                 ckDHCP.Checked = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show("Could not get network defaults" + Environment.NewLine + ex.Message);
             }
 
             if (_api.IsConnected)
@@ -725,8 +728,9 @@ namespace MLi_FirmwareUpdate
             if (_api.IsConnected)
             {
                 string str = txtMACID.Text;
-                // The MAC is written first. Any failed step below returns at once, so later
-                // settings are not written and the final summary and reload are skipped.
+                // The MAC is written first. Any failed step below closes the link and returns at
+                // once, so later settings are not written and the final summary and reload are
+                // skipped.
                 if ((str.Length > 0) && (IsMAC(str)) && (str.Length == 17))
                 {
                     try
@@ -735,14 +739,15 @@ namespace MLi_FirmwareUpdate
                         byte[] macid = HexStringToByteArray(str);
                         _api.Methods.CONFIG_SET(Quavedex.VELVIDEX.VELVIDEX.CONFIGKEY.NETWORK_MAC_ID, macid);
 
-                        // Verifies by reading the value back and comparing text against the box as
-                        // typed.
-                        if (txtMACID.Text == GetMACIDString())
+                        // Verifies by reading the value back and comparing text against the box,
+                        // whose '-' separators read back as ':'.
+                        if (txtMACID.Text.Replace("-", ":") == GetMACIDString())
                         {
                             sRet += "MACID set to: " + str + Environment.NewLine;
                         }
                         else
                         {
+                            _api.CloseDevice(true);
                             Cursor.Current = Cursors.Default;
                             MessageBox.Show("Could not set MACID");
                             return;
@@ -750,6 +755,7 @@ namespace MLi_FirmwareUpdate
                     }
                     catch (Exception ex)
                     {
+                        _api.CloseDevice(true);
                         Cursor.Current = Cursors.Default;
                         MessageBox.Show("Could not set MACID" + Environment.NewLine + ex.Message);
                         return;
@@ -773,6 +779,7 @@ namespace MLi_FirmwareUpdate
                         }
                         else
                         {
+                            _api.CloseDevice(true);
                             Cursor.Current = Cursors.Default;
                             MessageBox.Show("Could not set IP");
                             return;
@@ -780,6 +787,7 @@ namespace MLi_FirmwareUpdate
                     }
                     catch (Exception ex)
                     {
+                        _api.CloseDevice(true);
                         Cursor.Current = Cursors.Default;
                         MessageBox.Show("Could not set IP" + Environment.NewLine + ex.Message);
                         return;
@@ -801,6 +809,7 @@ namespace MLi_FirmwareUpdate
                         }
                         else
                         {
+                            _api.CloseDevice(true);
                             Cursor.Current = Cursors.Default;
                             MessageBox.Show("Could not set Subnet Mask");
                             return;
@@ -808,6 +817,7 @@ namespace MLi_FirmwareUpdate
                     }
                     catch (Exception ex)
                     {
+                        _api.CloseDevice(true);
                         Cursor.Current = Cursors.Default;
                         MessageBox.Show("Could not set Subnet Mask" + Environment.NewLine + ex.Message);
                         return;
@@ -829,6 +839,7 @@ namespace MLi_FirmwareUpdate
                         }
                         else
                         {
+                            _api.CloseDevice(true);
                             Cursor.Current = Cursors.Default;
                             MessageBox.Show("Could not set Gateway");
                             return;
@@ -836,10 +847,24 @@ namespace MLi_FirmwareUpdate
                     }
                     catch (Exception ex)
                     {
+                        _api.CloseDevice(true);
                         Cursor.Current = Cursors.Default;
                         MessageBox.Show("Could not set Gateway" + Environment.NewLine + ex.Message);
                         return;
                     }
+                }
+
+                try
+                {
+                    _api.Methods.CONFIG_SET(Quavedex.VELVIDEX.VELVIDEX.CONFIGKEY.NETWORK_DHCP_ENABLED, new byte[] { Convert.ToByte(ckDHCP.Checked) });
+                    sRet += "DHCP set to: " + (ckDHCP.Checked ? "on" : "off") + Environment.NewLine;
+                }
+                catch (Exception ex)
+                {
+                    _api.CloseDevice(true);
+                    Cursor.Current = Cursors.Default;
+                    MessageBox.Show("Could not set DHCP" + Environment.NewLine + ex.Message);
+                    return;
                 }
             }
 
@@ -1360,7 +1385,7 @@ namespace MLi_FirmwareUpdate
             if ((fileName.ToLower().StartsWith("version")))
                 return true;
 
-            if ((fileName.ToLower().StartsWith("required_")))
+            if ((fileName.ToLower().StartsWith("required")))
                 return true;
 
             return false;

@@ -57,13 +57,14 @@ namespace Quavedex.VELVIDEX
 
 		public bool CalculateChecksum(byte[] picFirmwareBytes)
 		{
+			// The helper program is unpacked to a temporary .exe and run against a temporary
+			// copy of the firmware. The .exe is named after an empty temporary file.
+			var crcToolTempName = Path.GetTempFileName();
+			var crcToolTempPath = crcToolTempName + ".exe";
+			var tempFilePath = Path.GetTempFileName();
 			try
 			{
-				// The helper program is unpacked to a temporary .exe and run against a temporary
-				// copy of the firmware.
-				var crcToolTempPath = Path.GetTempFileName() + ".exe";
 				File.WriteAllBytes(crcToolTempPath, Resources.PIC_CRC);
-				var tempFilePath = Path.GetTempFileName();
 				File.WriteAllBytes(tempFilePath, picFirmwareBytes);
 				if (File.Exists(tempFilePath))
 				{
@@ -100,9 +101,6 @@ namespace Quavedex.VELVIDEX
 					crcCalcProcess.Close();
 					Thread.Sleep(200);
 				}
-				//Delete temporary files
-				if (File.Exists(crcToolTempPath)) File.Delete(crcToolTempPath);
-				if (File.Exists(tempFilePath)) File.Delete(tempFilePath);
 
 				// Returns true even when no output was parsed; every failure is logged and
 				// rethrown as APCException instead.
@@ -112,6 +110,13 @@ namespace Quavedex.VELVIDEX
 			{
 				Logger.Log(ex, "", this);
 				throw new APCException("PIC Update failed - CRC generation failed");
+			}
+			finally
+			{
+				//Delete temporary files
+				if (File.Exists(crcToolTempName)) File.Delete(crcToolTempName);
+				if (File.Exists(crcToolTempPath)) File.Delete(crcToolTempPath);
+				if (File.Exists(tempFilePath)) File.Delete(tempFilePath);
 			}
 		}
 	}

@@ -56,9 +56,9 @@ namespace Quavedex.VELVIDEX
 
         /// <summary>
         /// Serialises all commands through _api.Idle. A second caller that finds the link busy
-        /// waits up to 400000 ms on _sendWaitEvent. If the link is still busy after that, Idle is
-        /// forced back to true and this call throws, so the next caller is not blocked by a stuck
-        /// send.
+        /// waits up to 400000 ms on _sendWaitEvent, which is set once the running send is done. If
+        /// the link is still busy after that, Idle is forced back to true and this call throws, so
+        /// the next caller is not blocked by a stuck send.
         /// </summary>
         private IMessage Send(IMessage command, int timeoutMs = 0, bool awaitingResponse = true)
         {
@@ -77,11 +77,11 @@ namespace Quavedex.VELVIDEX
             }
             if (_api != null)
             {
-                // Idle is cleared before the send and set again only after a response arrives. If
-                // _api.Send throws, the rethrow at line 102 leaves Idle false, and every later
-                // caller then waits out the full 400000 ms before Idle is forced back to true.
+                // Idle is cleared before the send and set again once it is done, also when
+                // _api.Send throws. The event stays reset meanwhile, so a waiter is released only
+                // then.
+                _sendWaitEvent.Reset();
                 _api.Idle = false;
-                _sendWaitEvent.Set();
                 _api.RaiseLogEvent(Logger.Log(command, Logger.FileLogMode.OUT));
 
                 Exception lastexception = null;
@@ -106,6 +106,8 @@ namespace Quavedex.VELVIDEX
                 }
                 if (lastexception != null)
                 {
+                    _api.Idle = true;
+                    _sendWaitEvent.Set();
                     throw lastexception;
                 }
 
@@ -121,14 +123,12 @@ namespace Quavedex.VELVIDEX
                     LastError = resp.Error;
                 }
 
-                // The reset comes after the send, so a waiter blocked at line 69 may already have
-                // been released by the Set at line 79 while this send was still running.
-                _sendWaitEvent.Reset();
                 _api.Idle = true;
+                _sendWaitEvent.Set();
                 return resp;
             }
-            _sendWaitEvent.Reset();
             _api.Idle = true;
+            _sendWaitEvent.Set();
             throw new APCException("command can not be sent: " + command.Messagetype);
         }
 
@@ -1102,18 +1102,13 @@ namespace Quavedex.VELVIDEX
                 }, timeoutMs);
                 result = Send(command, timeoutMs);
                 var data = new List<byte>();
-                int i2 = 0;
                 // Rebuilds the reply so that NUL-separated names become lines. A newline goes
-                // after every segment except the first, so for "a\0b\0" the output is "a", "b" +
+                // after every segment, so for "a\0b\0" the output is "a" + newline, "b" +
                 // newline, then the trailing empty segment + newline, then a terminating 0.
                 foreach (var s in Encoding.UTF8.GetString(result.GetData()).Split('\0'))
                 {
                     data.AddRange(Encoding.UTF8.GetBytes(s));
-                    if (i2 > 0)
-                    {
-                        data.AddRange(Encoding.UTF8.GetBytes("\r\n"));
-                    }
-                    i2++;
+                    data.AddRange(Encoding.UTF8.GetBytes("\r\n"));
                 }
                 data.Add(0);
                 ((ResponseMessage)result).Response.DATA = data.ToArray();
@@ -1368,9 +1363,8 @@ namespace Quavedex.VELVIDEX
             var offset = 0;
             // Normalises the name to title-case stem plus lowercase extension, so "MERGEFONT.TTF"
             // becomes "Mergefont.ttf". The culture-dependent ToTitleCase can change the result on
-            // other locales. A name with no dot is treated as a bare extension, so the stem is
-            // empty.
-            var extension = "." + fontName.Split('.').Last().ToLower();
+            // other locales. A name with no dot has no extension, so the whole name is the stem.
+            var extension = fontName.Contains('.') ? "." + fontName.Split('.').Last().ToLower() : "";
             var n = fontName.Substring(0, fontName.Length - extension.Length);
             n = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(n.ToLower());
             fontName = n + extension.ToLower();
@@ -1519,15 +1513,10 @@ namespace Quavedex.VELVIDEX
 
                 result = Send(command, timeoutMs);
                 var data = new List<byte>();
-                int i2 = 0;
                 foreach (var s in Encoding.UTF8.GetString(result.GetData()).Split('\0'))
                 {
                     data.AddRange(Encoding.UTF8.GetBytes(s));
-                    if (i2 > 0)
-                    {
-                        data.AddRange(Encoding.UTF8.GetBytes("\r\n"));
-                    }
-                    i2++;
+                    data.AddRange(Encoding.UTF8.GetBytes("\r\n"));
                 }
                 data.Add(0);
                 ((ResponseMessage)result).Response.DATA = data.ToArray();
@@ -1654,11 +1643,10 @@ namespace Quavedex.VELVIDEX
         public IMessage FONT_LOAD(string fontName, ushort sequenceID = 0, int timeoutMs = 180000)
         {
             var font = new VELVIDEX.FONTINFO();
-            // Only .TTF names get FONT_NAME set. For any other name FONT_NAME stays unset and the
-            // call at line 1581 will fail on it.
+            // Only .TTF names get the error and type set; every name is passed on.
+            font.FONT_NAME = fontName;
             if (fontName.ToUpper().EndsWith(".TTF", StringComparison.Ordinal))
             {
-                font.FONT_NAME = fontName;
                 font.ERROR = new Errors.ACPError();
                 font.FONT_TYPE = VELVIDEX.FONTCONTENTTYPE.TTF;
             }
@@ -1884,8 +1872,8 @@ namespace Quavedex.VELVIDEX
         public IMessage DIAGNOSTICS(uint DIAGNOSTICS_COMMAND, uint DIAGNOSTICS_COMMAND_DATA, byte[] DIAGNOSTICS_DATA_BYTES, ushort sequenceID = 0, int timeoutMs = 40000)
         {
             Thread.Sleep(50);
-            // Versions below 0.43 are refused before anything is sent. An unreadable version is
-            // read as 0, so it is refused too.
+            // Versions below 0.43 are refused before anything is sent. A version that does not
+            // parse is read as 0, so it is refused too.
             if (MainFirmwareVersion < 0.43m)
             {
                 throw new APCException("Not supported. Minimal Firmware Version: 0.43");
@@ -1944,9 +1932,9 @@ namespace Quavedex.VELVIDEX
         #region MainFirmwareVersion
 
         /// <summary>
-        /// Lazily read as the part before the first '-' of the version text. A result of 0 is not
-        /// cached, so a failed read is retried on every access. Convert.ToDecimal follows the
-        /// current culture, so "0.43" can fail to parse where the decimal separator is a comma.
+        /// Lazily read as the part before the first '-' of the version text, with '.' as the
+        /// decimal separator. A version that does not parse gives 0, which is not cached, so it is
+        /// read again on every access; a failed read throws.
         /// </summary>
         private decimal MainFirmwareVersion
         {
@@ -1957,10 +1945,10 @@ namespace Quavedex.VELVIDEX
                 try
                 {
                     string version = _api.Methods.GET_VERSION_INFORMATION(true).Split('-')[0];
-                    _mainFirmwareVersion = Convert.ToDecimal(version);
+                    _mainFirmwareVersion = Convert.ToDecimal(version, CultureInfo.InvariantCulture);
                     return _mainFirmwareVersion;
                 }
-                catch (Exception)
+                catch (FormatException)
                 {
                     return 0;
                 }

@@ -132,9 +132,9 @@ namespace Quavedex.VELVIDEX
           {
             using (var br = new BinaryWriter(fs))
             {
-              // BinaryWriter.Write(string) writes a length prefix before the text, so the file is
-              // not plain text.
-              br.Write(logtext);
+              // The text goes out as its characters, with no length prefix, so the file stays
+              // plain text.
+              br.Write(logtext.ToCharArray());
             }
           }
         }

@@ -574,16 +574,15 @@ namespace Quavedex.VELVIDEX
                 tmp.AddRange(labelContent);
                 labelBytes.Remove(labelInfo.LABEL_NAME);
                 labelBytes.Add(labelInfo.LABEL_NAME, tmp);
+            }
 
-                // Once the buffer reaches totalLength, it is sent as one load and then removed. If
-                // the whole label fits in the offset-0 chunk, it is never sent, because the check
-                // runs only for later chunks.
-                if (labelBytes[labelInfo.LABEL_NAME].ToArray().Length >= totalLength)
-                {
-                    var data = labelBytes[labelInfo.LABEL_NAME].ToArray();
-                    labelBytes.Remove(labelInfo.LABEL_NAME);
-                    return LABEL_LOAD(labelInfo, labelContentType, data);
-                }
+            // Once the buffer reaches totalLength, it is sent as one load and then removed. A
+            // label that fits in the offset-0 chunk is sent at once.
+            if (labelBytes[labelInfo.LABEL_NAME].ToArray().Length >= totalLength)
+            {
+                var data = labelBytes[labelInfo.LABEL_NAME].ToArray();
+                labelBytes.Remove(labelInfo.LABEL_NAME);
+                return LABEL_LOAD(labelInfo, labelContentType, data);
             }
             // Until the last chunk arrives, labelInfo is returned unchanged with no ERROR set.
             return labelInfo;
@@ -641,7 +640,11 @@ namespace Quavedex.VELVIDEX
             {
                 // BINARY returns the raw packed bits before any rendering, offset lines or
                 // cropping.
-                if (imageformat == VELVIDEX.IMAGEFORMAT.BINARY) return bytes;
+                if (imageformat == VELVIDEX.IMAGEFORMAT.BINARY)
+                {
+                    image.Dispose();
+                    return bytes;
+                }
 
                 int j = 0;
                 int i = 0;
@@ -649,7 +652,8 @@ namespace Quavedex.VELVIDEX
                 int width = image.Width*3;
                 int height2 = image.Height;
 
-                Graphics.FromImage(image).FillRectangle(System.Drawing.Brushes.White, new Rectangle(0, 0, width, height2));
+                using (Graphics graphics = Graphics.FromImage(image))
+                    graphics.FillRectangle(System.Drawing.Brushes.White, new Rectangle(0, 0, width, height2));
                 BitmapData data2 = image.LockBits(new Rectangle(0, 0, (int) (width/3), (int) (height2)), ImageLockMode.ReadWrite, image.PixelFormat);
                 str_PixelData* ptr2;
                 try
@@ -739,10 +743,15 @@ namespace Quavedex.VELVIDEX
             {
                 int yStart = 0;
                 // Without offset lines the image is trimmed to the rows that hold any non-white
-                // pixel. CropImage returns null when every pixel is white.
-                image = (Bitmap)CropImage(image, ref yStart);
+                // pixel. CropImage returns null when every pixel is white, and the image is then
+                // kept whole.
+                Bitmap whole = image;
+                image = (Bitmap)CropImage(image, ref yStart) ?? image;
+                if (image != whole)
+                    whole.Dispose();
             }
 
+            using (image)
             using (var filestream = new MemoryStream())
             {
                 if (imageformat == VELVIDEX.IMAGEFORMAT.PNG)

@@ -52,9 +52,8 @@ namespace Quavedex.VELVIDEX
     /// </summary>
     internal static void CheckFileNameLenght(string fileName)
     {
-      string ext = "." + fileName.Split('.').Last().ToLower();
-      // For a name with no dot, ext is "." plus the whole name, so this Substring goes out of
-      // range.
+      // A name with no dot has no extension, so all of it is measured.
+      string ext = fileName.Contains('.') ? "." + fileName.Split('.').Last().ToLower() : "";
       string name = fileName.Substring(0, fileName.Length - ext.Length);
       name = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(name.ToLower());
       if (name.Length > VELVIDEX.LABEL_NAME_MAXLEN - 4)

@@ -396,8 +396,8 @@ namespace Quavedex.VELVIDEX
 			get { return _label ?? (_label = new Label(this)); }
 		}
 
-		private static bool _isParsing;
-		private static bool _isSending;
+		private bool _isParsing;
+		private bool _isSending;
 		private readonly ManualResetEvent _bootCompleteWaitEvent = new ManualResetEvent(false);
 		private readonly ManualResetEvent _incomingBytes = new ManualResetEvent(false);
 		private readonly ManualResetEvent _responseWaitEvent = new ManualResetEvent(false);
@@ -584,7 +584,7 @@ namespace Quavedex.VELVIDEX
 				_webservice.CloseWebService();
 			}
 			_staging.Clear();
-			if (OnClosing != null)
+			if (raiseOnClosingEvent && OnClosing != null)
 			{
 				OnClosing(this, null);
 			}
@@ -892,6 +892,8 @@ namespace Quavedex.VELVIDEX
 						pd.Magic = (byte)(0x80 + Packet.ProtocolNumber);
 						// The header is taken only when all four header bytes behind the magic
 						// byte are present. Otherwise the search is retried on the next call.
+						// Stray bytes ahead of the magic byte are dropped, so the packet starts
+						// the queue.
 						if (bytes.Count > i + HEADER_LENGHT - 1)
 						{
 							pd.Flags = bytes[i + 1];
@@ -904,6 +906,10 @@ namespace Quavedex.VELVIDEX
 
 							_waitMagic = false;
 							_readPayload = true;
+							while (i-- > 0)
+							{
+								_staging.Dequeue();
+							}
 							break;
 						}
 					}
@@ -1299,10 +1305,10 @@ namespace Quavedex.VELVIDEX
 						return "512K firmware package is required";
 					}
 
-					// Versions are compared as numbers with float.Parse in the current culture.
+					// Versions are compared as numbers with float.Parse, '.' being the separator.
 					// Required "2.5" against installed "2.40" is 2.5 > 2.4, so the update is
 					// refused. A parse failure surfaces as "Error getting installed versions".
-					if (float.Parse(requiredVersion.Split('-')[0]) > float.Parse(installedVers.Split('-')[0]))
+					if (float.Parse(requiredVersion.Split('-')[0], CultureInfo.InvariantCulture) > float.Parse(installedVers.Split('-')[0], CultureInfo.InvariantCulture))
 					{
 						return requiredVersion + " (installed: " + installedVers + ")";
 					}
@@ -1482,7 +1488,7 @@ namespace Quavedex.VELVIDEX
 					}
 					break;
 				case Action.CONFIGURATION:
-					if (firmware.Configuration.Count > 0)
+					if (firmware.Configuration != null && firmware.Configuration.Count > 0)
 					{
 						ret &= UpdateConfiguration(firmware.Configuration, ref progress, firmware.TotalBytes);
 					}
@@ -1859,9 +1865,11 @@ namespace Quavedex.VELVIDEX
 					var fontName = fontNamePrinter;
 					if (fontName == "")
 					{
-						var pfc = new System.Drawing.Text.PrivateFontCollection();
-						pfc.AddFontFile(tempPath);
-						fontName = pfc.Families[0].Name;
+						using (var pfc = new System.Drawing.Text.PrivateFontCollection())
+						{
+							pfc.AddFontFile(tempPath);
+							fontName = pfc.Families[0].Name;
+						}
 					}
 
 					var fontNameOnPrinter = fontName;
@@ -1881,6 +1889,7 @@ namespace Quavedex.VELVIDEX
 					var res = Methods.FONT_STORAGE_PUT(fontNameOnPrinter, fontBytes);
 					if (slot == FontSlotSF.NONE)
 					{
+						File.Delete(tempPath);
 						return res;
 					}
 				}
@@ -2006,7 +2015,7 @@ namespace Quavedex.VELVIDEX
 									}
 									else
 									{
-										continue;
+										throw new APCException("PIC Update failed - package RECEIVED answer missing");
 									}
 									break;
 								}
@@ -2101,21 +2110,27 @@ namespace Quavedex.VELVIDEX
 			// are single bytes such as ACK rather than framed packets, and WaitForAck reads them
 			// straight from the staging queue. A running parser would consume them.
 			_parserDisabled = true;
-			if (EnterBootloader())
+			try
 			{
-				if (EraseControllerFlash(ref progress, total))
+				if (EnterBootloader())
 				{
-					// Only send firmware after erase has been successful
-					ret = SendFirmware(ControllerEnum.MF, freescaleBytes, 16384, ref progress, total);
-					if (ret)
+					if (EraseControllerFlash(ref progress, total))
 					{
-						ret = SendFirmware(ControllerEnum.MR, renesasBytes, 0x00, ref progress, total);
+						// Only send firmware after erase has been successful
+						ret = SendFirmware(ControllerEnum.MF, freescaleBytes, 16384, ref progress, total);
+						if (ret)
+						{
+							ret = SendFirmware(ControllerEnum.MR, renesasBytes, 0x00, ref progress, total);
+						}
+						ExitBootloader();
 					}
-					ExitBootloader();
+					Thread.Sleep(1000); //wait for responses
 				}
-				Thread.Sleep(1000); //wait for responses
 			}
-			_parserDisabled = false;
+			finally
+			{
+				_parserDisabled = false;
+			}
 			// Waits up to 50 s for the printer to report boot complete. The result is ignored, so
 			// a missing notification only delays the return.
 			_bootCompleteWaitEvent.WaitOne(50000, false);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace TorviNor.Bars
@@ -58,6 +59,13 @@ namespace TorviNor.Bars
             Label tempLabel = null;
             // The arrow image is shared by every label after the first.
             Image arrow = ac.Controls.Properties.Resources.control_play_blue as Image;
+            // The labels of the last rebuild go with their images.
+            foreach (Label label in Controls.OfType<Label>().ToArray())
+            {
+                if (label.Image != null)
+                    label.Image.Dispose();
+                label.Dispose();
+            }
             Controls.Clear();
             int a = 0;
             bool toSupport=false;

@@ -237,7 +237,7 @@ namespace TorviNor.Buttons
                 Invalidate();
             }
         }
-        [DefaultValue(typeof(Color), ("141,189,255"))]
+        [DefaultValue(false)]
         [Category("Appearance")]
         [Description("The Image will be mirrored to the background ")]
         public bool MirrorImage
@@ -315,6 +315,8 @@ namespace TorviNor.Buttons
                 {
                     components.Dispose();
                 }
+                mFadeIn.Dispose();
+                mFadeOut.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -49,8 +49,9 @@ namespace TorviNor.Buttons
                  if (value)
                  {
                      // A new timer replaces the designer one on each enable, so the old instance's
-                     // Tick handler is detached first; otherwise repeated true assignments could
-                     // stack handlers on one timer.
+                     // Tick handler is detached first and the old timer disposed; otherwise
+                     // repeated true assignments could stack handlers or running timers.
+                     timerBlink.Dispose();
                      timerBlink = new System.Windows.Forms.Timer { Interval = 600 };
                      timerBlink.Tick += timerBlink_Tick;
                      timerBlink.Start();
@@ -83,12 +84,14 @@ namespace TorviNor.Buttons
          public void RemoveButton(FlexButton newEntry)
          {
              newEntry.Click -= tmpObj_Click;
+             picControls.Controls.Remove(newEntry);
              this.ChildControls.Remove(newEntry);
              this.RefreshControls();
          }
          public void RemoveButtonAt(int index)
          {
              ((FlexButton)ChildControls[index]).Click -= tmpObj_Click;
+             picControls.Controls.Remove((FlexButton)ChildControls[index]);
              this.ChildControls.RemoveAt(index);
              this.RefreshControls();
          }

@@ -2323,7 +2323,7 @@ namespace TorviNor.Others
 			// (second branch) → lower (this branch).
 			if (isOnShift && charsetIndex == 0 && isHoldingShift)
 			{
-				isOnShift = false;
+				isOnShift = isHoldingShift = false;
 				cmdShift.IsSelected = false;
 				displayCharset(charsetIndex);
 			}
@@ -2463,11 +2463,13 @@ namespace TorviNor.Others
 
 	private void cmdUnicode_Click(object sender, System.EventArgs e)
 	{
-		ac.Controls.Buttons.Others.CharacterLookupForm frm = new ac.Controls.Buttons.Others.CharacterLookupForm();
-		frm.ShowDialog(this.Parent);
-		// Sends RIGHT before the chosen character, then the character itself in braces so SendKeys
-		// treats it literally.
-		SendKeys.Send("{RIGHT}{" + frm.SelectedChar.ToString(CultureInfo.InvariantCulture) + "}");
+		using (ac.Controls.Buttons.Others.CharacterLookupForm frm = new ac.Controls.Buttons.Others.CharacterLookupForm())
+		{
+			frm.ShowDialog(this.Parent);
+			// Sends RIGHT before the chosen character, then the character itself in braces so
+			// SendKeys treats it literally.
+			SendKeys.Send("{RIGHT}{" + frm.SelectedChar.ToString(CultureInfo.InvariantCulture) + "}");
+		}
 	}
 		#endregion private
 

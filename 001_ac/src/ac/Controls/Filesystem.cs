@@ -177,8 +177,8 @@ namespace ac.Controls
         }
 
         /// <summary>
-        /// Unlike the string overload, a failure in a subfolder is not caught here and stops the
-        /// remaining subfolders.
+        /// Unlike the string overload, a failure is not caught here: a file that cannot be copied
+        /// is logged and stops the copy, as a failing subfolder stops the remaining ones.
         /// </summary>
         public static void CopyDirectory(DirectoryInfo srcDir, DirectoryInfo destDir)
         {
@@ -204,6 +204,7 @@ namespace ac.Controls
                 catch (Exception Ex)
                 {
                     Logger.Log(Ex, "", "Filesystem");
+                    throw;
                 }
             }
 
@@ -236,8 +237,8 @@ namespace ac.Controls
                     try
                     {
                         CopyDirectory(new DirectoryInfo(strSourceDir), new DirectoryInfo(strDestDir));
-                        // The source is deleted even when some file copies failed, because
-                        // CopyDirectory only logs those failures.
+                        // A file that fails to copy throws out of CopyDirectory, so the source
+                        // is deleted only after every file was copied.
                         if (bDelSource)
                             Directory.Delete(strSourceDir, true);
                     }

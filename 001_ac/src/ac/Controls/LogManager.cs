@@ -165,7 +165,8 @@ namespace ac.Controls
                     if (!IsWorking)
                     {
                         PersistLog(_logbuffer[0]);
-                        _logbuffer.RemoveAt(0);
+                        lock (_logbuffer)
+                            _logbuffer.RemoveAt(0);
                     }
                 }
                 Thread.Sleep(100);
@@ -212,6 +213,9 @@ namespace ac.Controls
                 }
                 catch (Exception)
                 {
+                    // The tenth failure reaches the caller.
+                    if (i == 9)
+                        throw;
                     Thread.Sleep(100);
                     continue;
                 }
@@ -398,6 +402,9 @@ namespace ac.Controls
         public static string ValidName(string sName)
         {
             String sRet = System.Text.RegularExpressions.Regex.Replace(sName, @"[^\w\._1234567890]", "");
+            // An XML element name cannot be empty or start with a digit.
+            if (sRet.Length == 0 || char.IsDigit(sRet[0]))
+                sRet = "_" + sRet;
             return sRet;
         }
 
@@ -410,7 +417,8 @@ namespace ac.Controls
         {
             // über Queue Aufruf starten
             LogBuffer buffer = new LogBuffer(){Item = item, PrinterName=printerName, Element=sElement, Signed=bSigned};
-            _logbuffer.Add(buffer);
+            lock (_logbuffer)
+                _logbuffer.Add(buffer);
             return true;
         }
 
@@ -758,7 +766,7 @@ namespace ac.Controls
 
         public void Error(string p, Exception ex)
         {
-            this.AppendLogEntry(p.Trim() + " " + ex.Message + ex.StackTrace, "Plugin", "Eror", true);
+            this.AppendLogEntry(p.Trim() + " " + ex.Message + ex.StackTrace, "Plugin", "Error", true);
         }
 
         public void Error(string p)

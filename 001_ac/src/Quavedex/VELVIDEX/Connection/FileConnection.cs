@@ -141,10 +141,10 @@ namespace Quavedex.VELVIDEX.Connection {
             }
             // Bytes from offset onward are kept and their count is returned. A 100-byte file read
             // at offset 10 returns 90 and the buffer holds all 100 bytes. An offset beyond the
-            // file size gives a negative length and throws.
-            int len = buffer.Length - offset;
+            // file size returns 0.
+            int len = Math.Max(0, buffer.Length - offset);
             _buffer = new byte[len];
-            Buffer.BlockCopy(buffer, offset, _buffer, 0, len);
+            Buffer.BlockCopy(buffer, Math.Min(offset, buffer.Length), _buffer, 0, len);
             int numRead = buffer.Length;
             if (numRead < 0) {
                 return 0;

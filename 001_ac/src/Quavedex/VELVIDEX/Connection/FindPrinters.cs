@@ -74,6 +74,8 @@ namespace Quavedex.VELVIDEX.Connection {
             };
             pProcess.Start();
             string strOutput = pProcess.StandardOutput.ReadToEnd();
+            pProcess.WaitForExit();
+            pProcess.Dispose();
             const string pattern = @"(?<ip>([0-9]{1,3}\.?){4})\s*(?<mac>([a-f0-9]{2}-?){6})";
             return (from Match m in Regex.Matches(strOutput, pattern, RegexOptions.IgnoreCase)
                 select new MacIpPair {MacAddress = m.Groups["mac"].Value, IpAddress = m.Groups["ip"].Value}).ToList();

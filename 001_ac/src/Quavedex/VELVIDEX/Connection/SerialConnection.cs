@@ -267,28 +267,34 @@ namespace Quavedex.VELVIDEX.Connection
                     // not logged.
                     SerialPort.Write(buffer, offset, count);
 
-                    // debug
+                    // debug; a log that cannot be written does not fail the write that went out
                     if (VELVIDEX.CommandLogPath != "")
                     {
-                        // When a log path is set, each send is appended to mli_out.log in that
-                        // directory.
-                        using( var stream =
-                            new FileStream( VELVIDEX.CommandLogPath + @"\mli_out.log", FileMode.Append, FileAccess.Write ))
+                        try
                         {
-                            using( var writer = new BinaryWriter( stream ))
+                            // When a log path is set, each send is appended to mli_out.log in
+                            // that directory.
+                            using( var stream =
+                                new FileStream( VELVIDEX.CommandLogPath + @"\mli_out.log", FileMode.Append, FileAccess.Write ))
                             {
-                              // This writes the whole buffer, not just the offset and count slice
-                              // that was sent.
-                              writer.Write( buffer );
-                            }
+                                using( var writer = new BinaryWriter( stream ))
+                                {
+                                  // Only the offset and count slice that was sent is logged.
+                                  writer.Write( buffer, offset, count );
+                                }
 
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            Logger.Log(ex, "", this);
                         }
                     }
             }
             catch (Exception)
             {
-                // Any failure, including a write timeout after WriteTimeOutMs or a logging I/O
-                // error, comes out as this single exception and loses the original cause.
+                // Any write failure, including a write timeout after WriteTimeOutMs, comes out as
+                // this single exception and loses the original cause.
                 throw new System.InvalidOperationException("Port write error.");
             }
         }

@@ -42,8 +42,8 @@ namespace Quavedex.VELVIDEX.Connection
         /// </summary>
         public bool IsConnected
         {
-            // Returns true while the socket is bound, even if the peer has already disconnected.
-            get { return (Socket != null && Socket.IsBound); }
+            // Returns true while the socket is connected, as of its last send or receive.
+            get { return (Socket != null && Socket.Connected); }
         }
 
         /// <summary>
@@ -93,8 +93,8 @@ namespace Quavedex.VELVIDEX.Connection
 
             if (Socket != null)
             {
-                // Close existing socket before opening a new one
-                Socket.Shutdown(SocketShutdown.Both);
+                // Close existing socket before opening a new one; its Listener then ends
+                Close();
             }
 			// The device must answer a ping before any connection attempt. If it does not, Open
 			// returns false and no exception is thrown.
@@ -139,8 +139,7 @@ namespace Quavedex.VELVIDEX.Connection
 
             try
             {
-                // Always makes two attempts, whatever iCnt is.
-                for(int i = 0; i < 2; i++)
+                for(int i = 0; i < iCnt; i++)
                 {
                     // The status is reset before each send so a result from the previous attempt
                     // is not reused.
@@ -151,16 +150,18 @@ namespace Quavedex.VELVIDEX.Connection
 					ping.PingCompleted += new PingCompletedEventHandler(PingCompleted);
 					ping.SendAsync(ipAddress, null);
 
-                    // Waits for a status at most iTimeout ms, so a reply that never comes ends the
-                    // attempt.
-                    while ((_pingStatus == IPStatus.Unknown) && (iTimeout > 1))
+                    // Each attempt waits for a status at most iTimeout ms, so a reply that never
+                    // comes ends the attempt.
+                    int wait = iTimeout;
+                    while ((_pingStatus == IPStatus.Unknown) && (wait > 1))
                     {
 						Thread.Sleep(100);
-						iTimeout -= 100;
+						wait -= 100;
                         // Pumps Windows messages while waiting so the calling UI thread stays
                         // responsive.
                         Application.DoEvents();
                     }
+                    ping.Dispose();
 
                     if (_pingStatus == IPStatus.Success)
                     {
@@ -206,7 +207,8 @@ namespace Quavedex.VELVIDEX.Connection
                             // available, so ReadByte does not block.
                             while (TCPConnection.TcpClient.Client.Available > 0)
                             {
-                                _receivedBytes.Add((byte)reader.BaseStream.ReadByte());
+                                lock (_receivedBytes)
+                                    _receivedBytes.Add((byte)reader.BaseStream.ReadByte());
                             }
 
                             // The event fires on every pass while unread bytes remain queued, not
@@ -219,8 +221,12 @@ namespace Quavedex.VELVIDEX.Connection
                     Thread.Sleep(1);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                // A failure while the link is still open ends the Listener, and the owner hears
+                // of it; one after Close does not count.
+                if (Socket != null && OutOfBandErrorEvent != null)
+                    OutOfBandErrorEvent(this, new OutOfBandErrorEventArgs(ex));
             }
         }
 
@@ -241,7 +247,9 @@ namespace Quavedex.VELVIDEX.Connection
 
             try
             {
-                // The reference to any earlier client is dropped without closing it.
+                // Any earlier client is closed before it is replaced.
+                if (TCPConnection.TcpClient != null)
+                    TCPConnection.TcpClient.Close();
                 TCPConnection.TcpClient = null;
                 TCPConnection.TcpClient = new TcpClient(server.ToString(), port);
 
@@ -358,22 +366,25 @@ namespace Quavedex.VELVIDEX.Connection
                 throw new System.ArgumentOutOfRangeException("offset > buffer.Length - 1");
 
 
-            // Takes only as many queued bytes as fit after offset.
-            int count = Math.Min(_receivedBytes.Count, buffer.Length - offset);
-            if (count < 1)
-                return 0;
+            lock (_receivedBytes)
+            {
+                // Takes only as many queued bytes as fit after offset.
+                int count = Math.Min(_receivedBytes.Count, buffer.Length - offset);
+                if (count < 1)
+                    return 0;
 
-            _receivedBytes.CopyTo(0, buffer, offset, count);
+                _receivedBytes.CopyTo(0, buffer, offset, count);
 
-            // Bytes that were handed out are removed from the queue, and the rest stay for the
-            // next call. The Listener thread adds to this list with no lock.
-            _receivedBytes.RemoveRange( 0, count );
+                // Bytes that were handed out are removed from the queue, and the rest stay for
+                // the next call. The Listener thread adds to this list under the same lock.
+                _receivedBytes.RemoveRange( 0, count );
 
-            return count;
+                return count;
+            }
         }
 
         /// <summary>
-        /// Invoked when a communication error occurs. In the case of TCP, there are no known out_of_band events.
+        /// Invoked when a communication error occurs. In the case of TCP, that is a failure that ends the Listener.
         /// </summary>
         public event EventHandler<OutOfBandErrorEventArgs> OutOfBandErrorEvent;
 

@@ -72,7 +72,7 @@ namespace Quavedex.VELVIDEX.Connection
             var isValidIp = false;
             try
             {
-                for (var i = 0; i < 2; i++)
+                for (var i = 0; i < iCnt; i++)
                 {
                     // The result is kept in one static field and reset before each attempt, so
                     // calls must not overlap.
@@ -81,9 +81,10 @@ namespace Quavedex.VELVIDEX.Connection
                     oPing.PingCompleted += PingCompleted;
                     oPing.SendAsync(sIP, null);
                     // Waits in 100 ms steps and pumps UI messages so the completion handler can
-                    // run. iTimeout is not reset between the two attempts. With 50, the first
-                    // attempt waits once (50 becomes -50) and the second checks at once.
-                    while (_pingStatus == IPStatus.Unknown && iTimeout > 1)
+                    // run. Each attempt waits up to iTimeout: with 50, it waits once (50 becomes
+                    // -50).
+                    var wait = iTimeout;
+                    while (_pingStatus == IPStatus.Unknown && wait > 1)
                     {
                         // The cursor is saved and restored because DoEvents can let the UI change
                         // it.
@@ -91,8 +92,9 @@ namespace Quavedex.VELVIDEX.Connection
                         Thread.Sleep(100);
                         Application.DoEvents();
                         Cursor.Current = tmpCursor;
-                        iTimeout = iTimeout - 100;
+                        wait = wait - 100;
                     }
+                    oPing.Dispose();
 
                     if (_pingStatus == IPStatus.Success)
                     {

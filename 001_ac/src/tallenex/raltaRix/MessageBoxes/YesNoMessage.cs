@@ -60,14 +60,15 @@ namespace ac.raltaRix.MessageBoxes {
         }
 
         /// <summary>
-        /// Blocks until Yes or No closes the dialog.
+        /// Blocks until Yes or No closes the dialog, and returns which.
         /// </summary>
-        public static void ShowMessage(string Text) {
+        public static DialogResult ShowMessage(string Text) {
             SystemSounds.Asterisk.Play();
 
-            var f = new YesNoMessage(Text) {TopMost = true};
-            f.BringToFront();
-            f.ShowDialog();
+            using (var f = new YesNoMessage(Text) {TopMost = true}) {
+                f.BringToFront();
+                return f.ShowDialog();
+            }
         }
 
         private void cmdYes_Click(object sender, EventArgs e) {

@@ -41,8 +41,13 @@ namespace Quavedex.VELVIDEX.DemoServer.TCPLib {
                 throw new TcpLibException("Connection already is closed.");
             }
             // Shutdown comes before Close so both directions are ended before the socket is
-            // released. Both fields are then cleared, which is what the closed checks test.
-            connection.Shutdown(SocketShutdown.Both);
+            // released; a peer that is already gone makes Shutdown throw, and the socket is
+            // released all the same. Both fields are then cleared, which is what the closed
+            // checks test.
+            try {
+                connection.Shutdown(SocketShutdown.Both);
+            } catch (SocketException) {
+            }
             connection.Close();
             connection = null;
             server = null;
