@@ -34,11 +34,12 @@ namespace Tests
         {
             Api.CloseDevice(true);
             var said = new List<string>();
+            var answered = new HashSet<Form>();
             using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (sender, e) =>
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.Visible).ToList())
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(form => form.Visible && form.GetType().Name == "MessageBoxForm" && answered.Add(form)).ToList())
                     {
                         said.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                         box.DialogResult = DialogResult.Yes;

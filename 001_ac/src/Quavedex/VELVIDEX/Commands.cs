@@ -1396,7 +1396,7 @@ namespace Quavedex.VELVIDEX
                 COMMAND_SEQUENCE_ID = sequenceID
             };
             // Repeats the normalisation so that the private overload is consistent on its own.
-            var extension = "." + fontName.Split('.').Last().ToLower();
+            var extension = fontName.Contains('.') ? "." + fontName.Split('.').Last().ToLower() : "";
             var n = fontName.Substring(0, fontName.Length - extension.Length);
             n = CultureInfo.CurrentCulture.TextInfo.ToTitleCase(n.ToLower());
             fontName = n + extension.ToLower();
