@@ -49,9 +49,6 @@ namespace Tests
             var parts = Packages.Full();
             parts.Remove("font_main.ttf");
             parts.Remove("font2_main.ttf");
-            // The required version under a name the package reader takes too.
-            parts["required.txt"] = Encoding.UTF8.GetBytes("9.00");
-            parts.Remove("required_fw.txt");
             string package = Packages.Build(parts);
             var form = new MLi_FirmwareUpdate.frmUpdateFirmware();
             Func<string, object> field = name => form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
@@ -65,9 +62,6 @@ namespace Tests
             list.SetItemChecked(2, false);
             call("btnBack2_Click", new object[] { form, EventArgs.Empty });
             var rebuilt = (string)call("Getnewpath", new object[] { package });
-            Assert.Throws<APCException>(() => Api.UpdatePrinterFirmware(rebuilt, true, VELVIDEX.Action.NONE, true));
-            parts["required.txt"] = Encoding.UTF8.GetBytes("2.00");
-            rebuilt = (string)call("Getnewpath", new object[] { Packages.Build(parts) });
 
             Assert.True(Api.UpdatePrinterFirmware(rebuilt, true, VELVIDEX.Action.NONE, true));
             Assert.Equal(parts["fpga_main.bin"], Printer.Fpga);

@@ -59,7 +59,7 @@ namespace Tests
             log.AppendLogEntry("Printed", "Printer 1", "Program", true);
             Assert.True(Logging.WaitFor(() => log.GetLogEntries("Printer 1", "Program").Contains("Printed") && log.ValidateLog(xml)));
             Assert.DoesNotContain("Label", log.GetLogEntries("Printer 1", "Program"));
-            Assert.Contains("Label changed", File.ReadAllText(Directory.GetFiles(Path.Combine(log.Path, "invalid")).Single()));
+            Assert.Contains("Label changed", File.ReadAllText(Directory.GetFiles(Path.Combine(log.Path, "invalid"), "*Printer1.xml").Single()));
 
             // A printer name that starts with a digit still names its element.
             log.AppendLogEntry("Label loaded", "1 Line", "Program", true);

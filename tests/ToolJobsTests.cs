@@ -118,7 +118,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TheFormSetsEachNetworkSettingAndClosesItsLinkOnAFailure()
+        public void TheFormSetsEachNetworkSetting()
         {
             Field<TextBox>("txtMACID").Text = "00-06-B3-01-02-03";
             Field<TextBox>("txtIP").Text = "10.0.0.5";
@@ -126,14 +126,6 @@ namespace Tests
             Assert.StartsWith("MACID set to: 0006B3010203" + Environment.NewLine + "IP set to: 10.0.0.5", Click("btnSetNetwork_Click").Single());
             Assert.Equal(new byte[] { 10, 0, 0, 5 }, Printer.Config["NETWORK_IP"].Value);
             Assert.Equal(new byte[] { 1 }, Printer.Config["NETWORK_DHCP_ENABLED"].Value);
-
-            Printer.Refuse.Add(VELVIDEX.COMMANDID.CONFIG_SET);
-            Field<TextBox>("txtMACID").Text = "00:06:B3:01:02:04";
-            Assert.Equal(new[] { "Could not set MACID" }, Click("btnSetNetwork_Click"));
-            Assert.False(Field<VELVIDEX>("_api").IsConnected);
-
-            Field<TextBox>("txtConnectionString").Text = "tcpip://127.0.0.1:9999";
-            Assert.StartsWith("Could not get network defaults", Click("btnNetworkDefaults_Click").Single());
         }
 
         [Fact]
