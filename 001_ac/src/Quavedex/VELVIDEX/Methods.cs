@@ -745,10 +745,12 @@ namespace Quavedex.VELVIDEX
                 // Without offset lines the image is trimmed to the rows that hold any non-white
                 // pixel. CropImage returns null when every pixel is white, and the image is then
                 // kept whole.
-                Bitmap whole = image;
-                image = (Bitmap)CropImage(image, ref yStart) ?? image;
-                if (image != whole)
-                    whole.Dispose();
+                var cropped = (Bitmap)CropImage(image, ref yStart);
+                if (cropped != null)
+                {
+                    image.Dispose();
+                    image = cropped;
+                }
             }
 
             using (image)
