@@ -28,11 +28,15 @@ namespace Tests
 
         /// <summary>
         /// Runs a button's handler on the form's own link, as a click does, answers each message
-        /// box with Yes and gives back what the boxes said.
+        /// box with Yes and gives back what the boxes said. The boxes install no Windows Forms
+        /// context meanwhile, for the reason StandInTest.NoFormsContext gives: the form's next
+        /// Open pings, and the ping's completion would go to a thread nothing pumps.
         /// </summary>
         private List<string> Click(string handler)
         {
             Api.CloseDevice(true);
+            NoFormsContext();
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             var said = new List<string>();
             var answered = new HashSet<Form>();
             using (var timer = new Timer { Interval = 100 })
@@ -48,6 +52,7 @@ namespace Tests
                 timer.Start();
                 typeof(frmUpdateFirmware).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(_form, new object[] { _form, EventArgs.Empty });
             }
+            WindowsFormsSynchronizationContext.AutoInstall = true;
             return said;
         }
 
