@@ -666,8 +666,7 @@ namespace MLi_FirmwareUpdate
         private string GetIPString(Quavedex.VELVIDEX.VELVIDEX.CONFIGKEY key)
         {
             byte[] tp = _api.Methods.CONFIG_GET(key);
-            string sIP = GetIPString(tp); 
-            return sIP;
+            return GetIPString(tp);
         }
 
         private string GetIPString(byte[] valueBytes)

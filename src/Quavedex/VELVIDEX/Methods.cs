@@ -767,8 +767,7 @@ namespace Quavedex.VELVIDEX
                 // ToArray copies the whole buffer whatever the Position is. For a format other
                 // than PNG or BMP nothing is written, so the result is an empty array.
                 filestream.Position = 0;
-                byte[] data = filestream.ToArray();
-                return data;
+                return filestream.ToArray();
             }
         }
 

@@ -2312,8 +2312,7 @@ namespace TorviNor.Others
 				}
 				i++;
 			}
-			string[] result = list.ToArray();
-			return result;
+			return list.ToArray();
 		}
 
 		private void cmdShift_Click(object sender, System.EventArgs e)

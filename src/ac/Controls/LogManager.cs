@@ -334,8 +334,7 @@ namespace ac.Controls
                 Directory.CreateDirectory(sLogPath);
             }
             
-            string sPath = sLogPath + printerName + "." + sSuffix;
-            return sPath;
+            return sLogPath + printerName + "." + sSuffix;
         }
         
         /// <summary>
@@ -350,8 +349,7 @@ namespace ac.Controls
             {
                 Directory.CreateDirectory(sLogPath);
             }
-            string sPath = sLogPath + printerName + "." + sSuffix;
-            return sPath;
+            return sLogPath + printerName + "." + sSuffix;
         }
 
         /// <summary>

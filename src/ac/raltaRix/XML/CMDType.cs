@@ -62,8 +62,7 @@ namespace ac.raltaRix.XML {
         /// </summary>
         public static ComplexType StaticInfo {
             get {
-                ComplexType result = new ComplexType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tiCMDType]);
-                return result;
+                return new ComplexType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tiCMDType]);
             }
         }
         
@@ -142,8 +141,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public string Value {
                 get {
-                    System.String result = XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -155,8 +153,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -169,8 +166,7 @@ namespace ac.raltaRix.XML {
                 get {
                     // The bounds 0 and 10 passed here must stay equal to the range the setter
                     // accepts below, or a value could be written that then reads back differently.
-                    actionType.EnumValues result = ((actionType.EnumValues)(TypeBase.GetEnumerationIndex(this.info, XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info), 0, 10)));
-                    return result;
+                    return ((actionType.EnumValues)(TypeBase.GetEnumerationIndex(this.info, XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info), 0, 10)));
                 }
                 set {
                     // Only indices 0 to 9 are accepted, because the written text is taken from
@@ -195,8 +191,7 @@ namespace ac.raltaRix.XML {
             /// still counts as existing.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             /// <summary>
@@ -223,8 +218,7 @@ namespace ac.raltaRix.XML {
             
             public string Value {
                 get {
-                    System.String result = XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -233,8 +227,7 @@ namespace ac.raltaRix.XML {
             
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -242,8 +235,7 @@ namespace ac.raltaRix.XML {
             /// True whenever the attribute is present, whatever its text.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             public void Remove() {
@@ -267,8 +259,7 @@ namespace ac.raltaRix.XML {
             
             public string Value {
                 get {
-                    System.String result = XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -277,8 +268,7 @@ namespace ac.raltaRix.XML {
             
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -286,8 +276,7 @@ namespace ac.raltaRix.XML {
             /// True whenever the attribute is present, whatever its text.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             public void Remove() {
@@ -311,8 +300,7 @@ namespace ac.raltaRix.XML {
             
             public string Value {
                 get {
-                    System.String result = XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -321,8 +309,7 @@ namespace ac.raltaRix.XML {
             
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -330,8 +317,7 @@ namespace ac.raltaRix.XML {
             /// True whenever the attribute is present, whatever its text.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             public void Remove() {
@@ -359,8 +345,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public int Value {
                 get {
-                    System.Int32 result = XmlTreeOperations.CastToInt(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToInt(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -369,8 +354,7 @@ namespace ac.raltaRix.XML {
             
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -379,8 +363,7 @@ namespace ac.raltaRix.XML {
             /// attribute can't be told apart from any returned number.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             public void Remove() {
@@ -404,8 +387,7 @@ namespace ac.raltaRix.XML {
             
             public string Value {
                 get {
-                    System.String result = XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -414,8 +396,7 @@ namespace ac.raltaRix.XML {
             
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -423,8 +404,7 @@ namespace ac.raltaRix.XML {
             /// True whenever the attribute is present, whatever its text.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             public void Remove() {
@@ -448,8 +428,7 @@ namespace ac.raltaRix.XML {
             
             public string Value {
                 get {
-                    System.String result = XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -458,8 +437,7 @@ namespace ac.raltaRix.XML {
             
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -467,8 +445,7 @@ namespace ac.raltaRix.XML {
             /// True whenever the attribute is present, whatever its text.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             public void Remove() {
@@ -493,8 +470,7 @@ namespace ac.raltaRix.XML {
             
             public string Value {
                 get {
-                    System.String result = XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -503,8 +479,7 @@ namespace ac.raltaRix.XML {
             
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -512,8 +487,7 @@ namespace ac.raltaRix.XML {
             /// True whenever the attribute is present, whatever its text.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             public void Remove() {
@@ -537,8 +511,7 @@ namespace ac.raltaRix.XML {
             
             public string Value {
                 get {
-                    System.String result = XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -547,8 +520,7 @@ namespace ac.raltaRix.XML {
             
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -556,8 +528,7 @@ namespace ac.raltaRix.XML {
             /// True whenever the attribute is present, whatever its text.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             public void Remove() {
@@ -581,8 +552,7 @@ namespace ac.raltaRix.XML {
             
             public string Value {
                 get {
-                    System.String result = XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -591,8 +561,7 @@ namespace ac.raltaRix.XML {
             
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -600,8 +569,7 @@ namespace ac.raltaRix.XML {
             /// True whenever the attribute is present, whatever its text.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             public void Remove() {
@@ -626,8 +594,7 @@ namespace ac.raltaRix.XML {
             
             public string Value {
                 get {
-                    System.String result = XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -636,8 +603,7 @@ namespace ac.raltaRix.XML {
             
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -645,8 +611,7 @@ namespace ac.raltaRix.XML {
             /// True whenever the attribute is present, whatever its text.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             public void Remove() {
@@ -674,8 +639,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public int Value {
                 get {
-                    System.Int32 result = XmlTreeOperations.CastToInt(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToInt(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -684,8 +648,7 @@ namespace ac.raltaRix.XML {
             
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -693,8 +656,7 @@ namespace ac.raltaRix.XML {
             /// Check this before reading Value when the attribute may be absent.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             public void Remove() {
@@ -723,8 +685,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public int Value {
                 get {
-                    System.Int32 result = XmlTreeOperations.CastToInt(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToInt(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -733,8 +694,7 @@ namespace ac.raltaRix.XML {
             
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -742,8 +702,7 @@ namespace ac.raltaRix.XML {
             /// Check this before reading Value when the attribute may be absent.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             public void Remove() {
@@ -770,8 +729,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public int Value {
                 get {
-                    System.Int32 result = XmlTreeOperations.CastToInt(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToInt(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -780,8 +738,7 @@ namespace ac.raltaRix.XML {
             
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -789,8 +746,7 @@ namespace ac.raltaRix.XML {
             /// Check this before reading Value when the attribute may be absent.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             public void Remove() {
@@ -814,8 +770,7 @@ namespace ac.raltaRix.XML {
             
             public string Value {
                 get {
-                    System.String result = XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -824,8 +779,7 @@ namespace ac.raltaRix.XML {
             
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -833,8 +787,7 @@ namespace ac.raltaRix.XML {
             /// True whenever the attribute is present, whatever its text.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             public void Remove() {
@@ -858,8 +811,7 @@ namespace ac.raltaRix.XML {
             
             public string Value {
                 get {
-                    System.String result = XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
-                    return result;
+                    return XmlTreeOperations.CastToString(XmlTreeOperations.FindAttribute(owner.Node, this.info), this.info);
                 }
                 set {
                     XmlTreeOperations.SetValue(owner.Node, this.info, value);
@@ -868,8 +820,7 @@ namespace ac.raltaRix.XML {
             
             public Attribute Info {
                 get {
-                    Attribute result = new Attribute(this.info);
-                    return result;
+                    return new Attribute(this.info);
                 }
             }
             
@@ -877,8 +828,7 @@ namespace ac.raltaRix.XML {
             /// True whenever the attribute is present, whatever its text.
             /// </summary>
             public bool Exists() {
-                bool result = owner.GetAttribute(info) != null;
-                return result;
+                return owner.GetAttribute(info) != null;
             }
             
             public void Remove() {
@@ -907,8 +857,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public FormatType this[int i] {
                 get {
-                    FormatType result = this.At(i);
-                    return result;
+                    return this.At(i);
                 }
             }
             
@@ -918,8 +867,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public FormatType First {
                 get {
-                    FormatType result = new FormatType(this.owner.GetElementFirst(this.info));
-                    return result;
+                    return new FormatType(this.owner.GetElementFirst(this.info));
                 }
             }
             
@@ -929,8 +877,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public FormatType Last {
                 get {
-                    FormatType result = new FormatType(this.owner.GetElementLast(this.info));
-                    return result;
+                    return new FormatType(this.owner.GetElementLast(this.info));
                 }
             }
             
@@ -940,22 +887,19 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public bool Exists {
                 get {
-                    bool result = this.Count > 0;
-                    return result;
+                    return this.Count > 0;
                 }
             }
             
             public int Count {
                 get {
-                    int result = this.owner.CountElement(this.info);
-                    return result;
+                    return this.owner.CountElement(this.info);
                 }
             }
             
             public Element Info {
                 get {
-                    Element result = new Element(this.info);
-                    return result;
+                    return new Element(this.info);
                 }
             }
             
@@ -964,16 +908,14 @@ namespace ac.raltaRix.XML {
             /// removing Format elements while enumerating changes the sequence underneath it.
             /// </summary>
             public IEnumerator GetEnumerator() {
-                IEnumerator result = new FormatType.Enumerator(XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-                return result;
+                return new FormatType.Enumerator(XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
             }
             
             /// <summary>
             /// The index is passed to GetElementAt unchanged, so valid values are 0 to Count - 1.
             /// </summary>
             public FormatType At(int index) {
-                FormatType result = new FormatType(this.owner.GetElementAt(this.info, index));
-                return result;
+                return new FormatType(this.owner.GetElementAt(this.info, index));
             }
             
             /// <summary>
@@ -981,8 +923,7 @@ namespace ac.raltaRix.XML {
             /// rises by one.
             /// </summary>
             public FormatType Append() {
-                FormatType result = new FormatType(this.owner.CreateElement(this.info));
-                return result;
+                return new FormatType(this.owner.CreateElement(this.info));
             }
             
             /// <summary>
@@ -1021,8 +962,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public ImageType this[int i] {
                 get {
-                    ImageType result = this.At(i);
-                    return result;
+                    return this.At(i);
                 }
             }
             
@@ -1031,8 +971,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public ImageType First {
                 get {
-                    ImageType result = new ImageType(this.owner.GetElementFirst(this.info));
-                    return result;
+                    return new ImageType(this.owner.GetElementFirst(this.info));
                 }
             }
             
@@ -1041,8 +980,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public ImageType Last {
                 get {
-                    ImageType result = new ImageType(this.owner.GetElementLast(this.info));
-                    return result;
+                    return new ImageType(this.owner.GetElementLast(this.info));
                 }
             }
             
@@ -1051,22 +989,19 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public bool Exists {
                 get {
-                    bool result = this.Count > 0;
-                    return result;
+                    return this.Count > 0;
                 }
             }
             
             public int Count {
                 get {
-                    int result = this.owner.CountElement(this.info);
-                    return result;
+                    return this.owner.CountElement(this.info);
                 }
             }
             
             public Element Info {
                 get {
-                    Element result = new Element(this.info);
-                    return result;
+                    return new Element(this.info);
                 }
             }
             
@@ -1075,24 +1010,21 @@ namespace ac.raltaRix.XML {
             /// enumeration ends.
             /// </summary>
             public IEnumerator GetEnumerator() {
-                IEnumerator result = new ImageType.Enumerator(XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-                return result;
+                return new ImageType.Enumerator(XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
             }
             
             /// <summary>
             /// Valid values are 0 to Count - 1.
             /// </summary>
             public ImageType At(int index) {
-                ImageType result = new ImageType(this.owner.GetElementAt(this.info, index));
-                return result;
+                return new ImageType(this.owner.GetElementAt(this.info, index));
             }
             
             /// <summary>
             /// Creates a new Image element and returns its wrapper, so Count rises by one.
             /// </summary>
             public ImageType Append() {
-                ImageType result = new ImageType(this.owner.CreateElement(this.info));
-                return result;
+                return new ImageType(this.owner.CreateElement(this.info));
             }
             
             public void Remove() {
@@ -1127,8 +1059,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public ParametersType this[int i] {
                 get {
-                    ParametersType result = this.At(i);
-                    return result;
+                    return this.At(i);
                 }
             }
             
@@ -1137,8 +1068,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public ParametersType First {
                 get {
-                    ParametersType result = new ParametersType(this.owner.GetElementFirst(this.info));
-                    return result;
+                    return new ParametersType(this.owner.GetElementFirst(this.info));
                 }
             }
             
@@ -1147,8 +1077,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public ParametersType Last {
                 get {
-                    ParametersType result = new ParametersType(this.owner.GetElementLast(this.info));
-                    return result;
+                    return new ParametersType(this.owner.GetElementLast(this.info));
                 }
             }
             
@@ -1157,22 +1086,19 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public bool Exists {
                 get {
-                    bool result = this.Count > 0;
-                    return result;
+                    return this.Count > 0;
                 }
             }
             
             public int Count {
                 get {
-                    int result = this.owner.CountElement(this.info);
-                    return result;
+                    return this.owner.CountElement(this.info);
                 }
             }
             
             public Element Info {
                 get {
-                    Element result = new Element(this.info);
-                    return result;
+                    return new Element(this.info);
                 }
             }
             
@@ -1181,24 +1107,21 @@ namespace ac.raltaRix.XML {
             /// after enumeration ends.
             /// </summary>
             public IEnumerator GetEnumerator() {
-                IEnumerator result = new ParametersType.Enumerator(XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-                return result;
+                return new ParametersType.Enumerator(XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
             }
             
             /// <summary>
             /// Valid values are 0 to Count - 1.
             /// </summary>
             public ParametersType At(int index) {
-                ParametersType result = new ParametersType(this.owner.GetElementAt(this.info, index));
-                return result;
+                return new ParametersType(this.owner.GetElementAt(this.info, index));
             }
             
             /// <summary>
             /// Creates a new Parameters element and returns its wrapper, so Count rises by one.
             /// </summary>
             public ParametersType Append() {
-                ParametersType result = new ParametersType(this.owner.CreateElement(this.info));
-                return result;
+                return new ParametersType(this.owner.CreateElement(this.info));
             }
             
             public void Remove() {
@@ -1233,8 +1156,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public VariablesType this[int i] {
                 get {
-                    VariablesType result = this.At(i);
-                    return result;
+                    return this.At(i);
                 }
             }
             
@@ -1243,8 +1165,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public VariablesType First {
                 get {
-                    VariablesType result = new VariablesType(this.owner.GetElementFirst(this.info));
-                    return result;
+                    return new VariablesType(this.owner.GetElementFirst(this.info));
                 }
             }
             
@@ -1253,8 +1174,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public VariablesType Last {
                 get {
-                    VariablesType result = new VariablesType(this.owner.GetElementLast(this.info));
-                    return result;
+                    return new VariablesType(this.owner.GetElementLast(this.info));
                 }
             }
             
@@ -1263,22 +1183,19 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public bool Exists {
                 get {
-                    bool result = this.Count > 0;
-                    return result;
+                    return this.Count > 0;
                 }
             }
             
             public int Count {
                 get {
-                    int result = this.owner.CountElement(this.info);
-                    return result;
+                    return this.owner.CountElement(this.info);
                 }
             }
             
             public Element Info {
                 get {
-                    Element result = new Element(this.info);
-                    return result;
+                    return new Element(this.info);
                 }
             }
             
@@ -1287,24 +1204,21 @@ namespace ac.raltaRix.XML {
             /// enumeration ends.
             /// </summary>
             public IEnumerator GetEnumerator() {
-                IEnumerator result = new VariablesType.Enumerator(XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-                return result;
+                return new VariablesType.Enumerator(XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
             }
             
             /// <summary>
             /// Valid values are 0 to Count - 1.
             /// </summary>
             public VariablesType At(int index) {
-                VariablesType result = new VariablesType(this.owner.GetElementAt(this.info, index));
-                return result;
+                return new VariablesType(this.owner.GetElementAt(this.info, index));
             }
             
             /// <summary>
             /// Creates a new Variables element and returns its wrapper, so Count rises by one.
             /// </summary>
             public VariablesType Append() {
-                VariablesType result = new VariablesType(this.owner.CreateElement(this.info));
-                return result;
+                return new VariablesType(this.owner.CreateElement(this.info));
             }
             
             public void Remove() {

@@ -37,8 +37,7 @@ namespace ac.raltaRix.XML {
 			{
 				// A new metadata wrapper is built on every read, so two reads give two distinct
 				// objects describing the same type entry.
-				ac.raltaRix.Connector.XML.Xml.Meta.ComplexType _info = new ac.raltaRix.Connector.XML.Xml.Meta.ComplexType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tiraltaRix_XML2]);
-				return _info;
+				return new ac.raltaRix.Connector.XML.Xml.Meta.ComplexType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tiraltaRix_XML2]);
 			}
 		}
 
@@ -49,8 +48,7 @@ namespace ac.raltaRix.XML {
 		{
 			// A parse failure raised by the loader reaches the caller unchanged; no partly built
 			// Connector is returned.
-			Connector _newNode = new Connector(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.LoadDocument(filename));
-			return _newNode;
+			return new Connector(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.LoadDocument(filename));
 		}
 
 		/// <summary>
@@ -58,8 +56,7 @@ namespace ac.raltaRix.XML {
 		/// </summary>
 		public static Connector LoadFromString(string xmlstring)
 		{
-			Connector _newNode = new Connector(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.LoadXml(xmlstring));
-			return _newNode;
+			return new Connector(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.LoadXml(xmlstring));
 		}
 
 		/// <summary>
@@ -67,8 +64,7 @@ namespace ac.raltaRix.XML {
 		/// </summary>
 		public static Connector LoadFromBinary(byte[] binary)
 		{
-			Connector _newNode = new Connector(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.LoadXmlBinary(binary));
-			return _newNode;
+			return new Connector(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.LoadXmlBinary(binary));
 		}
 
 		/// <summary>
@@ -135,8 +131,7 @@ namespace ac.raltaRix.XML {
 			System.Xml.XmlDocument doc = (System.Xml.XmlDocument)Node;
 			// No encoding is chosen here because the result is a .NET string. Any encoding named
 			// in the declaration is kept in the text as it stands.
-			string xmlstring = ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.SaveXml(doc, prettyPrint);
-			return xmlstring;
+			return ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.SaveXml(doc, prettyPrint);
 		}
 		
 		/// <summary>
@@ -199,8 +194,7 @@ namespace ac.raltaRix.XML {
 		/// </summary>
 		public static Connector CreateDocument()
 		{
-			Connector newnode = CreateDocument("UTF-8");
-			return newnode;
+			return CreateDocument("UTF-8");
 		}
 
 		/// <summary>
@@ -214,8 +208,7 @@ namespace ac.raltaRix.XML {
 			doc.AppendChild(doc.CreateXmlDeclaration("1.0", encoding, null));
 			// The new document has no root element yet, so SetDTDLocation and SetSchemaLocation
 			// throw until a root is appended through one of the member collections.
-			Connector newnode = new Connector(doc);
-			return newnode;
+			return new Connector(doc);
 		}
 		
 		/// <summary>
@@ -321,8 +314,7 @@ namespace ac.raltaRix.XML {
 				{
 					// The cast assumes the inner enumerator yields XmlNode objects; anything else
 					// throws InvalidCastException when read.
-					object _o = new Connector((System.Xml.XmlNode)(InnerCurrent));
-					return _o;
+					return new Connector((System.Xml.XmlNode)(InnerCurrent));
 				}
 			}
 		}
@@ -352,8 +344,7 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					CMDType _o = At(i);
-					return _o;
+					return At(i);
 				}
 			}
 			public CMDType First
@@ -362,16 +353,14 @@ namespace ac.raltaRix.XML {
 				{
 					// First and Last still build a wrapper when no matching element exists; check
 					// Exists first if an empty member is possible.
-					CMDType _o = new CMDType(owner.GetElementFirst(info));
-					return _o;
+					return new CMDType(owner.GetElementFirst(info));
 				}
 			}
 			public CMDType Last
 			{
 				get
 				{
-					CMDType _o = new CMDType(owner.GetElementLast(info));
-					return _o;
+					return new CMDType(owner.GetElementLast(info));
 				}
 			}
 			public bool Exists
@@ -380,8 +369,7 @@ namespace ac.raltaRix.XML {
 				{
 					// Exists counts every match, so on a large parent it costs a full scan rather
 					// than stopping at the first hit.
-					bool _b = Count > 0;
-					return _b;
+					return Count > 0;
 				}
 			}
 			/// <summary>
@@ -391,23 +379,20 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					int _b = owner.CountElement(info);
-					return _b;
+					return owner.CountElement(info);
 				}
 			}
 			public ac.raltaRix.Connector.XML.Xml.Meta.Element Info
 			{
 				get
 				{
-					ac.raltaRix.Connector.XML.Xml.Meta.Element _o = new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
-					return _o;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
 				}
 			}
 			public System.Collections.IEnumerator GetEnumerator() { 
 				// The enumerator wraps each matching node lazily. Appending or removing elements
 				// while iterating depends on how GetElements behaves.
-				System.Collections.IEnumerator _o = new CMDType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-				return _o;
+				return new CMDType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
 			}
 			/// <summary>
 			/// Return a type list for navigation at a specific index (without bounds checking)
@@ -415,8 +400,7 @@ namespace ac.raltaRix.XML {
 			/// <param name="index">An 0-relative index of the child type</param>
 			public CMDType At(int index)
 			{
-				CMDType _o = new CMDType(owner.GetElementAt(info, index));
-				return _o;
+				return new CMDType(owner.GetElementAt(info, index));
 			}
 			/// <summary>
 			/// Appends an XML node and returns type list for navigation
@@ -425,8 +409,7 @@ namespace ac.raltaRix.XML {
 			{
 				// CreateElement adds a new node each time, so calling Append twice gives two
 				// sibling elements, not one.
-				CMDType _o = new CMDType(owner.CreateElement(info));
-				return _o;
+				return new CMDType(owner.CreateElement(info));
 			}
 			/// <summary>
 			/// Deletes the XML node associated with this type list
@@ -469,32 +452,28 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					ConfigurationType2 _o = At(i);
-					return _o;
+					return At(i);
 				}
 			}
 			public ConfigurationType2 First
 			{
 				get
 				{
-					ConfigurationType2 _o = new ConfigurationType2(owner.GetElementFirst(info));
-					return _o;
+					return new ConfigurationType2(owner.GetElementFirst(info));
 				}
 			}
 			public ConfigurationType2 Last
 			{
 				get
 				{
-					ConfigurationType2 _o = new ConfigurationType2(owner.GetElementLast(info));
-					return _o;
+					return new ConfigurationType2(owner.GetElementLast(info));
 				}
 			}
 			public bool Exists
 			{
 				get
 				{
-					bool _b = Count > 0;
-					return _b;
+					return Count > 0;
 				}
 			}
 			/// <summary>
@@ -504,21 +483,18 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					int _b = owner.CountElement(info);
-					return _b;
+					return owner.CountElement(info);
 				}
 			}
 			public ac.raltaRix.Connector.XML.Xml.Meta.Element Info
 			{
 				get
 				{
-					ac.raltaRix.Connector.XML.Xml.Meta.Element _o = new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
-					return _o;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
 				}
 			}
 			public System.Collections.IEnumerator GetEnumerator() { 
-				System.Collections.IEnumerator _o = new ConfigurationType2.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-				return _o;
+				return new ConfigurationType2.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
 			}
 			/// <summary>
 			/// Return a type list for navigation at a specific index (without bounds checking)
@@ -526,16 +502,14 @@ namespace ac.raltaRix.XML {
 			/// <param name="index">An 0-relative index of the child type</param>
 			public ConfigurationType2 At(int index)
 			{
-				ConfigurationType2 _o = new ConfigurationType2(owner.GetElementAt(info, index));
-				return _o;
+				return new ConfigurationType2(owner.GetElementAt(info, index));
 			}
 			/// <summary>
 			/// Appends an XML node and returns type list for navigation
 			/// </summary>
 			public ConfigurationType2 Append()
 			{
-				ConfigurationType2 _o = new ConfigurationType2(owner.CreateElement(info));
-				return _o;
+				return new ConfigurationType2(owner.CreateElement(info));
 			}
 			/// <summary>
 			/// Deletes the XML node associated with this type list
@@ -570,32 +544,28 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					ContentType _o = At(i);
-					return _o;
+					return At(i);
 				}
 			}
 			public ContentType First
 			{
 				get
 				{
-					ContentType _o = new ContentType(owner.GetElementFirst(info));
-					return _o;
+					return new ContentType(owner.GetElementFirst(info));
 				}
 			}
 			public ContentType Last
 			{
 				get
 				{
-					ContentType _o = new ContentType(owner.GetElementLast(info));
-					return _o;
+					return new ContentType(owner.GetElementLast(info));
 				}
 			}
 			public bool Exists
 			{
 				get
 				{
-					bool _b = Count > 0;
-					return _b;
+					return Count > 0;
 				}
 			}
 			/// <summary>
@@ -605,21 +575,18 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					int _b = owner.CountElement(info);
-					return _b;
+					return owner.CountElement(info);
 				}
 			}
 			public ac.raltaRix.Connector.XML.Xml.Meta.Element Info
 			{
 				get
 				{
-					ac.raltaRix.Connector.XML.Xml.Meta.Element _o = new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
-					return _o;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
 				}
 			}
 			public System.Collections.IEnumerator GetEnumerator() { 
-				System.Collections.IEnumerator _o = new ContentType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-				return _o;
+				return new ContentType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
 			}
 			/// <summary>
 			/// Return a type list for navigation at a specific index (without bounds checking)
@@ -627,16 +594,14 @@ namespace ac.raltaRix.XML {
 			/// <param name="index">An 0-relative index of the child type</param>
 			public ContentType At(int index)
 			{
-				ContentType _o = new ContentType(owner.GetElementAt(info, index));
-				return _o;
+				return new ContentType(owner.GetElementAt(info, index));
 			}
 			/// <summary>
 			/// Appends an XML node and returns type list for navigation
 			/// </summary>
 			public ContentType Append()
 			{
-				ContentType _o = new ContentType(owner.CreateElement(info));
-				return _o;
+				return new ContentType(owner.CreateElement(info));
 			}
 			/// <summary>
 			/// Deletes the XML node associated with this type list
@@ -671,32 +636,28 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					CounterType _o = At(i);
-					return _o;
+					return At(i);
 				}
 			}
 			public CounterType First
 			{
 				get
 				{
-					CounterType _o = new CounterType(owner.GetElementFirst(info));
-					return _o;
+					return new CounterType(owner.GetElementFirst(info));
 				}
 			}
 			public CounterType Last
 			{
 				get
 				{
-					CounterType _o = new CounterType(owner.GetElementLast(info));
-					return _o;
+					return new CounterType(owner.GetElementLast(info));
 				}
 			}
 			public bool Exists
 			{
 				get
 				{
-					bool _b = Count > 0;
-					return _b;
+					return Count > 0;
 				}
 			}
 			/// <summary>
@@ -706,21 +667,18 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					int _b = owner.CountElement(info);
-					return _b;
+					return owner.CountElement(info);
 				}
 			}
 			public ac.raltaRix.Connector.XML.Xml.Meta.Element Info
 			{
 				get
 				{
-					ac.raltaRix.Connector.XML.Xml.Meta.Element _o = new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
-					return _o;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
 				}
 			}
 			public System.Collections.IEnumerator GetEnumerator() { 
-				System.Collections.IEnumerator _o = new CounterType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-				return _o;
+				return new CounterType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
 			}
 			/// <summary>
 			/// Return a type list for navigation at a specific index (without bounds checking)
@@ -728,16 +686,14 @@ namespace ac.raltaRix.XML {
 			/// <param name="index">An 0-relative index of the child type</param>
 			public CounterType At(int index)
 			{
-				CounterType _o = new CounterType(owner.GetElementAt(info, index));
-				return _o;
+				return new CounterType(owner.GetElementAt(info, index));
 			}
 			/// <summary>
 			/// Appends an XML node and returns type list for navigation
 			/// </summary>
 			public CounterType Append()
 			{
-				CounterType _o = new CounterType(owner.CreateElement(info));
-				return _o;
+				return new CounterType(owner.CreateElement(info));
 			}
 			/// <summary>
 			/// Deletes the XML node associated with this type list
@@ -772,32 +728,28 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					FormatType _o = At(i);
-					return _o;
+					return At(i);
 				}
 			}
 			public FormatType First
 			{
 				get
 				{
-					FormatType _o = new FormatType(owner.GetElementFirst(info));
-					return _o;
+					return new FormatType(owner.GetElementFirst(info));
 				}
 			}
 			public FormatType Last
 			{
 				get
 				{
-					FormatType _o = new FormatType(owner.GetElementLast(info));
-					return _o;
+					return new FormatType(owner.GetElementLast(info));
 				}
 			}
 			public bool Exists
 			{
 				get
 				{
-					bool _b = Count > 0;
-					return _b;
+					return Count > 0;
 				}
 			}
 			/// <summary>
@@ -807,21 +759,18 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					int _b = owner.CountElement(info);
-					return _b;
+					return owner.CountElement(info);
 				}
 			}
 			public ac.raltaRix.Connector.XML.Xml.Meta.Element Info
 			{
 				get
 				{
-					ac.raltaRix.Connector.XML.Xml.Meta.Element _o = new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
-					return _o;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
 				}
 			}
 			public System.Collections.IEnumerator GetEnumerator() { 
-				System.Collections.IEnumerator _o = new FormatType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-				return _o;
+				return new FormatType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
 			}
 			/// <summary>
 			/// Return a type list for navigation at a specific index (without bounds checking)
@@ -829,16 +778,14 @@ namespace ac.raltaRix.XML {
 			/// <param name="index">An 0-relative index of the child type</param>
 			public FormatType At(int index)
 			{
-				FormatType _o = new FormatType(owner.GetElementAt(info, index));
-				return _o;
+				return new FormatType(owner.GetElementAt(info, index));
 			}
 			/// <summary>
 			/// Appends an XML node and returns type list for navigation
 			/// </summary>
 			public FormatType Append()
 			{
-				FormatType _o = new FormatType(owner.CreateElement(info));
-				return _o;
+				return new FormatType(owner.CreateElement(info));
 			}
 			/// <summary>
 			/// Deletes the XML node associated with this type list
@@ -873,32 +820,28 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					ImageType _o = At(i);
-					return _o;
+					return At(i);
 				}
 			}
 			public ImageType First
 			{
 				get
 				{
-					ImageType _o = new ImageType(owner.GetElementFirst(info));
-					return _o;
+					return new ImageType(owner.GetElementFirst(info));
 				}
 			}
 			public ImageType Last
 			{
 				get
 				{
-					ImageType _o = new ImageType(owner.GetElementLast(info));
-					return _o;
+					return new ImageType(owner.GetElementLast(info));
 				}
 			}
 			public bool Exists
 			{
 				get
 				{
-					bool _b = Count > 0;
-					return _b;
+					return Count > 0;
 				}
 			}
 			/// <summary>
@@ -908,21 +851,18 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					int _b = owner.CountElement(info);
-					return _b;
+					return owner.CountElement(info);
 				}
 			}
 			public ac.raltaRix.Connector.XML.Xml.Meta.Element Info
 			{
 				get
 				{
-					ac.raltaRix.Connector.XML.Xml.Meta.Element _o = new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
-					return _o;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
 				}
 			}
 			public System.Collections.IEnumerator GetEnumerator() { 
-				System.Collections.IEnumerator _o = new ImageType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-				return _o;
+				return new ImageType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
 			}
 			/// <summary>
 			/// Return a type list for navigation at a specific index (without bounds checking)
@@ -930,16 +870,14 @@ namespace ac.raltaRix.XML {
 			/// <param name="index">An 0-relative index of the child type</param>
 			public ImageType At(int index)
 			{
-				ImageType _o = new ImageType(owner.GetElementAt(info, index));
-				return _o;
+				return new ImageType(owner.GetElementAt(info, index));
 			}
 			/// <summary>
 			/// Appends an XML node and returns type list for navigation
 			/// </summary>
 			public ImageType Append()
 			{
-				ImageType _o = new ImageType(owner.CreateElement(info));
-				return _o;
+				return new ImageType(owner.CreateElement(info));
 			}
 			/// <summary>
 			/// Deletes the XML node associated with this type list
@@ -974,32 +912,28 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					ParameterType _o = At(i);
-					return _o;
+					return At(i);
 				}
 			}
 			public ParameterType First
 			{
 				get
 				{
-					ParameterType _o = new ParameterType(owner.GetElementFirst(info));
-					return _o;
+					return new ParameterType(owner.GetElementFirst(info));
 				}
 			}
 			public ParameterType Last
 			{
 				get
 				{
-					ParameterType _o = new ParameterType(owner.GetElementLast(info));
-					return _o;
+					return new ParameterType(owner.GetElementLast(info));
 				}
 			}
 			public bool Exists
 			{
 				get
 				{
-					bool _b = Count > 0;
-					return _b;
+					return Count > 0;
 				}
 			}
 			/// <summary>
@@ -1009,21 +943,18 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					int _b = owner.CountElement(info);
-					return _b;
+					return owner.CountElement(info);
 				}
 			}
 			public ac.raltaRix.Connector.XML.Xml.Meta.Element Info
 			{
 				get
 				{
-					ac.raltaRix.Connector.XML.Xml.Meta.Element _o = new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
-					return _o;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
 				}
 			}
 			public System.Collections.IEnumerator GetEnumerator() { 
-				System.Collections.IEnumerator _o = new ParameterType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-				return _o;
+				return new ParameterType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
 			}
 			/// <summary>
 			/// Return a type list for navigation at a specific index (without bounds checking)
@@ -1031,16 +962,14 @@ namespace ac.raltaRix.XML {
 			/// <param name="index">An 0-relative index of the child type</param>
 			public ParameterType At(int index)
 			{
-				ParameterType _o = new ParameterType(owner.GetElementAt(info, index));
-				return _o;
+				return new ParameterType(owner.GetElementAt(info, index));
 			}
 			/// <summary>
 			/// Appends an XML node and returns type list for navigation
 			/// </summary>
 			public ParameterType Append()
 			{
-				ParameterType _o = new ParameterType(owner.CreateElement(info));
-				return _o;
+				return new ParameterType(owner.CreateElement(info));
 			}
 			/// <summary>
 			/// Deletes the XML node associated with this type list
@@ -1079,32 +1008,28 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					ParametersType _o = At(i);
-					return _o;
+					return At(i);
 				}
 			}
 			public ParametersType First
 			{
 				get
 				{
-					ParametersType _o = new ParametersType(owner.GetElementFirst(info));
-					return _o;
+					return new ParametersType(owner.GetElementFirst(info));
 				}
 			}
 			public ParametersType Last
 			{
 				get
 				{
-					ParametersType _o = new ParametersType(owner.GetElementLast(info));
-					return _o;
+					return new ParametersType(owner.GetElementLast(info));
 				}
 			}
 			public bool Exists
 			{
 				get
 				{
-					bool _b = Count > 0;
-					return _b;
+					return Count > 0;
 				}
 			}
 			/// <summary>
@@ -1114,21 +1039,18 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					int _b = owner.CountElement(info);
-					return _b;
+					return owner.CountElement(info);
 				}
 			}
 			public ac.raltaRix.Connector.XML.Xml.Meta.Element Info
 			{
 				get
 				{
-					ac.raltaRix.Connector.XML.Xml.Meta.Element _o = new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
-					return _o;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
 				}
 			}
 			public System.Collections.IEnumerator GetEnumerator() { 
-				System.Collections.IEnumerator _o = new ParametersType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-				return _o;
+				return new ParametersType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
 			}
 			/// <summary>
 			/// Return a type list for navigation at a specific index (without bounds checking)
@@ -1136,16 +1058,14 @@ namespace ac.raltaRix.XML {
 			/// <param name="index">An 0-relative index of the child type</param>
 			public ParametersType At(int index)
 			{
-				ParametersType _o = new ParametersType(owner.GetElementAt(info, index));
-				return _o;
+				return new ParametersType(owner.GetElementAt(info, index));
 			}
 			/// <summary>
 			/// Appends an XML node and returns type list for navigation
 			/// </summary>
 			public ParametersType Append()
 			{
-				ParametersType _o = new ParametersType(owner.CreateElement(info));
-				return _o;
+				return new ParametersType(owner.CreateElement(info));
 			}
 			/// <summary>
 			/// Deletes the XML node associated with this type list
@@ -1180,32 +1100,28 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					PrinterType _o = At(i);
-					return _o;
+					return At(i);
 				}
 			}
 			public PrinterType First
 			{
 				get
 				{
-					PrinterType _o = new PrinterType(owner.GetElementFirst(info));
-					return _o;
+					return new PrinterType(owner.GetElementFirst(info));
 				}
 			}
 			public PrinterType Last
 			{
 				get
 				{
-					PrinterType _o = new PrinterType(owner.GetElementLast(info));
-					return _o;
+					return new PrinterType(owner.GetElementLast(info));
 				}
 			}
 			public bool Exists
 			{
 				get
 				{
-					bool _b = Count > 0;
-					return _b;
+					return Count > 0;
 				}
 			}
 			/// <summary>
@@ -1215,21 +1131,18 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					int _b = owner.CountElement(info);
-					return _b;
+					return owner.CountElement(info);
 				}
 			}
 			public ac.raltaRix.Connector.XML.Xml.Meta.Element Info
 			{
 				get
 				{
-					ac.raltaRix.Connector.XML.Xml.Meta.Element _o = new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
-					return _o;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
 				}
 			}
 			public System.Collections.IEnumerator GetEnumerator() { 
-				System.Collections.IEnumerator _o = new PrinterType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-				return _o;
+				return new PrinterType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
 			}
 			/// <summary>
 			/// Return a type list for navigation at a specific index (without bounds checking)
@@ -1237,16 +1150,14 @@ namespace ac.raltaRix.XML {
 			/// <param name="index">An 0-relative index of the child type</param>
 			public PrinterType At(int index)
 			{
-				PrinterType _o = new PrinterType(owner.GetElementAt(info, index));
-				return _o;
+				return new PrinterType(owner.GetElementAt(info, index));
 			}
 			/// <summary>
 			/// Appends an XML node and returns type list for navigation
 			/// </summary>
 			public PrinterType Append()
 			{
-				PrinterType _o = new PrinterType(owner.CreateElement(info));
-				return _o;
+				return new PrinterType(owner.CreateElement(info));
 			}
 			/// <summary>
 			/// Deletes the XML node associated with this type list
@@ -1281,32 +1192,28 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					VariableType _o = At(i);
-					return _o;
+					return At(i);
 				}
 			}
 			public VariableType First
 			{
 				get
 				{
-					VariableType _o = new VariableType(owner.GetElementFirst(info));
-					return _o;
+					return new VariableType(owner.GetElementFirst(info));
 				}
 			}
 			public VariableType Last
 			{
 				get
 				{
-					VariableType _o = new VariableType(owner.GetElementLast(info));
-					return _o;
+					return new VariableType(owner.GetElementLast(info));
 				}
 			}
 			public bool Exists
 			{
 				get
 				{
-					bool _b = Count > 0;
-					return _b;
+					return Count > 0;
 				}
 			}
 			/// <summary>
@@ -1316,21 +1223,18 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					int _b = owner.CountElement(info);
-					return _b;
+					return owner.CountElement(info);
 				}
 			}
 			public ac.raltaRix.Connector.XML.Xml.Meta.Element Info
 			{
 				get
 				{
-					ac.raltaRix.Connector.XML.Xml.Meta.Element _o = new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
-					return _o;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
 				}
 			}
 			public System.Collections.IEnumerator GetEnumerator() { 
-				System.Collections.IEnumerator _o = new VariableType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-				return _o;
+				return new VariableType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
 			}
 			/// <summary>
 			/// Return a type list for navigation at a specific index (without bounds checking)
@@ -1338,16 +1242,14 @@ namespace ac.raltaRix.XML {
 			/// <param name="index">An 0-relative index of the child type</param>
 			public VariableType At(int index)
 			{
-				VariableType _o = new VariableType(owner.GetElementAt(info, index));
-				return _o;
+				return new VariableType(owner.GetElementAt(info, index));
 			}
 			/// <summary>
 			/// Appends an XML node and returns type list for navigation
 			/// </summary>
 			public VariableType Append()
 			{
-				VariableType _o = new VariableType(owner.CreateElement(info));
-				return _o;
+				return new VariableType(owner.CreateElement(info));
 			}
 			/// <summary>
 			/// Deletes the XML node associated with this type list
@@ -1386,32 +1288,28 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					VariablesType _o = At(i);
-					return _o;
+					return At(i);
 				}
 			}
 			public VariablesType First
 			{
 				get
 				{
-					VariablesType _o = new VariablesType(owner.GetElementFirst(info));
-					return _o;
+					return new VariablesType(owner.GetElementFirst(info));
 				}
 			}
 			public VariablesType Last
 			{
 				get
 				{
-					VariablesType _o = new VariablesType(owner.GetElementLast(info));
-					return _o;
+					return new VariablesType(owner.GetElementLast(info));
 				}
 			}
 			public bool Exists
 			{
 				get
 				{
-					bool _b = Count > 0;
-					return _b;
+					return Count > 0;
 				}
 			}
 			/// <summary>
@@ -1421,21 +1319,18 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					int _b = owner.CountElement(info);
-					return _b;
+					return owner.CountElement(info);
 				}
 			}
 			public ac.raltaRix.Connector.XML.Xml.Meta.Element Info
 			{
 				get
 				{
-					ac.raltaRix.Connector.XML.Xml.Meta.Element _o = new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
-					return _o;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
 				}
 			}
 			public System.Collections.IEnumerator GetEnumerator() { 
-				System.Collections.IEnumerator _o = new VariablesType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-				return _o;
+				return new VariablesType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
 			}
 			/// <summary>
 			/// Return a type list for navigation at a specific index (without bounds checking)
@@ -1443,16 +1338,14 @@ namespace ac.raltaRix.XML {
 			/// <param name="index">An 0-relative index of the child type</param>
 			public VariablesType At(int index)
 			{
-				VariablesType _o = new VariablesType(owner.GetElementAt(info, index));
-				return _o;
+				return new VariablesType(owner.GetElementAt(info, index));
 			}
 			/// <summary>
 			/// Appends an XML node and returns type list for navigation
 			/// </summary>
 			public VariablesType Append()
 			{
-				VariablesType _o = new VariablesType(owner.CreateElement(info));
-				return _o;
+				return new VariablesType(owner.CreateElement(info));
 			}
 			/// <summary>
 			/// Deletes the XML node associated with this type list
@@ -1491,32 +1384,28 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					raltaRixType _o = At(i);
-					return _o;
+					return At(i);
 				}
 			}
 			public raltaRixType First
 			{
 				get
 				{
-					raltaRixType _o = new raltaRixType(owner.GetElementFirst(info));
-					return _o;
+					return new raltaRixType(owner.GetElementFirst(info));
 				}
 			}
 			public raltaRixType Last
 			{
 				get
 				{
-					raltaRixType _o = new raltaRixType(owner.GetElementLast(info));
-					return _o;
+					return new raltaRixType(owner.GetElementLast(info));
 				}
 			}
 			public bool Exists
 			{
 				get
 				{
-					bool _b = Count > 0;
-					return _b;
+					return Count > 0;
 				}
 			}
 			/// <summary>
@@ -1526,21 +1415,18 @@ namespace ac.raltaRix.XML {
 			{
 				get
 				{
-					int _b = owner.CountElement(info);
-					return _b;
+					return owner.CountElement(info);
 				}
 			}
 			public ac.raltaRix.Connector.XML.Xml.Meta.Element Info
 			{
 				get
 				{
-					ac.raltaRix.Connector.XML.Xml.Meta.Element _o = new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
-					return _o;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
 				}
 			}
 			public System.Collections.IEnumerator GetEnumerator() { 
-				System.Collections.IEnumerator _o = new raltaRixType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-				return _o;
+				return new raltaRixType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
 			}
 			/// <summary>
 			/// Return a type list for navigation at a specific index (without bounds checking)
@@ -1548,16 +1434,14 @@ namespace ac.raltaRix.XML {
 			/// <param name="index">An 0-relative index of the child type</param>
 			public raltaRixType At(int index)
 			{
-				raltaRixType _o = new raltaRixType(owner.GetElementAt(info, index));
-				return _o;
+				return new raltaRixType(owner.GetElementAt(info, index));
 			}
 			/// <summary>
 			/// Appends an XML node and returns type list for navigation
 			/// </summary>
 			public raltaRixType Append()
 			{
-				raltaRixType _o = new raltaRixType(owner.CreateElement(info));
-				return _o;
+				return new raltaRixType(owner.CreateElement(info));
 			}
 			/// <summary>
 			/// Deletes the XML node associated with this type list

@@ -25,8 +25,7 @@ namespace ac.raltaRix.XML {
 			public Enumerator(System.Collections.IEnumerator inner) : base(inner) {}
 			public override object Current {
 				get {
-					object r = new CounterType((System.Xml.XmlNode)InnerCurrent);
-					return r;
+					return new CounterType((System.Xml.XmlNode)InnerCurrent);
 				}
 			}
 		}

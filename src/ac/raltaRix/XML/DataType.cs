@@ -31,8 +31,7 @@ namespace ac.raltaRix.XML {
                 // Every read builds a fresh SimpleType from the shared binder table, so two reads
                 // give separate objects. The ti index must be this class's own, or another type's
                 // description comes back.
-                SimpleType type = new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tivalueType2]);
-                return type;
+                return new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tivalueType2]);
             }
         }
 
@@ -59,8 +58,7 @@ namespace ac.raltaRix.XML {
         new public static SimpleType StaticInfo
         {
             get {
-                SimpleType type = new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tistopType2]);
-                return type;
+                return new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tistopType2]);
             }
         }
 
@@ -80,8 +78,7 @@ namespace ac.raltaRix.XML {
         new public static SimpleType StaticInfo
         {
             get {
-                SimpleType type = new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tistepType2]);
-                return type;
+                return new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tistepType2]);
             }
         }
 
@@ -101,8 +98,7 @@ namespace ac.raltaRix.XML {
         new public static SimpleType StaticInfo
         {
             get {
-                SimpleType type = new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tistartType2]);
-                return type;
+                return new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tistartType2]);
             }
         }
 
@@ -122,8 +118,7 @@ namespace ac.raltaRix.XML {
         new public static SimpleType StaticInfo
         {
             get {
-                SimpleType type = new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tinameType2]);
-                return type;
+                return new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tinameType2]);
             }
         }
 
@@ -143,8 +138,7 @@ namespace ac.raltaRix.XML {
         new public static SimpleType StaticInfo
         {
             get {
-                SimpleType type = new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tiglobalType2]);
-                return type;
+                return new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tiglobalType2]);
             }
         }
 
@@ -164,8 +158,7 @@ namespace ac.raltaRix.XML {
         new public static SimpleType StaticInfo
         {
             get {
-                SimpleType type = new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tidurationType2]);
-                return type;
+                return new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tidurationType2]);
             }
         }
 
@@ -185,8 +178,7 @@ namespace ac.raltaRix.XML {
         new public static SimpleType StaticInfo
         {
             get {
-                SimpleType type = new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tidatabaseType3]);
-                return type;
+                return new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tidatabaseType3]);
             }
         }
 
@@ -206,8 +198,7 @@ namespace ac.raltaRix.XML {
         new public static SimpleType StaticInfo
         {
             get {
-                SimpleType type = new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.titableType3]);
-                return type;
+                return new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.titableType3]);
             }
         }
 
@@ -231,8 +222,7 @@ namespace ac.raltaRix.XML {
         new public static SimpleType StaticInfo
         {
             get {
-                SimpleType type = new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tidbtypeType3]);
-                return type;
+                return new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tidbtypeType3]);
             }
         }
 
@@ -268,8 +258,7 @@ namespace ac.raltaRix.XML {
         new public static SimpleType StaticInfo
         {
             get {
-                SimpleType type = new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tifieldsType3]);
-                return type;
+                return new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tifieldsType3]);
             }
         }
 
@@ -289,8 +278,7 @@ namespace ac.raltaRix.XML {
         new public static SimpleType StaticInfo
         {
             get {
-                SimpleType type = new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tikeyfieldType3]);
-                return type;
+                return new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tikeyfieldType3]);
             }
         }
 
@@ -310,8 +298,7 @@ namespace ac.raltaRix.XML {
         new public static SimpleType StaticInfo
         {
             get {
-                SimpleType type = new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tisqlType3]);
-                return type;
+                return new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tisqlType3]);
             }
         }
 

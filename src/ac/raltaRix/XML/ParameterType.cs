@@ -49,8 +49,7 @@ namespace ac.raltaRix.XML {
 			public Enumerator(System.Collections.IEnumerator inner) : base(inner) {}
 			public override object Current {
 				get {
-					object r = new ParameterType((System.Xml.XmlNode)InnerCurrent);
-					return r;
+					return new ParameterType((System.Xml.XmlNode)InnerCurrent);
 				}
 			}
 		}
@@ -74,8 +73,7 @@ namespace ac.raltaRix.XML {
 					// The attribute lookup result is passed straight to CastToString, so the
 					// result for a missing attribute depends on that conversion. Use Exists() to
 					// tell a missing attribute apart from an empty one.
-					string r = ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
-					return r;
+					return ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
 				}
 				set {
 					ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.SetValue(owner.Node, info, value);
@@ -84,8 +82,7 @@ namespace ac.raltaRix.XML {
 			
 			public ac.raltaRix.Connector.XML.Xml.Meta.Attribute Info {
 				get {
-					ac.raltaRix.Connector.XML.Xml.Meta.Attribute r = new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
-					return r;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
 				}
 			}
 			
@@ -94,8 +91,7 @@ namespace ac.raltaRix.XML {
 			/// non-empty.
 			/// </summary>
 			public bool Exists() {
-				bool r = (owner.GetAttribute(info) != null);
-				return r;
+				return (owner.GetAttribute(info) != null);
 			}
 			
 			public void Remove() {
@@ -119,8 +115,7 @@ namespace ac.raltaRix.XML {
 			
 			public string Value {
 				get {
-					string r = ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
-					return r;
+					return ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
 				}
 				set {
 					ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.SetValue(owner.Node, info, value);
@@ -129,14 +124,12 @@ namespace ac.raltaRix.XML {
 			
 			public ac.raltaRix.Connector.XML.Xml.Meta.Attribute Info {
 				get {
-					ac.raltaRix.Connector.XML.Xml.Meta.Attribute r = new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
-					return r;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
 				}
 			}
 			
 			public bool Exists() {
-				bool r = (owner.GetAttribute(info) != null);
-				return r;
+				return (owner.GetAttribute(info) != null);
 			}
 			
 			public void Remove() {
@@ -159,8 +152,7 @@ namespace ac.raltaRix.XML {
 			
 			public string Value {
 				get {
-					string r = ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
-					return r;
+					return ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
 				}
 				set {
 					ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.SetValue(owner.Node, info, value);
@@ -169,14 +161,12 @@ namespace ac.raltaRix.XML {
 			
 			public ac.raltaRix.Connector.XML.Xml.Meta.Attribute Info {
 				get {
-					ac.raltaRix.Connector.XML.Xml.Meta.Attribute r = new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
-					return r;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
 				}
 			}
 			
 			public bool Exists() {
-				bool r = (owner.GetAttribute(info) != null);
-				return r;
+				return (owner.GetAttribute(info) != null);
 			}
 			
 			public void Remove() {

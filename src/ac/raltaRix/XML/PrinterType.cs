@@ -44,8 +44,7 @@ namespace ac.raltaRix.XML {
 			public Enumerator(System.Collections.IEnumerator inner) : base(inner) {}
 			public override object Current {
 				get {
-					object r = new PrinterType((System.Xml.XmlNode)InnerCurrent);
-					return r;
+					return new PrinterType((System.Xml.XmlNode)InnerCurrent);
 				}
 			}
 		}
@@ -65,8 +64,7 @@ namespace ac.raltaRix.XML {
 			
 			public string Value {
 				get {
-					string r = ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
-					return r;
+					return ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
 				}
 				set {
 					ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.SetValue(owner.Node, info, value);
@@ -75,14 +73,12 @@ namespace ac.raltaRix.XML {
 			
 			public ac.raltaRix.Connector.XML.Xml.Meta.Attribute Info {
 				get {
-					ac.raltaRix.Connector.XML.Xml.Meta.Attribute r = new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
-					return r;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
 				}
 			}
 			
 			public bool Exists() {
-				bool r = (owner.GetAttribute(info) != null);
-				return r;
+				return (owner.GetAttribute(info) != null);
 			}
 			
 			public void Remove() {
@@ -105,8 +101,7 @@ namespace ac.raltaRix.XML {
 			
 			public string Value {
 				get {
-					string r = ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
-					return r;
+					return ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
 				}
 				set {
 					ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.SetValue(owner.Node, info, value);
@@ -115,14 +110,12 @@ namespace ac.raltaRix.XML {
 			
 			public ac.raltaRix.Connector.XML.Xml.Meta.Attribute Info {
 				get {
-					ac.raltaRix.Connector.XML.Xml.Meta.Attribute r = new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
-					return r;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
 				}
 			}
 			
 			public bool Exists() {
-				bool r = (owner.GetAttribute(info) != null);
-				return r;
+				return (owner.GetAttribute(info) != null);
 			}
 			
 			public void Remove() {
@@ -151,8 +144,7 @@ namespace ac.raltaRix.XML {
 			/// </summary>
 			public CMDType this[int i] {
 				get {
-					CMDType r = this.At(i);
-					return r;
+					return this.At(i);
 				}
 			}
 			
@@ -162,8 +154,7 @@ namespace ac.raltaRix.XML {
 			/// </summary>
 			public CMDType First {
 				get {
-					CMDType r = new CMDType(owner.GetElementFirst(info));
-					return r;
+					return new CMDType(owner.GetElementFirst(info));
 				}
 			}
 			
@@ -172,8 +163,7 @@ namespace ac.raltaRix.XML {
 			/// </summary>
 			public CMDType Last {
 				get {
-					CMDType r = new CMDType(owner.GetElementLast(info));
-					return r;
+					return new CMDType(owner.GetElementLast(info));
 				}
 			}
 			
@@ -182,22 +172,19 @@ namespace ac.raltaRix.XML {
 			/// </summary>
 			public bool Exists {
 				get {
-					bool r = (this.Count > 0);
-					return r;
+					return (this.Count > 0);
 				}
 			}
 			
 			public int Count {
 				get {
-					int r = owner.CountElement(info);
-					return r;
+					return owner.CountElement(info);
 				}
 			}
 			
 			public ac.raltaRix.Connector.XML.Xml.Meta.Element Info {
 				get {
-					ac.raltaRix.Connector.XML.Xml.Meta.Element r = new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
-					return r;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Element(info);
 				}
 			}
 			
@@ -206,21 +193,18 @@ namespace ac.raltaRix.XML {
 			/// GetElements returns for this node.
 			/// </summary>
 			public System.Collections.IEnumerator GetEnumerator() {
-				System.Collections.IEnumerator r = new CMDType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-				return r;
+				return new CMDType.Enumerator(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
 			}
 			
 			public CMDType At(int index) {
-				CMDType r = new CMDType(owner.GetElementAt(info, index));
-				return r;
+				return new CMDType(owner.GetElementAt(info, index));
 			}
 			
 			/// <summary>
 			/// Creates a new CMD element under the printer node and returns a wrapper over it.
 			/// </summary>
 			public CMDType Append() {
-				CMDType r = new CMDType(owner.CreateElement(info));
-				return r;
+				return new CMDType(owner.CreateElement(info));
 			}
 			
 			/// <summary>

@@ -55,8 +55,7 @@ namespace ac.raltaRix.XML {
 			public Enumerator(System.Collections.IEnumerator inner) : base(inner) {}
 			public override object Current {
 				get {
-					object r = new VariableType((System.Xml.XmlNode)InnerCurrent);
-					return r;
+					return new VariableType((System.Xml.XmlNode)InnerCurrent);
 				}
 			}
 		}
@@ -79,8 +78,7 @@ namespace ac.raltaRix.XML {
 				get {
 					// The lookup result goes straight to CastToString, so use Exists() to tell a
 					// missing attribute apart from an empty one.
-					string r = ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
-					return r;
+					return ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
 				}
 				set {
 					ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.SetValue(owner.Node, info, value);
@@ -89,8 +87,7 @@ namespace ac.raltaRix.XML {
 			
 			public ac.raltaRix.Connector.XML.Xml.Meta.Attribute Info {
 				get {
-					ac.raltaRix.Connector.XML.Xml.Meta.Attribute r = new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
-					return r;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
 				}
 			}
 			
@@ -99,8 +96,7 @@ namespace ac.raltaRix.XML {
 			/// existing.
 			/// </summary>
 			public bool Exists() {
-				bool r = (owner.GetAttribute(info) != null);
-				return r;
+				return (owner.GetAttribute(info) != null);
 			}
 			
 			public void Remove() {
@@ -123,8 +119,7 @@ namespace ac.raltaRix.XML {
 			
 			public string Value {
 				get {
-					string r = ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
-					return r;
+					return ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
 				}
 				set {
 					ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.SetValue(owner.Node, info, value);
@@ -133,14 +128,12 @@ namespace ac.raltaRix.XML {
 			
 			public ac.raltaRix.Connector.XML.Xml.Meta.Attribute Info {
 				get {
-					ac.raltaRix.Connector.XML.Xml.Meta.Attribute r = new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
-					return r;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
 				}
 			}
 			
 			public bool Exists() {
-				bool r = (owner.GetAttribute(info) != null);
-				return r;
+				return (owner.GetAttribute(info) != null);
 			}
 			
 			public void Remove() {
@@ -164,8 +157,7 @@ namespace ac.raltaRix.XML {
 			
 			public string Value {
 				get {
-					string r = ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
-					return r;
+					return ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
 				}
 				set {
 					ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.SetValue(owner.Node, info, value);
@@ -174,14 +166,12 @@ namespace ac.raltaRix.XML {
 			
 			public ac.raltaRix.Connector.XML.Xml.Meta.Attribute Info {
 				get {
-					ac.raltaRix.Connector.XML.Xml.Meta.Attribute r = new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
-					return r;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
 				}
 			}
 			
 			public bool Exists() {
-				bool r = (owner.GetAttribute(info) != null);
-				return r;
+				return (owner.GetAttribute(info) != null);
 			}
 			
 			public void Remove() {
@@ -204,8 +194,7 @@ namespace ac.raltaRix.XML {
 			
 			public string Value {
 				get {
-					string r = ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
-					return r;
+					return ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
 				}
 				set {
 					ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.SetValue(owner.Node, info, value);
@@ -214,14 +203,12 @@ namespace ac.raltaRix.XML {
 			
 			public ac.raltaRix.Connector.XML.Xml.Meta.Attribute Info {
 				get {
-					ac.raltaRix.Connector.XML.Xml.Meta.Attribute r = new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
-					return r;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
 				}
 			}
 			
 			public bool Exists() {
-				bool r = (owner.GetAttribute(info) != null);
-				return r;
+				return (owner.GetAttribute(info) != null);
 			}
 			
 			public void Remove() {
@@ -244,8 +231,7 @@ namespace ac.raltaRix.XML {
 			
 			public string Value {
 				get {
-					string r = ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
-					return r;
+					return ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
 				}
 				set {
 					ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.SetValue(owner.Node, info, value);
@@ -254,14 +240,12 @@ namespace ac.raltaRix.XML {
 			
 			public ac.raltaRix.Connector.XML.Xml.Meta.Attribute Info {
 				get {
-					ac.raltaRix.Connector.XML.Xml.Meta.Attribute r = new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
-					return r;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
 				}
 			}
 			
 			public bool Exists() {
-				bool r = (owner.GetAttribute(info) != null);
-				return r;
+				return (owner.GetAttribute(info) != null);
 			}
 			
 			public void Remove() {
@@ -284,8 +268,7 @@ namespace ac.raltaRix.XML {
 			
 			public string Value {
 				get {
-					string r = ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
-					return r;
+					return ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
 				}
 				set {
 					ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.SetValue(owner.Node, info, value);
@@ -294,14 +277,12 @@ namespace ac.raltaRix.XML {
 			
 			public ac.raltaRix.Connector.XML.Xml.Meta.Attribute Info {
 				get {
-					ac.raltaRix.Connector.XML.Xml.Meta.Attribute r = new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
-					return r;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
 				}
 			}
 			
 			public bool Exists() {
-				bool r = (owner.GetAttribute(info) != null);
-				return r;
+				return (owner.GetAttribute(info) != null);
 			}
 			
 			public void Remove() {
@@ -325,8 +306,7 @@ namespace ac.raltaRix.XML {
 			
 			public string Value {
 				get {
-					string r = ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
-					return r;
+					return ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
 				}
 				set {
 					// Writes the given string as-is through SetValue.
@@ -336,14 +316,12 @@ namespace ac.raltaRix.XML {
 			
 			public ac.raltaRix.Connector.XML.Xml.Meta.Attribute Info {
 				get {
-					ac.raltaRix.Connector.XML.Xml.Meta.Attribute r = new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
-					return r;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
 				}
 			}
 			
 			public bool Exists() {
-				bool r = (owner.GetAttribute(info) != null);
-				return r;
+				return (owner.GetAttribute(info) != null);
 			}
 			
 			public void Remove() {
@@ -366,8 +344,7 @@ namespace ac.raltaRix.XML {
 			
 			public string Value {
 				get {
-					string r = ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
-					return r;
+					return ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
 				}
 				set {
 					ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.SetValue(owner.Node, info, value);
@@ -376,14 +353,12 @@ namespace ac.raltaRix.XML {
 			
 			public ac.raltaRix.Connector.XML.Xml.Meta.Attribute Info {
 				get {
-					ac.raltaRix.Connector.XML.Xml.Meta.Attribute r = new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
-					return r;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
 				}
 			}
 			
 			public bool Exists() {
-				bool r = (owner.GetAttribute(info) != null);
-				return r;
+				return (owner.GetAttribute(info) != null);
 			}
 			
 			public void Remove() {
@@ -406,8 +381,7 @@ namespace ac.raltaRix.XML {
 			
 			public string Value {
 				get {
-					string r = ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
-					return r;
+					return ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.CastToString(ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.FindAttribute(owner.Node, info), info);
 				}
 				set {
 					ac.raltaRix.Connector.XML.Xml.XmlTreeOperations.SetValue(owner.Node, info, value);
@@ -416,14 +390,12 @@ namespace ac.raltaRix.XML {
 			
 			public ac.raltaRix.Connector.XML.Xml.Meta.Attribute Info {
 				get {
-					ac.raltaRix.Connector.XML.Xml.Meta.Attribute r = new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
-					return r;
+					return new ac.raltaRix.Connector.XML.Xml.Meta.Attribute(info);
 				}
 			}
 			
 			public bool Exists() {
-				bool r = (owner.GetAttribute(info) != null);
-				return r;
+				return (owner.GetAttribute(info) != null);
 			}
 			
 			public void Remove() {

@@ -439,15 +439,13 @@ namespace ac.raltaRix.XML
 				// The enumerator reads the live element list of the owner's node, so appending or
 				// removing Content entries while iterating over it changes what the enumeration
 				// walks.
-				IEnumerator res = new ContentType.Enumerator ( XmlTreeOperations.GetElements( owner.Node, info ).GetEnumerator() );
-				return res;
+				return new ContentType.Enumerator ( XmlTreeOperations.GetElements( owner.Node, info ).GetEnumerator() );
 			}
 
 			public
 			ContentType At ( int index )
 			{
-				ContentType res = new ContentType ( owner.GetElementAt ( info, index ) );
-				return res;
+				return new ContentType ( owner.GetElementAt ( info, index ) );
 			}
 
 			public
@@ -455,8 +453,7 @@ namespace ac.raltaRix.XML
 			{
 				// Append creates the new element through the owner and returns a wrapper over it,
 				// so the caller fills the new entry through the returned ContentType.
-				ContentType res = new ContentType ( owner.CreateElement ( info ) );
-				return res;
+				return new ContentType ( owner.CreateElement ( info ) );
 			}
 
 			public

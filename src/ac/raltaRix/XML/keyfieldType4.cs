@@ -17,8 +17,7 @@ namespace ac.raltaRix.XML {
 
         public static SimpleType StaticInfo { 
             get {
-                var type = new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tikeyfieldType4]);
-                return type;
+                return new SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tikeyfieldType4]);
             }
         }
 

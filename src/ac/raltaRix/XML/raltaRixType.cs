@@ -21,8 +21,7 @@ namespace ac.raltaRix.XML {
 
         public static ComplexType StaticInfo { 
             get {
-                var type = new ComplexType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tiraltaRixType]);
-                return type;
+                return new ComplexType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.tiraltaRixType]);
             }
         }
 
@@ -44,8 +43,7 @@ namespace ac.raltaRix.XML {
 
             public override object Current { 
                 get {
-                    var result = new raltaRixType((XmlNode)InnerCurrent);
-                    return result;
+                    return new raltaRixType((XmlNode)InnerCurrent);
                 }
             }
         }
@@ -69,8 +67,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public ConfigurationType2 this[int i] { 
                 get {
-                    var result = At(i);
-                    return result;
+                    return At(i);
                 }
             }
 
@@ -81,8 +78,7 @@ namespace ac.raltaRix.XML {
                 get {
                     // A new wrapper is built on each read, so two reads of First give distinct
                     // objects over the same node.
-                    var result = new ConfigurationType2(owner.GetElementFirst(info));
-                    return result;
+                    return new ConfigurationType2(owner.GetElementFirst(info));
                 }
             }
 
@@ -91,8 +87,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public ConfigurationType2 Last { 
                 get {
-                    var result = new ConfigurationType2(owner.GetElementLast(info));
-                    return result;
+                    return new ConfigurationType2(owner.GetElementLast(info));
                 }
             }
 
@@ -103,8 +98,7 @@ namespace ac.raltaRix.XML {
                 get { 
                     // Calls Count, which asks the owner to count elements each time, so this is
                     // not a cached value.
-                    var result = Count > 0;
-                    return result;
+                    return Count > 0;
                 }
             }
 
@@ -113,15 +107,13 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public int Count { 
                 get {
-                    var result = owner.CountElement(info);
-                    return result;
+                    return owner.CountElement(info);
                 }
             }
 
             public Element Info { 
                 get {
-                    var result = new Element(info);
-                    return result;
+                    return new Element(info);
                 }
             }
 
@@ -132,16 +124,14 @@ namespace ac.raltaRix.XML {
             public global::System.Collections.IEnumerator GetEnumerator() {
                 // The node list is taken when enumeration starts, so Append or Remove during a
                 // foreach may not show up in that loop.
-                var result = new ConfigurationType2.Enumerator(XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-                return result;
+                return new ConfigurationType2.Enumerator(XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
             }
 
             /// <summary>
             /// Provides typed access to the member at the index specified. Just a easy way to call owner.GetElementAt(instance, i)
             /// </summary>
             public ConfigurationType2 At(int index) {
-                var result = new ConfigurationType2(owner.GetElementAt(info, index));
-                return result;
+                return new ConfigurationType2(owner.GetElementAt(info, index));
             }
 
             /// <summary>
@@ -150,8 +140,7 @@ namespace ac.raltaRix.XML {
             public ConfigurationType2 Append() {
                 // Appends a new element to the document at once and returns its wrapper; the
                 // collection needs no refresh.
-                var result = new ConfigurationType2(owner.CreateElement(info));
-                return result;
+                return new ConfigurationType2(owner.CreateElement(info));
             }
 
             /// <summary>
@@ -190,8 +179,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public PrinterType this[int i] { 
                 get {
-                    var result = At(i);
-                    return result;
+                    return At(i);
                 }
             }
 
@@ -202,8 +190,7 @@ namespace ac.raltaRix.XML {
                 get {
                     // A new wrapper is built on each read, so two reads of First give distinct
                     // objects over the same node.
-                    var result = new PrinterType(owner.GetElementFirst(info));
-                    return result;
+                    return new PrinterType(owner.GetElementFirst(info));
                 }
             }
 
@@ -212,8 +199,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public PrinterType Last { 
                 get {
-                    var result = new PrinterType(owner.GetElementLast(info));
-                    return result;
+                    return new PrinterType(owner.GetElementLast(info));
                 }
             }
 
@@ -222,8 +208,7 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public bool Exists { 
                 get { 
-                    var result = Count > 0;
-                    return result;
+                    return Count > 0;
                 }
             }
 
@@ -232,15 +217,13 @@ namespace ac.raltaRix.XML {
             /// </summary>
             public int Count { 
                 get {
-                    var result = owner.CountElement(info);
-                    return result;
+                    return owner.CountElement(info);
                 }
             }
 
             public Element Info { 
                 get {
-                    var result = new Element(info);
-                    return result;
+                    return new Element(info);
                 }
             }
 
@@ -251,16 +234,14 @@ namespace ac.raltaRix.XML {
             public global::System.Collections.IEnumerator GetEnumerator() {
                 // The node list is taken when enumeration starts, so Append or Remove during a
                 // foreach may not show up in that loop.
-                var result = new PrinterType.Enumerator(XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
-                return result;
+                return new PrinterType.Enumerator(XmlTreeOperations.GetElements(owner.Node, info).GetEnumerator());
             }
 
             /// <summary>
             /// Provides typed access to the member at the index specified. Just a easy way to call owner.GetElementAt(instance, i)
             /// </summary>
             public PrinterType At(int index) {
-                var result = new PrinterType(owner.GetElementAt(info, index));
-                return result;
+                return new PrinterType(owner.GetElementAt(info, index));
             }
 
             /// <summary>
@@ -269,8 +250,7 @@ namespace ac.raltaRix.XML {
             public PrinterType Append() {
                 // Appends a new element to the document at once and returns its wrapper; the
                 // collection needs no refresh.
-                var result = new PrinterType(owner.CreateElement(info));
-                return result;
+                return new PrinterType(owner.CreateElement(info));
             }
 
             /// <summary>

@@ -49,8 +49,7 @@ namespace ac.raltaRix.XML.xs
 				// so two reads are never the same object. Cache the result if it is used in a
 				// loop. The ti_xsENTITIES index must name the entry for this type, otherwise the
 				// wrapper reports another type's information.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsENTITIES]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsENTITIES]);
 			}
 		}
 		/// <summary>
@@ -88,8 +87,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsENTITY index must point at this
 				// type's entry in the binder table.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsENTITY]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsENTITY]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -124,8 +122,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsID index must point at this type's
 				// entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsID]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsID]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -160,8 +157,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsIDREF index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsIDREF]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsIDREF]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -196,8 +192,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsIDREFS index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsIDREFS]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsIDREFS]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -232,8 +227,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsNCName index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsNCName]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsNCName]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -268,8 +262,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsNMTOKEN index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsNMTOKEN]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsNMTOKEN]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -304,8 +297,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsNMTOKENS index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsNMTOKENS]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsNMTOKENS]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -340,8 +332,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsNOTATION index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsNOTATION]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsNOTATION]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -376,8 +367,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsName index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsName]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsName]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -412,8 +402,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsQName index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsQName]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsQName]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -448,8 +437,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. This is a SimpleType, unlike anyType, which
 				// returns a ComplexType.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsanySimpleType]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsanySimpleType]);
 			}
 		}
 		/// <summary>
@@ -493,8 +481,7 @@ namespace ac.raltaRix.XML.xs
 				// reference equality between two reads. anyType is the only wrapper here whose
 				// type information is a ComplexType and not a SimpleType. The ti_xsanyType index
 				// must match the binder's type table.
-				ComplexType si = new  ComplexType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsanyType]);
-				return si;
+				return new  ComplexType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsanyType]);
 			}
 		}	
 		#region accessors
@@ -510,8 +497,7 @@ namespace ac.raltaRix.XML.xs
 				// member entry describes. The mi_xsanyTypeunnamed index must stay in step with the
 				// binder's member table.
 				MemberInfo mi = raltaRix_XML_TypeInfo.binder.Members[raltaRix_XML_TypeInfo.mi_xsanyTypeunnamed];
-				string val = XmlTreeOperations.CastToString(Node, mi);
-				return val;
+				return XmlTreeOperations.CastToString(Node, mi);
 			}
 			set
 			{
@@ -555,8 +541,7 @@ namespace ac.raltaRix.XML.xs
 					// node. The cast throws InvalidCastException if the inner enumerator yields
 					// anything that is not an XmlNode. A null item passes the cast and reaches the
 					// anyType constructor unchanged.
-					object val = new anyType((XmlNode)this.InnerCurrent);
-					return val;
+					return new anyType((XmlNode)this.InnerCurrent);
 				}
 			}
 		}
@@ -608,8 +593,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsanyURI index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsanyURI]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsanyURI]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -644,8 +628,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsbase64Binary index must point at
 				// this type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsbase64Binary]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsbase64Binary]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -680,8 +663,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsboolean index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsboolean]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsboolean]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -716,8 +698,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// The class name byte2 and the index ti_xsbyte2 must stay paired, since the table
 				// entry is chosen only by this index.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsbyte2]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsbyte2]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -752,8 +733,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsdate index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsdate]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsdate]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -788,8 +768,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsdateTime index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsdateTime]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsdateTime]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -824,8 +803,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// The class name decimal2 and the index ti_xsdecimal2 must stay paired when either
 				// is renamed.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsdecimal2]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsdecimal2]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -860,8 +838,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// The class name double2 and the index ti_xsdouble2 must stay paired when either
 				// is renamed.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsdouble2]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsdouble2]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -896,8 +873,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsduration index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsduration]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsduration]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -932,8 +908,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// The class name float2 and the index ti_xsfloat2 must stay paired when either is
 				// renamed.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsfloat2]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsfloat2]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -968,8 +943,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsgDay index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsgDay]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsgDay]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1004,8 +978,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsgMonth index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsgMonth]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsgMonth]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1040,8 +1013,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsgMonthDay index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsgMonthDay]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsgMonthDay]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1076,8 +1048,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsgYear index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsgYear]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsgYear]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1112,8 +1083,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsgYearMonth index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsgYearMonth]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsgYearMonth]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1148,8 +1118,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xshexBinary index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xshexBinary]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xshexBinary]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1184,8 +1153,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// The class name int2 and the index ti_xsint2 must stay paired when either is
 				// renamed.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsint2]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsint2]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1220,8 +1188,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsinteger index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsinteger]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsinteger]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1256,8 +1223,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xslanguage index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xslanguage]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xslanguage]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1292,8 +1258,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// The class name long2 and the index ti_xslong2 must stay paired when either is
 				// renamed.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xslong2]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xslong2]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1328,8 +1293,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsnegativeInteger index must point at
 				// this type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsnegativeInteger]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsnegativeInteger]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1364,8 +1328,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsnonNegativeInteger index must point
 				// at this type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsnonNegativeInteger]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsnonNegativeInteger]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1400,8 +1363,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsnonPositiveInteger index must point
 				// at this type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsnonPositiveInteger]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsnonPositiveInteger]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1436,8 +1398,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsnormalizedString index must point
 				// at this type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsnormalizedString]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsnormalizedString]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1472,8 +1433,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xspositiveInteger index must point at
 				// this type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xspositiveInteger]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xspositiveInteger]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1508,8 +1468,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// The class name short2 and the index ti_xsshort2 must stay paired when either is
 				// renamed.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsshort2]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsshort2]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1544,8 +1503,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// The class name string2 and the index ti_xsstring2 must stay paired when either
 				// is renamed.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsstring2]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsstring2]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1580,8 +1538,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xstime index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xstime]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xstime]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1616,8 +1573,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xstoken index must point at this
 				// type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xstoken]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xstoken]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1652,8 +1608,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsunsignedByte index must point at
 				// this type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsunsignedByte]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsunsignedByte]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1688,8 +1643,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsunsignedInt index must point at
 				// this type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsunsignedInt]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsunsignedInt]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1724,8 +1678,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsunsignedLong index must point at
 				// this type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsunsignedLong]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsunsignedLong]);
 			}
 		}
 		private void instantiateMembers() {}
@@ -1760,8 +1713,7 @@ namespace ac.raltaRix.XML.xs
 			{
 				// Builds a new instance on each read. The ti_xsunsignedShort index must point at
 				// this type's entry.
-				SimpleType si = new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsunsignedShort]);
-				return si;
+				return new  SimpleType(raltaRix_XML_TypeInfo.binder.Types[raltaRix_XML_TypeInfo.ti_xsunsignedShort]);
 			}
 		}
 		private void instantiateMembers() {}
