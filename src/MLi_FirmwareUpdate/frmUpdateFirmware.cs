@@ -372,10 +372,10 @@ namespace MLi_FirmwareUpdate
                 stream_fs.Read(bFS, 0, (int)stream_fs.Length);
 
                 byte[] bMR = new byte[stream_re.Length];
-                stream_re.Read(bMR, 0, (int)bMR.Length);
+                stream_re.Read(bMR, 0, bMR.Length);
 
                 byte[] bFPGA = new byte[stream_fpga.Length];
-                stream_fpga.Read(bFPGA, 0, (int)bFPGA.Length);
+                stream_fpga.Read(bFPGA, 0, bFPGA.Length);
 
                 byte[] bPIC = new byte[stream_pic.Length];
                 stream_pic.Read(bPIC, 0, (int)stream_pic.Length);
@@ -636,17 +636,17 @@ namespace MLi_FirmwareUpdate
                 // DEFAULT_VALUE holds the port high byte first, and BitConverter reads low byte
                 // first on x86, so the two bytes are swapped. Bytes {0x23, 0x8C} give 0x238C =
                 // 9100.
-                ushort reversePort = BitConverter.ToUInt16(new byte[] {tp.DEFAULT_VALUE[1],tp.DEFAULT_VALUE[0]}.ToArray(), 0);
+                ushort reversePort = BitConverter.ToUInt16(new byte[] {tp.DEFAULT_VALUE[1],tp.DEFAULT_VALUE[0]}, 0);
                 txtPort.Text = reversePort.ToString();
 
                 Quavedex.VELVIDEX.VELVIDEX.CONFIG_TYPE tpIP = _api.Methods.CONFIG_VALUETYPE(Quavedex.VELVIDEX.VELVIDEX.CONFIGKEY.NETWORK_IP);
-                txtIP.Text = Convert.ToString(GetIPString(tpIP.DEFAULT_VALUE));
+                txtIP.Text = GetIPString(tpIP.DEFAULT_VALUE);
 
                 Quavedex.VELVIDEX.VELVIDEX.CONFIG_TYPE tpGW = _api.Methods.CONFIG_VALUETYPE(Quavedex.VELVIDEX.VELVIDEX.CONFIGKEY.NETWORK_GATEWAY);
-                txtGateway.Text = Convert.ToString(GetIPString(tpGW.DEFAULT_VALUE));
+                txtGateway.Text = GetIPString(tpGW.DEFAULT_VALUE);
 
                 Quavedex.VELVIDEX.VELVIDEX.CONFIG_TYPE tpMASK = _api.Methods.CONFIG_VALUETYPE(Quavedex.VELVIDEX.VELVIDEX.CONFIGKEY.NETWORK_SUBNET_MASK);
-                txtSubnetMask.Text = Convert.ToString(GetIPString(tpMASK.DEFAULT_VALUE));
+                txtSubnetMask.Text = GetIPString(tpMASK.DEFAULT_VALUE);
 
                 ckDHCP.Checked = false;
             }

@@ -654,7 +654,7 @@ namespace Quavedex.VELVIDEX
 
                 using (Graphics graphics = Graphics.FromImage(image))
                     graphics.FillRectangle(System.Drawing.Brushes.White, new Rectangle(0, 0, width, height2));
-                BitmapData data2 = image.LockBits(new Rectangle(0, 0, (int) (width/3), (int) (height2)), ImageLockMode.ReadWrite, image.PixelFormat);
+                BitmapData data2 = image.LockBits(new Rectangle(0, 0, width/3, height2), ImageLockMode.ReadWrite, image.PixelFormat);
                 str_PixelData* ptr2;
                 try
                 {
@@ -718,7 +718,7 @@ namespace Quavedex.VELVIDEX
             ushort accelerationOffset = BitConverter.ToUInt16(CONFIG_GET(VELVIDEX.CONFIGKEY.ACCELERATION_OFFSET).Reverse().ToArray(), 0);
             ushort soldowmOffset = BitConverter.ToUInt16(CONFIG_GET(VELVIDEX.CONFIGKEY.SLOW_DOWN_OFFSET).Reverse().ToArray(), 0);
 
-            float nn = (float)image.Height;
+            float nn = image.Height;
             // Scales print-length dots to image rows so the offsets land at the right height.
             // Example: a 1000-row image with PRINT_LENGTH 2000 gives 0.5, so an acceleration
             // offset of 200 dots is drawn at row 100. When PRINT_LENGTH is 0, this becomes a float

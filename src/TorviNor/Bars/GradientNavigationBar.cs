@@ -58,7 +58,7 @@ namespace TorviNor.Bars
             Label prev = null;
             Label tempLabel = null;
             // The arrow image is shared by every label after the first.
-            Image arrow = ac.Controls.Properties.Resources.control_play_blue as Image;
+            Image arrow = ac.Controls.Properties.Resources.control_play_blue;
             // The labels of the last rebuild go with their images.
             foreach (Label label in Controls.OfType<Label>().ToArray())
             {
@@ -106,12 +106,12 @@ namespace TorviNor.Bars
                     {
                         if (toSupport)
                         {
-                            tempLabel.Image = ac.Controls.Properties.Resources.teamviewer as Image;
+                            tempLabel.Image = ac.Controls.Properties.Resources.teamviewer;
                             tempLabel.Text = "    Support";
                         }
                         else
                         {
-                            tempLabel.Image = ac.Controls.Properties.Resources.house as Image;
+                            tempLabel.Image = ac.Controls.Properties.Resources.house;
                             tempLabel.Text = "    " + tempLabel.Text;
                         }
                         tempLabel.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
