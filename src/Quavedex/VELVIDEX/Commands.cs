@@ -68,12 +68,12 @@ namespace Quavedex.VELVIDEX
             }
             if (!_api.Idle)
             {
-                _sendWaitEvent.WaitOne(400000);
+                _sendWaitEvent.WaitOne(VELVIDEX.TIMEOUT_MS_WAIT_IDLE);
             }
             if (!_api.Idle)
             {
                 _api.Idle = true;
-                throw new APCException("Message send error: previous message not sent after " + 400000 + "ms");
+                throw new APCException("Message send error: previous message not sent after " + VELVIDEX.TIMEOUT_MS_WAIT_IDLE + "ms");
             }
             if (_api != null)
             {
@@ -176,7 +176,7 @@ namespace Quavedex.VELVIDEX
         ///     The device sends back the data provided in the request.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage ECHO(string data, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage ECHO(string data, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_ECHO)
         {
             return ECHO(Encoding.UTF8.GetBytes(data), sequenceID, timeoutMs);
         }
@@ -185,9 +185,9 @@ namespace Quavedex.VELVIDEX
         ///     ECHO The device sends back the data provided in the request.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage ECHO(byte[] data, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage ECHO(byte[] data, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_ECHO)
         {
-            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = 0x10, COMMAND_ID = 0x01, COMMAND_SEQUENCE_ID = sequenceID, DATA = data }, timeoutMs);
+            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND, COMMAND_ID = (ushort)VELVIDEX.COMMANDID.ECHO, COMMAND_SEQUENCE_ID = sequenceID, DATA = data }, timeoutMs);
             return Send(command, timeoutMs);
         }
 
@@ -199,9 +199,9 @@ namespace Quavedex.VELVIDEX
         ///     Get firmware version.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage GET_VERSION_INFORMATION(ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage GET_VERSION_INFORMATION(ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
-            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = 0x10, COMMAND_ID = 0x10, COMMAND_SEQUENCE_ID = sequenceID, DATA = null }, timeoutMs);
+            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND, COMMAND_ID = (ushort)VELVIDEX.COMMANDID.GET_VERSION_INFORMATION, COMMAND_SEQUENCE_ID = sequenceID, DATA = null }, timeoutMs);
             return Send(command, timeoutMs);
         }
 
@@ -213,13 +213,13 @@ namespace Quavedex.VELVIDEX
         ///     Sets firmware version to something custom.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage SET_VERSION_INFORMATION(string firmwareVersion, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage SET_VERSION_INFORMATION(string firmwareVersion, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             _mainFirmwareVersion = 0;
             // The version string is sent NUL-terminated. Clearing _mainFirmwareVersion forces
             // MainFirmwareVersion to query the device again on its next read.
             var data = Encoding.UTF8.GetBytes(firmwareVersion + "\0");
-            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = 0x10, COMMAND_ID = 0x11, COMMAND_SEQUENCE_ID = sequenceID, DATA = data }, timeoutMs);
+            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND, COMMAND_ID = (ushort)VELVIDEX.COMMANDID.SET_VERSION_INFORMATION, COMMAND_SEQUENCE_ID = sequenceID, DATA = data }, timeoutMs);
             return Send(command, timeoutMs);
         }
 
@@ -231,12 +231,12 @@ namespace Quavedex.VELVIDEX
         ///     Stop and soft reboot.Expects no response.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage SOFT_REBOOT(ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage SOFT_REBOOT(ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             // Stops printing first, with unload false, so the device is idle before the reboot.
             // That STOP also clears the cache and sleeps 1 s.
-            STOP(false, 0, 4000);
-            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = 0x10, COMMAND_ID = 0xABBA, COMMAND_SEQUENCE_ID = sequenceID, DATA = null }, timeoutMs);
+            STOP(false, 0, VELVIDEX.TIMEOUT_MS_DEFAULT);
+            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND, COMMAND_ID = (ushort)VELVIDEX.COMMANDID.SOFT_REBOOT, COMMAND_SEQUENCE_ID = sequenceID, DATA = null }, timeoutMs);
             // The device reboots without replying, so the response is not awaited and the result
             // may be null.
             return Send(command, timeoutMs, false);
@@ -250,13 +250,13 @@ namespace Quavedex.VELVIDEX
         ///     Retrieve Device diagnostics
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage RETRIEVE_DIAGNOSTIC_LOG(VELVIDEX.MCU_IDENTIFIER identifier, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage RETRIEVE_DIAGNOSTIC_LOG(VELVIDEX.MCU_IDENTIFIER identifier, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             var command = new CommandMessage(
                 new COMMAND
                 {
-                    MESSAGE_TYPE = 0x10,
-                    COMMAND_ID = 0x20,
+                    MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                    COMMAND_ID = (ushort)VELVIDEX.COMMANDID.RETRIEVE_DIAGNOSTIC_LOG,
                     COMMAND_SEQUENCE_ID = sequenceID,
                     DATA = BitConverter.GetBytes((char)identifier)
                 }, timeoutMs);
@@ -271,9 +271,9 @@ namespace Quavedex.VELVIDEX
         ///     Retrieve Device status word
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage GET_DEVICE_STATUS(ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage GET_DEVICE_STATUS(ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
-            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = 0x10, COMMAND_ID = 0x30, COMMAND_SEQUENCE_ID = sequenceID, DATA = null }, timeoutMs);
+            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND, COMMAND_ID = (ushort)VELVIDEX.COMMANDID.GET_DEVICE_STATUS, COMMAND_SEQUENCE_ID = sequenceID, DATA = null }, timeoutMs);
             return Send(command, timeoutMs);
         }
 
@@ -285,9 +285,9 @@ namespace Quavedex.VELVIDEX
         ///     Retrieve Device error flags
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage GET_PENDING_ERRORS(ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage GET_PENDING_ERRORS(ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
-            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = 0x10, COMMAND_ID = 0x40, COMMAND_SEQUENCE_ID = sequenceID, DATA = null }, timeoutMs);
+            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND, COMMAND_ID = (ushort)VELVIDEX.COMMANDID.GET_PENDING_ERRORS, COMMAND_SEQUENCE_ID = sequenceID, DATA = null }, timeoutMs);
             return Send(command, timeoutMs);
         }
 
@@ -299,12 +299,12 @@ namespace Quavedex.VELVIDEX
         ///     Retrieve PrintHead Information
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage GET_PRINT_INFO(byte printHeadNumber = 0, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage GET_PRINT_INFO(byte printHeadNumber = 0, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x50,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.GET_PRINT_INFO,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = new[] { printHeadNumber }
             }, timeoutMs);
@@ -319,7 +319,7 @@ namespace Quavedex.VELVIDEX
         ///     Send a notification from a host to the device.
         /// </summary>
         /// <returns>True if successfull</returns>
-        public bool RAISE_NOTIFICATION(NotificationMessage notification, int timeoutMs = 4000)
+        public bool RAISE_NOTIFICATION(NotificationMessage notification, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             // Uses the notification's own sequence ID rather than a caller-supplied one.
             return RAISE_NOTIFICATION(
@@ -329,7 +329,7 @@ namespace Quavedex.VELVIDEX
         /// <summary>
         ///     Same as above, but with separate parameters
         /// </summary>
-        public bool RAISE_NOTIFICATION(VELVIDEX.NOTIFICATIONID notification, byte[] bytes, ushort sequenceID = 0, int timeoutMs = 4000)
+        public bool RAISE_NOTIFICATION(VELVIDEX.NOTIFICATIONID notification, byte[] bytes, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             var intdata = new List<byte>();
             // The notification ID goes first as two little-endian bytes, followed by the payload
@@ -338,8 +338,8 @@ namespace Quavedex.VELVIDEX
             intdata.AddRange(bytes);
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x1000,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.RAISENOTIFICATION,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = intdata.ToArray()
             }, timeoutMs);
@@ -357,7 +357,7 @@ namespace Quavedex.VELVIDEX
         /// Loads the key list only once, while DeviceInfoKeys is empty. Any failure, including a
         /// failed list request, is swallowed and reported as a missing key.
         /// </summary>
-        public bool CheckDeviceInfoKey(string key, ushort sequenceID = 0, int timeoutMs = 4000)
+        public bool CheckDeviceInfoKey(string key, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             try
             {
@@ -377,7 +377,7 @@ namespace Quavedex.VELVIDEX
         /// </summary>
         /// <param name="key">enum <see cref="VELVIDEX.DEVICEINFOKEY" /></param>
         /// <returns>string value</returns>
-        public IMessage DEVICE_INFO_GET(VELVIDEX.DEVICEINFOKEY key, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage DEVICE_INFO_GET(VELVIDEX.DEVICEINFOKEY key, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             return DEVICE_INFO_GET(key.ToString(), sequenceID, timeoutMs);
         }
@@ -387,15 +387,15 @@ namespace Quavedex.VELVIDEX
         /// </summary>
         /// <param name="key">the keyname</param>
         /// <returns>string value</returns>
-        public IMessage DEVICE_INFO_GET(string key, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage DEVICE_INFO_GET(string key, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             // Throws before sending when the key is not on the device's list.
             if (!CheckDeviceInfoKey(key))
                 throw new APCException("Missing key for DEVICE_INFO_GET: " + key);
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x32,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.DEVICE_INFO_GET,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = Encoding.ASCII.GetBytes(key + "\0")
             }, timeoutMs);
@@ -410,14 +410,14 @@ namespace Quavedex.VELVIDEX
         ///     Get a list of device information keys
         /// </summary>
         /// <returns>Respone.Data();</returns>
-        public IMessage DEVICE_INFO_LISTKEYS(ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage DEVICE_INFO_LISTKEYS(ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             // Cached replies are handed out as clones, so callers cannot alter the stored copy.
             // Dictionary.Add would throw on a second add, but the ContainsKey check above prevents
             // that.
             if (_api.UseCaching && _cache.ContainsKey("DEVICE_INFO_LISTKEYS"))
                 return _cache["DEVICE_INFO_LISTKEYS"].Clone();
-            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = 0x10, COMMAND_ID = 0x33, COMMAND_SEQUENCE_ID = sequenceID, DATA = null },
+            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND, COMMAND_ID = (ushort)VELVIDEX.COMMANDID.DEVICE_INFO_LISTKEYS, COMMAND_SEQUENCE_ID = sequenceID, DATA = null },
                                              timeoutMs);
             var result = Send(command, timeoutMs);
             if (_api.UseCaching)
@@ -433,7 +433,7 @@ namespace Quavedex.VELVIDEX
         ///     Get request for available device information type
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage DEVICE_INFO_VALUETYPE(VELVIDEX.DEVICEINFOKEY key, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage DEVICE_INFO_VALUETYPE(VELVIDEX.DEVICEINFOKEY key, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             return DEVICE_INFO_VALUETYPE(key.ToString(), sequenceID, timeoutMs);
         }
@@ -443,7 +443,7 @@ namespace Quavedex.VELVIDEX
         /// </summary>
         /// <param name="key">key from <see cref="VELVIDEX.DEVICEINFOKEY" /></param>
         /// <returns>Response</returns>
-        public IMessage DEVICE_INFO_VALUETYPE(string key, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage DEVICE_INFO_VALUETYPE(string key, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             // The cache is checked before key validation, so a cached key is answered even if
             // DeviceInfoKeys was never loaded.
@@ -453,8 +453,8 @@ namespace Quavedex.VELVIDEX
                 throw new APCException("Missing key for DEVICE_INFO_VALUETYPE: " + key);
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x34,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.DEVICE_INFO_VALUETYPE,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = Encoding.ASCII.GetBytes(key + "\0")
             }, timeoutMs);
@@ -472,9 +472,9 @@ namespace Quavedex.VELVIDEX
         ///     Command to the APC to reset all error flags to OK
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage RESET_ERRORS(ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage RESET_ERRORS(ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
-            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = 0x10, COMMAND_ID = 0x41, COMMAND_SEQUENCE_ID = sequenceID }, timeoutMs);
+            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND, COMMAND_ID = (ushort)VELVIDEX.COMMANDID.RESET_ERRORS, COMMAND_SEQUENCE_ID = sequenceID }, timeoutMs);
             return Send(command, timeoutMs);
         }
 
@@ -486,7 +486,7 @@ namespace Quavedex.VELVIDEX
         ///     Clear ribbon-used field
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage RIBBON_CLEAR(ushort mm12, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage RIBBON_CLEAR(ushort mm12, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             var intdata = new List<byte>();
             // Machine byte order, which is little-endian on Windows, unlike the reversed
@@ -494,8 +494,8 @@ namespace Quavedex.VELVIDEX
             intdata.AddRange(BitConverter.GetBytes(mm12));
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x45,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.RIBBON_CLEAR,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = intdata.ToArray()
             }, timeoutMs);
@@ -510,9 +510,9 @@ namespace Quavedex.VELVIDEX
         ///     Reset ribbon counter which is used to calculate ribbon-used. The field ribbon-used is also cleared.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage RESET_RIBBON_COUNTER(ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage RESET_RIBBON_COUNTER(ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
-            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = 0x10, COMMAND_ID = 0x46, COMMAND_SEQUENCE_ID = sequenceID, DATA = null },
+            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND, COMMAND_ID = (ushort)VELVIDEX.COMMANDID.RESET_RIBBON_COUNTER, COMMAND_SEQUENCE_ID = sequenceID, DATA = null },
                                              timeoutMs);
             return Send(command, timeoutMs);
         }
@@ -525,9 +525,9 @@ namespace Quavedex.VELVIDEX
         ///     Reset serializer counter which is used to fill serializations. The field serializations is also cleared.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage RESET_SERIALIZATION(ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage RESET_SERIALIZATION(ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
-            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = 0x10, COMMAND_ID = 0x47, COMMAND_SEQUENCE_ID = sequenceID, DATA = null },
+            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND, COMMAND_ID = (ushort)VELVIDEX.COMMANDID.RESET_SERIALIZATION, COMMAND_SEQUENCE_ID = sequenceID, DATA = null },
                                              timeoutMs);
             return Send(command, timeoutMs);
         }
@@ -540,9 +540,9 @@ namespace Quavedex.VELVIDEX
         ///     Return free memory on all media
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage GET_FREE_MEMORY(ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage GET_FREE_MEMORY(ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
-            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = 0x10, COMMAND_ID = 0x31, COMMAND_SEQUENCE_ID = sequenceID }, timeoutMs);
+            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND, COMMAND_ID = (ushort)VELVIDEX.COMMANDID.GET_FREE_MEMORY, COMMAND_SEQUENCE_ID = sequenceID }, timeoutMs);
             return Send(command, timeoutMs);
         }
 
@@ -558,12 +558,12 @@ namespace Quavedex.VELVIDEX
         ///     procedure.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage PRINT_TRIGGER(ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage PRINT_TRIGGER(ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x80,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.PRINT_TRIGGER,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = null
             }, timeoutMs);
@@ -580,7 +580,7 @@ namespace Quavedex.VELVIDEX
         /// </summary>
         /// <param name="unload">true:content will be unloaded </param>
         /// <returns>Response</returns>
-        public IMessage STOP(bool unload = false, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage STOP(bool unload = false, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             COMMAND command;
             // Both branches send command 0x90. unload=true sends no data byte, while unload=false
@@ -589,8 +589,8 @@ namespace Quavedex.VELVIDEX
             {
                 command = new COMMAND
                 {
-                    MESSAGE_TYPE = 0x10,
-                    COMMAND_ID = 0x90,
+                    MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                    COMMAND_ID = (ushort)VELVIDEX.COMMANDID.STOP,
                     COMMAND_SEQUENCE_ID = sequenceID,
                     DATA = null
                 };
@@ -599,8 +599,8 @@ namespace Quavedex.VELVIDEX
             {
                 command = new COMMAND
                 {
-                    MESSAGE_TYPE = 0x10,
-                    COMMAND_ID = 0x90,
+                    MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                    COMMAND_ID = (ushort)VELVIDEX.COMMANDID.STOP,
                     COMMAND_SEQUENCE_ID = sequenceID,
                     DATA = new byte[] { 0x01 }
                 };
@@ -701,8 +701,8 @@ namespace Quavedex.VELVIDEX
 
             var command = new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xA0,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.LABEL_LOAD,
                 COMMAND_SEQUENCE_ID = sequenceID,
             };
             
@@ -768,13 +768,13 @@ namespace Quavedex.VELVIDEX
         ///     Return latest label printed as bitmap 600x150
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage LABEL_POSTVIEW(byte printhead = 0, byte imageFormat = 0, ushort sequenceID = 0, int timeoutMs = 12000)
+        public IMessage LABEL_POSTVIEW(byte printhead = 0, byte imageFormat = 0, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_LABEL_POSTVIEW)
         //default 12 seconds
         {
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x202,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.LABEL_POSTVIEW,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = new[] { printhead, imageFormat }
             }, timeoutMs);
@@ -791,7 +791,7 @@ namespace Quavedex.VELVIDEX
         ///     Send text as a table key/value pair.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage CONFIG_SET(VELVIDEX.CONFIGKEY key, string value, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage CONFIG_SET(VELVIDEX.CONFIGKEY key, string value, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             return CONFIG_SET(key.ToString(), Encoding.UTF8.GetBytes(value), sequenceID, timeoutMs);
         }
@@ -800,7 +800,7 @@ namespace Quavedex.VELVIDEX
         ///     Send bytearray as a table key/value pair.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage CONFIG_SET(VELVIDEX.CONFIGKEY key, byte[] value, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage CONFIG_SET(VELVIDEX.CONFIGKEY key, byte[] value, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             return CONFIG_SET(key.ToString(), value, sequenceID, timeoutMs);
         }
@@ -809,7 +809,7 @@ namespace Quavedex.VELVIDEX
         ///     Send bytearray as a table key/value pair.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage CONFIG_SET(string key, byte[] value, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage CONFIG_SET(string key, byte[] value, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             // The cached value is dropped before validation, so even a rejected set forces a fresh
             // CONFIG_GET later.
@@ -822,8 +822,8 @@ namespace Quavedex.VELVIDEX
             intdata.AddRange(value);
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xB0,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.CONFIG_SET,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = intdata.ToArray()
             }, timeoutMs);
@@ -838,7 +838,7 @@ namespace Quavedex.VELVIDEX
         /// Unlike CheckDeviceInfoKey, failures are not caught here, so a failed list request
         /// propagates to the caller.
         /// </summary>
-        public bool CheckConfigKey(string key, ushort sequenceID = 0, int timeoutMs = 4000)
+        public bool CheckConfigKey(string key, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             if (ConfigurationKeys.Count == 0)
                 ConfigurationKeys = CONFIG_LISTKEYS(sequenceID, timeoutMs).PlainText.Split("\0".ToCharArray()[0]).ToList();
@@ -850,7 +850,7 @@ namespace Quavedex.VELVIDEX
         /// </summary>
         /// <param name="key">enum <see cref="VELVIDEX.CONFIGKEY" /></param>
         /// <returns>string value</returns>
-        public IMessage CONFIG_GET(VELVIDEX.CONFIGKEY key, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage CONFIG_GET(VELVIDEX.CONFIGKEY key, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             return CONFIG_GET(key.ToString(), sequenceID, timeoutMs);
         }
@@ -861,7 +861,7 @@ namespace Quavedex.VELVIDEX
         /// </summary>
         /// <param name="key">the keyname</param>
         /// <returns>string value</returns>
-        public IMessage CONFIG_GET(string key, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage CONFIG_GET(string key, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             // Keys listed in ConfigurationKeysNonCachable are always read from the device, but
             // their replies are still stored in the cache below.
@@ -871,8 +871,8 @@ namespace Quavedex.VELVIDEX
                 throw new APCException("Missing key for CONFIG_GET: " + key);
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xB1,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.CONFIG_GET,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = Encoding.ASCII.GetBytes(key + "\0")
             }, timeoutMs);
@@ -894,11 +894,11 @@ namespace Quavedex.VELVIDEX
         ///     Request a list of all configuration keys, separated by a null terminator.
         /// </summary>
         /// <returns>Respone.Data();</returns>
-        public IMessage CONFIG_LISTKEYS(ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage CONFIG_LISTKEYS(ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             if (_api.UseCaching && _cache.ContainsKey("CONFIG_LISTKEYS"))
                 return _cache["CONFIG_LISTKEYS"].Clone();
-            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = 0x10, COMMAND_ID = 0xB2, COMMAND_SEQUENCE_ID = sequenceID, DATA = null },
+            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND, COMMAND_ID = (ushort)VELVIDEX.COMMANDID.CONFIG_LISTKEYS, COMMAND_SEQUENCE_ID = sequenceID, DATA = null },
                                              timeoutMs);
             var result = Send(command, timeoutMs);
             if (_api.UseCaching)
@@ -914,7 +914,7 @@ namespace Quavedex.VELVIDEX
         /// </summary>
         /// <param name="key">enum <see cref="VELVIDEX.CONFIGKEY" /></param>
         /// <returns>Response</returns>
-        public IMessage CONFIG_VALUETYPE(VELVIDEX.CONFIGKEY key, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage CONFIG_VALUETYPE(VELVIDEX.CONFIGKEY key, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             return CONFIG_VALUETYPE(key.ToString(), sequenceID, timeoutMs);
         }
@@ -924,7 +924,7 @@ namespace Quavedex.VELVIDEX
         /// </summary>
         /// <param name="key">key from <see cref="VELVIDEX.CONFIGKEY" /></param>
         /// <returns>Response</returns>
-        public IMessage CONFIG_VALUETYPE(string key, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage CONFIG_VALUETYPE(string key, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             if (_api.UseCaching && _cache.ContainsKey("CONFIG_VALUETYPE_" + key))
                 return _cache["CONFIG_VALUETYPE_" + key].Clone();
@@ -932,8 +932,8 @@ namespace Quavedex.VELVIDEX
                 throw new APCException("Missing key for CONFIG_VALUETYPE: " + key);
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xB3,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.CONFIG_VALUETYPE,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = Encoding.ASCII.GetBytes(key + "\0")
             }, timeoutMs);
@@ -952,7 +952,7 @@ namespace Quavedex.VELVIDEX
         /// </summary>
         /// <returns>Response</returns>
         /// <exception cref="APCException"></exception>
-        public IMessage FILE_STORAGE_PUT(string fileName, byte[] bytes, bool overwrite = true, ushort sequenceID = 0, int timeoutMs = 12000)
+        public IMessage FILE_STORAGE_PUT(string fileName, byte[] bytes, bool overwrite = true, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_FILE_STORAGE_PUT)
         {
             IMessage result = null;
             // Sent in 4096-byte pieces, each carrying the total size and its offset. An empty
@@ -975,12 +975,12 @@ namespace Quavedex.VELVIDEX
         /// </summary>
         /// <returns>Response</returns>
         /// <exception cref="APCException"></exception>
-        private IMessage FILE_STORAGE_PUT(string fileName, uint totalBytes, uint offset, byte[] bytes, bool overwrite = true, ushort sequenceID = 0, int timeoutMs = 12000)
+        private IMessage FILE_STORAGE_PUT(string fileName, uint totalBytes, uint offset, byte[] bytes, bool overwrite = true, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_FILE_STORAGE_PUT)
         {
             var command = new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x70,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.FILE_STORAGE_PUT,
                 COMMAND_SEQUENCE_ID = sequenceID
             };
             Shared.CheckFileNameLenght(fileName);
@@ -1016,12 +1016,12 @@ namespace Quavedex.VELVIDEX
         ///     Delete labelfile
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage FILE_STORAGE_DELETE(string fileName, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage FILE_STORAGE_DELETE(string fileName, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x71,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.FILE_STORAGE_DELETE,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = Encoding.ASCII.GetBytes(fileName + "\0")
             }, timeoutMs);
@@ -1043,7 +1043,7 @@ namespace Quavedex.VELVIDEX
         ///     List files on storage.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage FILE_STORAGE_LIST(string fileType = "*", string directory = "LABELS", VELVIDEX.FILEMODE mode = VELVIDEX.FILEMODE.FS_DIR_MODE_FILENAME, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage FILE_STORAGE_LIST(string fileType = "*", string directory = "LABELS", VELVIDEX.FILEMODE mode = VELVIDEX.FILEMODE.FS_DIR_MODE_FILENAME, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             // Maps the mode enum to the single-letter code the device expects.
             // FS_DIR_MODE_FILENAME keeps the default "f".
@@ -1085,7 +1085,7 @@ namespace Quavedex.VELVIDEX
             return FILE_STORAGE_LIST(fileType, directory, newMode, sequenceID, timeoutMs);
         }
 
-        public IMessage FILE_STORAGE_LIST(string fileType = "*", string directory = "LABELS", string mode = "f", ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage FILE_STORAGE_LIST(string fileType = "*", string directory = "LABELS", string mode = "f", ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             IMessage result = null;
             // Tries up to 5 times, stopping as soon as the listing is not just a newline, which is
@@ -1095,8 +1095,8 @@ namespace Quavedex.VELVIDEX
             {
                 var command = new CommandMessage(new COMMAND
                 {
-                    MESSAGE_TYPE = 0x10,
-                    COMMAND_ID = 0x72,
+                    MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                    COMMAND_ID = (ushort)VELVIDEX.COMMANDID.FILE_STORAGE_LIST,
                     COMMAND_SEQUENCE_ID = sequenceID,
                     DATA = Encoding.ASCII.GetBytes(fileType + "\0" + mode + directory + "\0")
                 }, timeoutMs);
@@ -1128,12 +1128,12 @@ namespace Quavedex.VELVIDEX
         ///     Retrieve the amount of free memory available for labels.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage FILE_STORAGE_FREE(string fileType = "*", ushort sequenceID = 0, int timeoutMs = 300000)
+        public IMessage FILE_STORAGE_FREE(string fileType = "*", ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_FILE_STORAGE_FREE)
         {
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x73,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.FILE_STORAGE_FREE,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = Encoding.ASCII.GetBytes(fileType + "\0")
             }, timeoutMs);
@@ -1149,13 +1149,13 @@ namespace Quavedex.VELVIDEX
         /// </summary>
         /// <param name="fileName">Name of the file</param>
         /// <returns>Response</returns>
-        public IMessage FILE_STORAGE_GET(string fileName, ushort sequenceID = 0, int timeoutMs = 12000)
+        public IMessage FILE_STORAGE_GET(string fileName, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_FILE_STORAGE_GET)
         {
             Shared.CheckFileNameLenght(fileName);
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x74,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.FILE_STORAGE_GET,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = Encoding.ASCII.GetBytes(fileName + "\0")
             }, timeoutMs);
@@ -1170,9 +1170,9 @@ namespace Quavedex.VELVIDEX
         ///     List loadable labels
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage LIST_LABELS(ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage LIST_LABELS(ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
-            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = 0x10, COMMAND_ID = 0x75, COMMAND_SEQUENCE_ID = sequenceID }, timeoutMs);
+            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND, COMMAND_ID = (ushort)VELVIDEX.COMMANDID.LIST_LABELS, COMMAND_SEQUENCE_ID = sequenceID }, timeoutMs);
             return Send(command, timeoutMs);
         }
 
@@ -1184,12 +1184,12 @@ namespace Quavedex.VELVIDEX
         ///     Check if a label exist on flash
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage LABEL_EXISTS(string fileName, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage LABEL_EXISTS(string fileName, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x76,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.LABEL_EXISTS,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = Encoding.ASCII.GetBytes(fileName + "\0")
             }, timeoutMs);
@@ -1204,7 +1204,7 @@ namespace Quavedex.VELVIDEX
         ///     INTERFACE: Store a variable
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage VARIABLE_SET(IVariable variable, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage VARIABLE_SET(IVariable variable, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             return VARIABLE_SET((byte)variable.VariableInfo.VARIABLE_TYPE, variable.VariableInfo.VARIABLE_NAME, variable.VariableInfo.VARIABLE_VALUEBYTES, sequenceID, timeoutMs);
         }
@@ -1216,7 +1216,7 @@ namespace Quavedex.VELVIDEX
         /// <param name="name">variable name</param>
         /// <param name="value">variable value</param>
         /// <returns>Response</returns>
-        public IMessage VARIABLE_SET(byte type, string name, byte[] value, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage VARIABLE_SET(byte type, string name, byte[] value, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             // Layout: type byte, NUL-terminated UTF-8 name, raw value, then a closing NUL.
             var intdata = new List<byte>() { type };
@@ -1225,8 +1225,8 @@ namespace Quavedex.VELVIDEX
             intdata.Add(0);
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xC0,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.VARIABLE_SET,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = intdata.ToArray()
             }, timeoutMs);
@@ -1240,7 +1240,7 @@ namespace Quavedex.VELVIDEX
         /// <param name="name">variable name</param>
         /// <param name="values">variable values in a string [], each value separated by \0 </param>
         /// <returns>Response</returns>
-        public IMessage VARIABLE_SET(byte type, string name, string[] values, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage VARIABLE_SET(byte type, string name, string[] values, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             // Each value gets its own NUL, so for two values the data ends "x\0y\0".
             var intdata = new List<byte>() { type };
@@ -1251,8 +1251,8 @@ namespace Quavedex.VELVIDEX
             }
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xC0,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.VARIABLE_SET,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = intdata.ToArray()
             }, timeoutMs);
@@ -1266,15 +1266,15 @@ namespace Quavedex.VELVIDEX
         /// <param name="name">variable name</param>
         /// <param name="value">variable values</param>
         /// <returns>Response</returns>
-        public IMessage VARIABLE_SET(byte type, string name, string value, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage VARIABLE_SET(byte type, string name, string value, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             var intdata = new List<byte>() { type };
             intdata.AddRange(Encoding.UTF8.GetBytes(name + "\0"));
             intdata.AddRange(Encoding.UTF8.GetBytes(value + "\0"));
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xC0,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.VARIABLE_SET,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = intdata.ToArray()
             }, timeoutMs);
@@ -1291,12 +1291,12 @@ namespace Quavedex.VELVIDEX
         /// <param name="name">variable name</param>
         /// <param name="sequenceID"></param>
         /// <returns>Response</returns>
-        public IMessage VARIABLE_GET(string name, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage VARIABLE_GET(string name, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xC1,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.VARIABLE_GET,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = Encoding.ASCII.GetBytes(name + "\0")
             }, timeoutMs);
@@ -1313,12 +1313,12 @@ namespace Quavedex.VELVIDEX
         /// <param name="labelname"></param>
         /// <param name="sequenceID"></param>
         /// <returns>Response</returns>
-        public IMessage VARIABLE_DELETE(string labelname, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage VARIABLE_DELETE(string labelname, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xC3,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.VARIABLE_DELETE,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = Encoding.ASCII.GetBytes(labelname + "\0")
             }, timeoutMs);
@@ -1334,12 +1334,12 @@ namespace Quavedex.VELVIDEX
         /// </summary>
         /// <param name="mode">0 for NameList, 1 ValueList</param>
         /// <returns>Response</returns>
-        public IMessage VARIABLE_LISTKEYS(byte mode = 0, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage VARIABLE_LISTKEYS(byte mode = 0, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xC2,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.VARIABLE_LISTKEYS,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = new[] { mode }
             }, timeoutMs);
@@ -1355,7 +1355,7 @@ namespace Quavedex.VELVIDEX
         /// </summary>
         /// <returns>Response</returns>
         /// <exception cref="APCException"></exception>
-        public IMessage FONT_STORAGE_PUT(string fontName, byte[] bytes, bool overwrite = true, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage FONT_STORAGE_PUT(string fontName, byte[] bytes, bool overwrite = true, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             IMessage result = null;
             var chunks = Enumerable.Range(0, bytes.Length).GroupBy(index => index / 4096,
@@ -1387,12 +1387,12 @@ namespace Quavedex.VELVIDEX
         /// </summary>
         /// <returns>Response</returns>
         /// <exception cref="APCException"></exception>
-        private IMessage FONT_STORAGE_PUT(string fontName, uint totalBytes, uint offset, byte[] bytes, bool overwrite = true, ushort sequenceID = 0, int timeoutMs = 4000)
+        private IMessage FONT_STORAGE_PUT(string fontName, uint totalBytes, uint offset, byte[] bytes, bool overwrite = true, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             var command = new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x88,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.FONT_STORAGE_PUT,
                 COMMAND_SEQUENCE_ID = sequenceID
             };
             // Repeats the normalisation so that the private overload is consistent on its own.
@@ -1425,7 +1425,7 @@ namespace Quavedex.VELVIDEX
         ///     Delete font from storage
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage FONT_STORAGE_DELETE(string fontName, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage FONT_STORAGE_DELETE(string fontName, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             // Only length is checked here. The name is sent as given, without the title-case
             // normalisation used by upload.
@@ -1433,8 +1433,8 @@ namespace Quavedex.VELVIDEX
                 throw new APCException("fontname length error (" + fontName.Length + ", max." + VELVIDEX.FONT_NAME_MAXLEN + ")");
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x81,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.FONT_STORAGE_DELETE,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = Encoding.ASCII.GetBytes(fontName + "\0")
             }, timeoutMs);
@@ -1452,7 +1452,7 @@ namespace Quavedex.VELVIDEX
 
         #region FONT_STORAGE_LIST
 
-        public IMessage FONT_STORAGE_LIST(string fontType = "*", string directory = "FONTS", VELVIDEX.FILEMODE mode = VELVIDEX.FILEMODE.FS_DIR_MODE_FILENAME, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage FONT_STORAGE_LIST(string fontType = "*", string directory = "FONTS", VELVIDEX.FILEMODE mode = VELVIDEX.FILEMODE.FS_DIR_MODE_FILENAME, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             var newMode = "f";
             switch (mode)
@@ -1497,7 +1497,7 @@ namespace Quavedex.VELVIDEX
         ///     List files on storage.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage FONT_STORAGE_LIST(string fontType = "*", string directory = "FONTS", string mode = "f", ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage FONT_STORAGE_LIST(string fontType = "*", string directory = "FONTS", string mode = "f", ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             IMessage result = null;
             for (var i = 0; i < 5; i++)
@@ -1505,8 +1505,8 @@ namespace Quavedex.VELVIDEX
 
                 var command = new CommandMessage(new COMMAND
                 {
-                    MESSAGE_TYPE = 0x10,
-                    COMMAND_ID = 0x82,
+                    MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                    COMMAND_ID = (ushort)VELVIDEX.COMMANDID.FONT_STORAGE_LIST,
                     COMMAND_SEQUENCE_ID = sequenceID,
                     DATA = Encoding.ASCII.GetBytes(fontType + "\0" + mode + directory + "\0")
                 }, timeoutMs);
@@ -1538,14 +1538,14 @@ namespace Quavedex.VELVIDEX
         /// </summary>
         /// <param name="fontName">Name of the file</param>
         /// <returns>Response</returns>
-        public IMessage FONT_STORAGE_GET(string fontName, ushort sequenceID = 0, int timeoutMs = 12000)
+        public IMessage FONT_STORAGE_GET(string fontName, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_FONT_STORAGE_GET)
         {
             if (fontName.Length > VELVIDEX.FONT_NAME_MAXLEN)
                 throw new APCException("fontname length error (" + fontName.Length + ", max." + VELVIDEX.FONT_NAME_MAXLEN + ")");
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x84,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.FONT_STORAGE_GET,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = Encoding.ASCII.GetBytes(fontName + "\0")
             }, timeoutMs);
@@ -1560,9 +1560,9 @@ namespace Quavedex.VELVIDEX
         ///     List font filenames
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage LIST_FONTS(ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage LIST_FONTS(ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
-            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = 0x10, COMMAND_ID = 0x85, COMMAND_SEQUENCE_ID = sequenceID }, timeoutMs);
+            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND, COMMAND_ID = (ushort)VELVIDEX.COMMANDID.LIST_FONTS, COMMAND_SEQUENCE_ID = sequenceID }, timeoutMs);
             return Send(command, timeoutMs);
         }
 
@@ -1574,14 +1574,14 @@ namespace Quavedex.VELVIDEX
         ///     Check if a font exist on flash
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage FONT_EXISTS(string fontName, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage FONT_EXISTS(string fontName, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             if (fontName.Length > VELVIDEX.FONT_NAME_MAXLEN)
                 throw new APCException("fontname length error (" + fontName.Length + ", max." + VELVIDEX.FONT_NAME_MAXLEN + ")");
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x86,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.FONT_EXISTS,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = Encoding.ASCII.GetBytes(fontName + "\0")
             }, timeoutMs);
@@ -1592,7 +1592,7 @@ namespace Quavedex.VELVIDEX
 
         #region FONT_UPDATE
 
-        public IMessage FONT_UPDATE(uint crc, byte[] bytes, ushort sequenceID = 0, int timeoutMs = 100000)
+        public IMessage FONT_UPDATE(uint crc, byte[] bytes, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_FONT_UPDATE)
         {
             IMessage result = null;
             // Chunked by VELVIDEX.DefaultPacketSize rather than 4096, with a 50 ms pause after each
@@ -1609,12 +1609,12 @@ namespace Quavedex.VELVIDEX
             return result;
         }
 
-        public IMessage FONT_UPDATE(uint crc, uint totalBytes, uint offset, byte[] bytes, ushort sequenceID = 0, int timeoutMs = 100000)
+        public IMessage FONT_UPDATE(uint crc, uint totalBytes, uint offset, byte[] bytes, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_FONT_UPDATE)
         {
             var command = new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xFA,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.FONT_UPDATE,
                 COMMAND_SEQUENCE_ID = sequenceID
             };
             var intdata = new List<byte>();
@@ -1664,8 +1664,8 @@ namespace Quavedex.VELVIDEX
 
             var command = new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0x87,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.FONT_LOAD,
                 COMMAND_SEQUENCE_ID = sequenceID,
             };
             var first = new List<byte>();
@@ -1728,12 +1728,12 @@ namespace Quavedex.VELVIDEX
 
         #region FONT_UPDATE_SELECTSLOT
 
-        public IMessage FONT_UPDATE_SELECTSLOT(uint slot, ushort sequenceID = 0, int timeoutMs = 100000)
+        public IMessage FONT_UPDATE_SELECTSLOT(uint slot, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_FONT_UPDATE)
         {
             var command = new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xFB,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.FONT_UPDATE_SELECTSLOT,
                 COMMAND_SEQUENCE_ID = sequenceID
             };
             // Only the low byte of slot is sent; slot 256 becomes 0.
@@ -1752,9 +1752,9 @@ namespace Quavedex.VELVIDEX
         ///     When the response is received the device is ready for PIC_UPDATEPKT and PIC_UPDATEFINALIZE commands.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage PIC_UPDATESTART(ushort sequenceID = 0, int timeoutMs = 30000)
+        public IMessage PIC_UPDATESTART(ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_PIC)
         {
-            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = 0x10, COMMAND_ID = 0xF0, COMMAND_SEQUENCE_ID = sequenceID }, timeoutMs);
+            var command = new CommandMessage(new COMMAND { MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND, COMMAND_ID = (ushort)VELVIDEX.COMMANDID.PIC_UPDATESTART, COMMAND_SEQUENCE_ID = sequenceID }, timeoutMs);
             return Send(command, timeoutMs);
         }
 
@@ -1767,7 +1767,7 @@ namespace Quavedex.VELVIDEX
         ///     containing only one packet.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage PIC_UPDATEPKT(ushort packetLength, byte[] packetBytes, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage PIC_UPDATEPKT(ushort packetLength, byte[] packetBytes, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             var intdata = new List<byte>();
             // The packet length goes first as two bytes in machine order. Any failure is logged
@@ -1778,8 +1778,8 @@ namespace Quavedex.VELVIDEX
             {
                 var command = new CommandMessage(new COMMAND
                 {
-                    MESSAGE_TYPE = 0x10,
-                    COMMAND_ID = 0xF1,
+                    MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                    COMMAND_ID = (ushort)VELVIDEX.COMMANDID.PIC_UPDATEPKT,
                     COMMAND_SEQUENCE_ID = sequenceID,
                     DATA = intdata.ToArray()
                 }, timeoutMs);
@@ -1803,7 +1803,7 @@ namespace Quavedex.VELVIDEX
         ///     checks the validity of the PIC firmware. If it is OK, it performs an update on the PIC display controllers.
         /// </summary>
         /// <returns>Response</returns>
-        public IMessage PIC_UPDATEFINALIZE(uint startAddress, uint len, ushort crc, ushort sequenceID = 0, int timeoutMs = 30000)
+        public IMessage PIC_UPDATEFINALIZE(uint startAddress, uint len, ushort crc, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_PIC)
         {
             var intdata = new List<byte>();
             // All three values are in machine byte order, little-endian on Windows, while
@@ -1813,8 +1813,8 @@ namespace Quavedex.VELVIDEX
             intdata.AddRange(BitConverter.GetBytes(crc));
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xF2,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.PIC_UPDATEFINALIZE,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = intdata.ToArray()
             }, timeoutMs);
@@ -1825,7 +1825,7 @@ namespace Quavedex.VELVIDEX
 
         #region FPGA_UPDATE
 
-        public IMessage FPGA_UPDATE(uint crc, byte[] bytes, ushort sequenceID = 0, int timeoutMs = 40000)
+        public IMessage FPGA_UPDATE(uint crc, byte[] bytes, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_FPGA)
         {
             IMessage result = null;
             var chunks = Enumerable.Range(0, bytes.Length).GroupBy(index => index / VELVIDEX.DefaultPacketSize,
@@ -1839,12 +1839,12 @@ namespace Quavedex.VELVIDEX
             return result;
         }
 
-        public IMessage FPGA_UPDATE(uint crc, uint totalBytes, uint offset, byte[] bytes, ushort sequenceID = 0, int timeoutMs = 40000)
+        public IMessage FPGA_UPDATE(uint crc, uint totalBytes, uint offset, byte[] bytes, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_FPGA)
         {
             var command = new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xF3,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.FPGA_UPDATE,
                 COMMAND_SEQUENCE_ID = sequenceID
             };
             var intdata = new List<byte>();
@@ -1869,7 +1869,7 @@ namespace Quavedex.VELVIDEX
         ///     read/write, Firmware-functions etc.<br />
         ///     Minimal Firmware Version 0.43. You need to activate Diagnostics command mode first.
         /// </summary>
-        public IMessage DIAGNOSTICS(uint DIAGNOSTICS_COMMAND, uint DIAGNOSTICS_COMMAND_DATA, byte[] DIAGNOSTICS_DATA_BYTES, ushort sequenceID = 0, int timeoutMs = 40000)
+        public IMessage DIAGNOSTICS(uint DIAGNOSTICS_COMMAND, uint DIAGNOSTICS_COMMAND_DATA, byte[] DIAGNOSTICS_DATA_BYTES, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DIAGNOSTICS)
         {
             Thread.Sleep(50);
             // Versions below 0.43 are refused before anything is sent. A version that does not
@@ -1880,8 +1880,8 @@ namespace Quavedex.VELVIDEX
             }
             var command = new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xF4,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.DIAGNOSTICS,
                 COMMAND_SEQUENCE_ID = sequenceID
             };
             // Only the low byte of DIAGNOSTICS_COMMAND is sent; the data word follows as four
@@ -1915,12 +1915,12 @@ namespace Quavedex.VELVIDEX
         ///     SYSLOG.CORE.ROLE.TEMPLATE.RTE.BACKENDINTERFACE.LEVEL SYSLOG.CORE.STORAGE.INFO.LEVEL
         /// </param>
         /// <returns>Response</returns>
-        public IMessage RESET_DEFAULTS(string CONFIGURATION_KEY, ushort sequenceID = 0, int timeoutMs = 4000)
+        public IMessage RESET_DEFAULTS(string CONFIGURATION_KEY, ushort sequenceID = 0, int timeoutMs = VELVIDEX.TIMEOUT_MS_DEFAULT)
         {
             var command = new CommandMessage(new COMMAND
             {
-                MESSAGE_TYPE = 0x10,
-                COMMAND_ID = 0xFF,
+                MESSAGE_TYPE = (byte)VELVIDEX.MESSAGETYPES.COMMAND,
+                COMMAND_ID = (ushort)VELVIDEX.COMMANDID.RESET_DEFAULTS,
                 COMMAND_SEQUENCE_ID = sequenceID,
                 DATA = Encoding.ASCII.GetBytes(CONFIGURATION_KEY + "\0")
             }, timeoutMs);

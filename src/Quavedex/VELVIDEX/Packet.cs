@@ -46,19 +46,19 @@ namespace Quavedex.VELVIDEX
 				{
 					switch (PACKET.Payload[0])
 					{
-						case 16:
+						case (byte)VELVIDEX.MESSAGETYPES.COMMAND:
 							communicationMessage =
 								new CommandMessage(PACKET.Payload, 0);
 							break;
-						case 48:
+						case (byte)VELVIDEX.MESSAGETYPES.RESPONSE:
 							communicationMessage =
 								new ResponseMessage(PACKET.Payload);
 							break;
-						case 64:
+						case (byte)VELVIDEX.MESSAGETYPES.NOTIFICATION:
 							communicationMessage =
 								new NotificationMessage(PACKET.Payload);
 							break;
-						case 80:
+						case (byte)VELVIDEX.MESSAGETYPES.STREAM:
 							communicationMessage =
 								new StreamMessage(PACKET.Payload);
 							break;

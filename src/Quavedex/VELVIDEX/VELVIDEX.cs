@@ -833,7 +833,7 @@ namespace Quavedex.VELVIDEX
 				var len = Connection.AvailableBytes;
 				// A parse is attempted even without new bytes while at least a header's worth is
 				// queued, so a packet left over from an earlier read can still be decoded.
-				if (len > 0 || _staging.Count >= 4)
+				if (len > 0 || _staging.Count >= HEADER_LENGHT)
 				{
 					if (len > 0)
 					{
@@ -1996,11 +1996,10 @@ namespace Quavedex.VELVIDEX
 								total);
 							var picLineData = StringToByteArray(picLine);
 							var sent = true;
-							const int retrys = 5;
 							// Each line gets up to five attempts. A null reply or an exception
 							// leads to another attempt, and after the fifth failed attempt the
 							// update aborts.
-							for (var i = 0; i < retrys; i++)
+							for (var i = 0; i < PIC_TRANSFER_RETRIES; i++)
 							{
 								try
 								{
