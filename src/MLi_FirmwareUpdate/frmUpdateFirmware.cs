@@ -362,8 +362,8 @@ namespace MLi_FirmwareUpdate
                     }
                 }
 
-                byte[] bVERSION_FILE = new byte[stream_required.Length];
-                stream_required.Read(bVERSION_FILE, 0, (int)stream_required.Length);
+                byte[] bREQUIRED = new byte[stream_required.Length];
+                stream_required.Read(bREQUIRED, 0, (int)stream_required.Length);
 
                 byte[] bVERSION = new byte[stream_version.Length];
                 stream_version.Read(bVERSION, 0, (int)stream_version.Length);
@@ -399,7 +399,7 @@ namespace MLi_FirmwareUpdate
                 ret.FONT = bFONT;
                 ret.FONT2 = bFONT2;
                 ret.VERSION = bVERSION;
-                ret.REQUIRED = bVERSION_FILE;
+                ret.REQUIRED = bREQUIRED;
             }
 
             return ret;

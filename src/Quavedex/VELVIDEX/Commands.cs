@@ -1694,8 +1694,8 @@ namespace Quavedex.VELVIDEX
             // Same transfer scheme as LABEL_LOAD: 4096-byte chunks, intermediate packets sent with
             // timeout 0, a 180000 ms wait on the last packet, and an early stop on any non-empty
             // reply.
-            var sizeOfchank = 4096;
-            var chunks = Enumerable.Range(0, fontContent.Length).GroupBy(index => index / sizeOfchank,
+            var chunkSize = 4096;
+            var chunks = Enumerable.Range(0, fontContent.Length).GroupBy(index => index / chunkSize,
                                                                           index => fontContent[index]);
 
            

@@ -194,17 +194,17 @@ namespace Quavedex.VELVIDEX
         {
           name = (string)o;
         }
-        string sInfo1 = " (" + name + ") " + info + " " + ex.Message + " " + ex.StackTrace;
+        string errorText = " (" + name + ") " + info + " " + ex.Message + " " + ex.StackTrace;
 
         // The hash covers the caller, the info, the exception message and the stack trace, so each
         // distinct error is written to log4net only once.
-        string s1 = GetMd5Hash(sInfo1);
+        string errorHash = GetMd5Hash(errorText);
 
-        if (!_htError.ContainsKey(s1))
+        if (!_htError.ContainsKey(errorHash))
         {
-          _htError.Add(s1, sInfo1);
+          _htError.Add(errorHash, errorText);
           var assemblyName = Assembly.GetCallingAssembly().GetName();
-          _log.Error(s1 + " " + assemblyName.Version + " (" + name + ") " + info, ex);
+          _log.Error(errorHash + " " + assemblyName.Version + " (" + name + ") " + info, ex);
         }
       }
       catch (Exception)
@@ -229,9 +229,9 @@ namespace Quavedex.VELVIDEX
       Byte[] textBuffer = Encoding.GetEncoding(1252).GetBytes(textToHash);
 
       Byte[] hash = md5.ComputeHash(textBuffer);
-      string s1 = BitConverter.ToString(hash);
-      s1 = s1.Replace("-", "");
-      return s1;
+      string hex = BitConverter.ToString(hash);
+      hex = hex.Replace("-", "");
+      return hex;
     }
 
     public static void ExitThread()

@@ -650,50 +650,50 @@ namespace Quavedex.VELVIDEX
                 int i = 0;
                 int b = 0;
                 int width = image.Width*3;
-                int height2 = image.Height;
+                int rowCount = image.Height;
 
                 using (Graphics graphics = Graphics.FromImage(image))
-                    graphics.FillRectangle(System.Drawing.Brushes.White, new Rectangle(0, 0, width, height2));
-                BitmapData data2 = image.LockBits(new Rectangle(0, 0, width/3, height2), ImageLockMode.ReadWrite, image.PixelFormat);
-                str_PixelData* ptr2;
+                    graphics.FillRectangle(System.Drawing.Brushes.White, new Rectangle(0, 0, width, rowCount));
+                BitmapData bitmapData = image.LockBits(new Rectangle(0, 0, width/3, rowCount), ImageLockMode.ReadWrite, image.PixelFormat);
+                str_PixelData* pixel;
                 try
                 {
-                    IntPtr scan = data2.Scan0;
-                    byte* numPtr2 = (byte*) scan.ToPointer();
+                    IntPtr scan = bitmapData.Scan0;
+                    byte* pixels = (byte*) scan.ToPointer();
                     // Bits are read most significant first. The mask starts at 0x80 and is halved
                     // until it reaches zero, and each bit fills one 3-byte pixel moving left to
                     // right. A set bit gives a black pixel and a clear bit gives a white one.
-                    for (long num4 = bytes.Length; b < num4; b++)
+                    for (long byteCount = bytes.Length; b < byteCount; b++)
                     {
-                        byte num2 = bytes[b];
-                        int num3 = 0x80;
-                        while (num3 > 0.5)
+                        byte bits = bytes[b];
+                        int mask = 0x80;
+                        while (mask > 0.5)
                         {
                             // Comparing against the mask and then subtracting it reads the bits
                             // from high to low without shifting. Example: 0xA0 = 160 is at least
                             // 128, so the first dot is black and 32 remains. 32 is below 64, so
                             // the second dot is white, and 32 is at least 32, so the third dot is
                             // black.
-                            if (num2 >= num3)
+                            if (bits >= mask)
                             {
                                 // i is a byte offset that steps by 3 per pixel, and j * width uses
                                 // width = Width * 3 as the row length. This assumes the stride
                                 // equals Width * 3. At 672 or 640 pixels wide both give a multiple
                                 // of 4, so the stride adds no padding.
-                                ptr2 = (str_PixelData*) (numPtr2 + (i + (j*width)));
-                                (*ptr2).Blue = 0;
-                                (*ptr2).Red = 0;
-                                (*ptr2).Green = 0;
-                                num2 = (byte) (num2 - num3);
+                                pixel = (str_PixelData*) (pixels + (i + (j*width)));
+                                (*pixel).Blue = 0;
+                                (*pixel).Red = 0;
+                                (*pixel).Green = 0;
+                                bits = (byte) (bits - mask);
                             }
                             else
                             {
-                                ptr2 = (str_PixelData*) (numPtr2 + (i + (j*width)));
-                                (*ptr2).Blue = 0xff;
-                                (*ptr2).Red = 0xff;
-                                (*ptr2).Green = 0xff;
+                                pixel = (str_PixelData*) (pixels + (i + (j*width)));
+                                (*pixel).Blue = 0xff;
+                                (*pixel).Red = 0xff;
+                                (*pixel).Green = 0xff;
                             }
-                            num3 = num3/2;
+                            mask = mask/2;
                             i += 3;
                         }
                         // The row wraps only after a whole byte, so each row must hold a whole
@@ -710,33 +710,33 @@ namespace Quavedex.VELVIDEX
                 {
                     Logger.Log(ex, "", this);
                 }
-                image.UnlockBits(data2);
+                image.UnlockBits(bitmapData);
             }
             // Config values arrive most significant byte first and are reversed for the
             // little-endian BitConverter. Example: bytes {0x03, 0xE8} become 1000.
             ushort printLengthDots = BitConverter.ToUInt16(CONFIG_GET(VELVIDEX.CONFIGKEY.PRINT_LENGTH).Reverse().ToArray(), 0);
             ushort accelerationOffset = BitConverter.ToUInt16(CONFIG_GET(VELVIDEX.CONFIGKEY.ACCELERATION_OFFSET).Reverse().ToArray(), 0);
-            ushort soldowmOffset = BitConverter.ToUInt16(CONFIG_GET(VELVIDEX.CONFIGKEY.SLOW_DOWN_OFFSET).Reverse().ToArray(), 0);
+            ushort slowDownOffset = BitConverter.ToUInt16(CONFIG_GET(VELVIDEX.CONFIGKEY.SLOW_DOWN_OFFSET).Reverse().ToArray(), 0);
 
-            float nn = image.Height;
+            float imageHeight = image.Height;
             // Scales print-length dots to image rows so the offsets land at the right height.
             // Example: a 1000-row image with PRINT_LENGTH 2000 gives 0.5, so an acceleration
             // offset of 200 dots is drawn at row 100. When PRINT_LENGTH is 0, this becomes a float
             // division by zero and the result is Infinity or NaN.
-            float modifier = nn / printLengthDots;
+            float modifier = imageHeight / printLengthDots;
 
-            int distance1 = (int)(accelerationOffset * modifier);
+            int accelerationRow = (int)(accelerationOffset * modifier);
             // The slow-down offset is measured up from the bottom of the image, whereas the
             // acceleration offset is measured down from the top.
-            float distance2 = nn - (soldowmOffset * modifier);
+            float slowDownRow = imageHeight - (slowDownOffset * modifier);
 
             if (showOffsets)
             {
                 using (Pen pen = new Pen(Color.Red, 1))
                 using (Graphics face = Graphics.FromImage(image))
                 {
-                    face.DrawLine(pen, 0, distance1, image.Width, distance1); //Accellerate offset
-                    face.DrawLine(pen, 0, distance2, image.Width, distance2); //slow down offset
+                    face.DrawLine(pen, 0, accelerationRow, image.Width, accelerationRow); //Accellerate offset
+                    face.DrawLine(pen, 0, slowDownRow, image.Width, slowDownRow); //slow down offset
                 }
             }
             else
@@ -977,9 +977,9 @@ namespace Quavedex.VELVIDEX
         /// Lists all specific file types (only MPA, LAB or * - wildcard as parameters) by their file name. 
         /// A directory name must be provided as input. All files will be mapped with a directory. 
         /// </summary>
-        public VELVIDEX.FILEINFO FILE_STORAGE_LIST(string fileType = "*", string direcrory = "LABELS", VELVIDEX.FILEMODE filemode = VELVIDEX.FILEMODE.FS_DIR_MODE_FILENAME)
+        public VELVIDEX.FILEINFO FILE_STORAGE_LIST(string fileType = "*", string directory = "LABELS", VELVIDEX.FILEMODE filemode = VELVIDEX.FILEMODE.FS_DIR_MODE_FILENAME)
         {
-            IMessage message = _api.Commands.FILE_STORAGE_LIST(fileType, direcrory, filemode);
+            IMessage message = _api.Commands.FILE_STORAGE_LIST(fileType, directory, filemode);
 
             var ret = new VELVIDEX.FILEINFO();
             if (!string.IsNullOrEmpty(message.Error.ErrorId))
@@ -1109,8 +1109,8 @@ namespace Quavedex.VELVIDEX
             {
                 if (Encoding.UTF8.GetString(data).Split("\0".ToCharArray()[0])[i] != "")
                 {
-                    string xxx = Encoding.UTF8.GetString(data).Split("\0".ToCharArray()[0])[i = i + 1];
-                    result.Add(xxx);
+                    string key = Encoding.UTF8.GetString(data).Split("\0".ToCharArray()[0])[i = i + 1];
+                    result.Add(key);
                 }
             }
 
@@ -1147,9 +1147,9 @@ namespace Quavedex.VELVIDEX
         /// Lists all specific font types (only ACF, or * - wildcard as parameters) by their font name. 
         /// A directory name must be provided as input. All fonts will be mapped with a directory. 
         /// </summary>
-        public VELVIDEX.FILEINFO FONT_STORAGE_LIST(string fontType = "*", string direcrory = "FONTS", VELVIDEX.FILEMODE filemode = VELVIDEX.FILEMODE.FS_DIR_MODE_FILENAME)
+        public VELVIDEX.FILEINFO FONT_STORAGE_LIST(string fontType = "*", string directory = "FONTS", VELVIDEX.FILEMODE filemode = VELVIDEX.FILEMODE.FS_DIR_MODE_FILENAME)
         {
-            IMessage message = _api.Commands.FONT_STORAGE_LIST(fontType, direcrory, filemode);
+            IMessage message = _api.Commands.FONT_STORAGE_LIST(fontType, directory, filemode);
 
             var ret = new VELVIDEX.FILEINFO();
             if (!string.IsNullOrEmpty(message.Error.ErrorId))

@@ -1056,24 +1056,24 @@ namespace Quavedex.VELVIDEX
 				{
 					if (data.Length > 9)
 					{
-						var firstpacket = new[]
+						var packetNoBytes = new[]
 						{
 							data[0], data[1]
 						};
-						var packetlength = new[]
+						var totalLengthBytes = new[]
 						{
 							data[2], data[3], data[4], data[5]
 						};
-						var packetcount = new[]
+						var offsetBytes = new[]
 						{
 							data[6], data[7], data[8], data[9]
 						};
 
 						// The header fields are reversed before conversion because they are
 						// big-endian. Bytes 00 00 27 10 give a total length of 10000.
-						var packetNo = BitConverter.ToUInt16(firstpacket.Reverse().ToArray(), 0);
-						var totalLength = BitConverter.ToUInt32(packetlength.Reverse().ToArray(), 0);
-						var packetlen = BitConverter.ToUInt32(packetcount.Reverse().ToArray(), 0);
+						var packetNo = BitConverter.ToUInt16(packetNoBytes.Reverse().ToArray(), 0);
+						var totalLength = BitConverter.ToUInt32(totalLengthBytes.Reverse().ToArray(), 0);
+						var offset = BitConverter.ToUInt32(offsetBytes.Reverse().ToArray(), 0);
 
 						// A non-zero first field ends reassembly. The packet is passed on as an
 						// ordinary response and collected chunks are discarded.
@@ -1085,7 +1085,7 @@ namespace Quavedex.VELVIDEX
 						}
 						// A zero third field starts a new transfer. Earlier chunks are dropped and
 						// the announced total is exposed through MultiplePackageLength.
-						if (packetlen == 0)
+						if (offset == 0)
 						{
 							// first packet
 							_multiplePacketsData.Clear();
@@ -1224,19 +1224,19 @@ namespace Quavedex.VELVIDEX
 						// cannot be read are skipped.
 						if (firmware.FS.Length != 0 && firmware.MR.Length != 0)
 						{
-							var packages = new Dictionary<CONFIGKEY, byte[]>();
+							var savedConfiguration = new Dictionary<CONFIGKEY, byte[]>();
 
 							foreach (var tmpKey in Methods.CONFIG_LISTKEYS())
 							{
 								try
 								{
-									packages.Add(tmpKey, Commands.CONFIG_GET(tmpKey).GetData());
+									savedConfiguration.Add(tmpKey, Commands.CONFIG_GET(tmpKey).GetData());
 								}
 								catch (Exception)
 								{
 								}
 							}
-							firmware.Configuration = packages;
+							firmware.Configuration = savedConfiguration;
 							// disable auto updates 
 							if (Commands.CheckConfigKey(CONFIGKEY.AUTO_READY.ToString()))
 							{
@@ -1408,38 +1408,38 @@ namespace Quavedex.VELVIDEX
 				}
 
 
-				var buffer = new byte[msRequired.Length];
-				msRequired.Read(buffer, 0, (int)msRequired.Length);
-				var buffer1 = new byte[msVersion.Length];
-				msVersion.Read(buffer1, 0, (int)msVersion.Length);
-				var buffer2 = new byte[msFs.Length];
-				msFs.Read(buffer2, 0, (int)msFs.Length);
-				var buffer3 = new byte[msFreescale.Length];
-				msFreescale.Read(buffer3, 0, buffer3.Length);
-				var buffer4 = new byte[msFpga.Length];
-				msFpga.Read(buffer4, 0, buffer4.Length);
-				var buffer5 = new byte[msPic.Length];
-				msPic.Read(buffer5, 0, (int)msPic.Length);
-				var buffer6 = new byte[msPicRohm.Length];
-				msPicRohm.Read(buffer6, 0, (int)msPicRohm.Length);
-				var buffer7 = new byte[msFont.Length];
-				msFont.Read(buffer7, 0, (int)msFont.Length);
-				var buffer8 = new byte[msFont2.Length];
-				msFont2.Read(buffer8, 0, (int)msFont2.Length);
+				var requiredBytes = new byte[msRequired.Length];
+				msRequired.Read(requiredBytes, 0, (int)msRequired.Length);
+				var versionBytes = new byte[msVersion.Length];
+				msVersion.Read(versionBytes, 0, (int)msVersion.Length);
+				var fsBytes = new byte[msFs.Length];
+				msFs.Read(fsBytes, 0, (int)msFs.Length);
+				var mrBytes = new byte[msFreescale.Length];
+				msFreescale.Read(mrBytes, 0, mrBytes.Length);
+				var fpgaBytes = new byte[msFpga.Length];
+				msFpga.Read(fpgaBytes, 0, fpgaBytes.Length);
+				var picBytes = new byte[msPic.Length];
+				msPic.Read(picBytes, 0, (int)msPic.Length);
+				var picRohmBytes = new byte[msPicRohm.Length];
+				msPicRohm.Read(picRohmBytes, 0, (int)msPicRohm.Length);
+				var fontBytes = new byte[msFont.Length];
+				msFont.Read(fontBytes, 0, (int)msFont.Length);
+				var font2Bytes = new byte[msFont2.Length];
+				msFont2.Read(font2Bytes, 0, (int)msFont2.Length);
 				// TotalBytes is the denominator for all progress reports. It counts every part
 				// except the required-version entry, so a package of FS 100000 + MR 60000 + FPGA
 				// 40000 bytes has a total of 200000.
-				fwBytes.TotalBytes = buffer2.Length + buffer3.Length + buffer4.Length + buffer5.Length + buffer6.Length + buffer7.Length
-					+ buffer8.Length + buffer1.Length; //totalbytes for all firmware packages
-				fwBytes.FS = buffer2;
-				fwBytes.MR = buffer3;
-				fwBytes.FPGA = buffer4;
-				fwBytes.PIC = buffer5;
-				fwBytes.PICROHM = buffer6;
-				fwBytes.FONT = buffer7;
-				fwBytes.FONT2 = buffer8;
-				fwBytes.VERSION = buffer1;
-				fwBytes.REQUIRED = buffer;
+				fwBytes.TotalBytes = fsBytes.Length + mrBytes.Length + fpgaBytes.Length + picBytes.Length + picRohmBytes.Length + fontBytes.Length
+					+ font2Bytes.Length + versionBytes.Length; //totalbytes for all firmware packages
+				fwBytes.FS = fsBytes;
+				fwBytes.MR = mrBytes;
+				fwBytes.FPGA = fpgaBytes;
+				fwBytes.PIC = picBytes;
+				fwBytes.PICROHM = picRohmBytes;
+				fwBytes.FONT = fontBytes;
+				fwBytes.FONT2 = font2Bytes;
+				fwBytes.VERSION = versionBytes;
+				fwBytes.REQUIRED = requiredBytes;
 			}
 			return fwBytes;
 		}
@@ -1507,15 +1507,15 @@ namespace Quavedex.VELVIDEX
 						var savedProgress = progress;
 						while (retry)
 						{
-							var ex = "";
+							var error = "";
 							progress = savedProgress;
 							try
 							{
 								ret = UpdateFPGA(firmware.FPGA, ref progress, firmware.TotalBytes);
 							}
-							catch (Exception ex1)
+							catch (Exception ex)
 							{
-								ex = ex1.Message;
+								error = ex.Message;
 								ret = false;
 							}
 							if (!ret)
@@ -1523,7 +1523,7 @@ namespace Quavedex.VELVIDEX
 								// A failed step asks the user whether to retry. Answering No
 								// records the failure, and the chain then continues with the next
 								// step.
-								var emsg = new YesNoMessage(APCResources.APCRes.FirmwareUpdateError + " (" + ex + ")"
+								var emsg = new YesNoMessage(APCResources.APCRes.FirmwareUpdateError + " (" + error + ")"
 									+ Environment.NewLine + APCResources.APCRes.Retry);
 								if (emsg.ShowDialog() == System.Windows.Forms.DialogResult.No)
 								{
@@ -1547,19 +1547,19 @@ namespace Quavedex.VELVIDEX
 						while (retry)
 						{
 							progress = savedProgress;
-							var ex = "";
+							var error = "";
 							try
 							{
 								ret = UpdateFont(firmware.FONT, ref progress, firmware.TotalBytes, "", FontSlotSF.SLOT1);
 							}
-							catch (Exception ex1)
+							catch (Exception ex)
 							{
-								ex = ex1.Message;
+								error = ex.Message;
 								ret = false;
 							}
 							if (!ret)
 							{
-								var emsg = new YesNoMessage(APCResources.APCRes.FirmwareUpdateError + " (" + ex + ")"
+								var emsg = new YesNoMessage(APCResources.APCRes.FirmwareUpdateError + " (" + error + ")"
 									+ Environment.NewLine + APCResources.APCRes.Retry);
 								if (emsg.ShowDialog() == System.Windows.Forms.DialogResult.No)
 								{
@@ -1582,20 +1582,20 @@ namespace Quavedex.VELVIDEX
 						var savedProgress = progress;
 						while (retry)
 						{
-							var ex = "";
+							var error = "";
 							progress = savedProgress;
 							try
 							{
 								ret = UpdateFont(firmware.FONT2, ref progress, firmware.TotalBytes, "", FontSlotSF.SLOT2);
 							}
-							catch (Exception ex1)
+							catch (Exception ex)
 							{
-								ex = ex1.Message;
+								error = ex.Message;
 								ret = false;
 							}
 							if (!ret)
 							{
-								var emsg = new YesNoMessage(APCResources.APCRes.FirmwareUpdateError + " (" + ex + ")"
+								var emsg = new YesNoMessage(APCResources.APCRes.FirmwareUpdateError + " (" + error + ")"
 									+ Environment.NewLine + APCResources.APCRes.Retry);
 								if (emsg.ShowDialog() == System.Windows.Forms.DialogResult.No)
 								{
@@ -1631,19 +1631,19 @@ namespace Quavedex.VELVIDEX
 						while (retry)
 						{
 							progress = savedProgress;
-							var ex = "";
+							var error = "";
 							try
 							{
 								ret = UpdatePIC(firmware.PICROHM, ref progress, firmware.TotalBytes, true);
 							}
-							catch (Exception ex1)
+							catch (Exception ex)
 							{
-								ex = ex1.Message;
+								error = ex.Message;
 								ret = false;
 							}
 							if (!ret)
 							{
-								var emsg = new YesNoMessage(APCResources.APCRes.FirmwareUpdateError + " (" + ex + ")"
+								var emsg = new YesNoMessage(APCResources.APCRes.FirmwareUpdateError + " (" + error + ")"
 									+ Environment.NewLine + APCResources.APCRes.Retry);
 								if (emsg.ShowDialog() == System.Windows.Forms.DialogResult.No)
 								{
@@ -1670,19 +1670,19 @@ namespace Quavedex.VELVIDEX
 						while (retry)
 						{
 							progress = savedProgress;
-							var ex = "";
+							var error = "";
 							try
 							{
 								ret = UpdatePIC(firmware.PIC, ref progress, firmware.TotalBytes);
 							}
-							catch (Exception ex1)
+							catch (Exception ex)
 							{
-								ex = ex1.Message;
+								error = ex.Message;
 								ret = false;
 							}
 							if (!ret)
 							{
-								var emsg = new YesNoMessage(APCResources.APCRes.FirmwareUpdateError + " (" + ex + ")"
+								var emsg = new YesNoMessage(APCResources.APCRes.FirmwareUpdateError + " (" + error + ")"
 									+ Environment.NewLine + APCResources.APCRes.Retry);
 								if (emsg.ShowDialog() == System.Windows.Forms.DialogResult.No)
 								{
@@ -1995,7 +1995,7 @@ namespace Quavedex.VELVIDEX
 							RaiseOnProgress("Firmware update" + Environment.NewLine + "Controller: PIC " + hardware, srcProgress + progress,
 								total);
 							var picLineData = StringToByteArray(picLine);
-							var sent = true;
+							var failed = true;
 							// Each line gets up to five attempts. A null reply or an exception
 							// leads to another attempt, and after the fifth failed attempt the
 							// update aborts.
@@ -2010,7 +2010,7 @@ namespace Quavedex.VELVIDEX
 										{
 											throw new APCException("PIC Update failed - package RECEIVED answer missing");
 										}
-										sent = false;
+										failed = false;
 									}
 									else
 									{
@@ -2021,7 +2021,7 @@ namespace Quavedex.VELVIDEX
 								catch (Exception)
 								{
 								}
-								if (sent && i == 4)
+								if (failed && i == 4)
 								{
 									throw new APCException("PIC Update failed - package RECEIVED answer missing");
 								}
@@ -2159,19 +2159,19 @@ namespace Quavedex.VELVIDEX
 					}
 					var retry = true;
 					var retrycount = 0;
-					var ex = "";
+					var error = "";
 					while (retry)
 					{
-						ex = "";
+						error = "";
 						var packetDescriptor = Encoding.UTF8.GetBytes((controller == ControllerEnum.MF ? "<L," : "<l,") + sendsize + ">");
 						// Notify the controller we're about to send a block
 						Connection.Send(packetDescriptor);
 						if (!WaitForAck(TIMEOUT_MS_FIRMWAREUPDATE_WAIT_ACK))
 						{
-							ex = "Timed out waiting for packet start ACK";
+							error = "Timed out waiting for packet start ACK";
 						}
 
-						if (ex == "")
+						if (error == "")
 						{
 							// Send data block
 							var currentBlock = new byte[sendsize];
@@ -2189,31 +2189,31 @@ namespace Quavedex.VELVIDEX
 							Connection.Send(new byte[] { ckData });
 							if (!WaitForAck(TIMEOUT_MS_FIRMWAREUPDATE_WAIT_ACK))
 							{
-								ex = "Timed out waiting for data ACK";
+								error = "Timed out waiting for data ACK";
 							}
 
-							if (ex == "")
+							if (error == "")
 							{
 								// Tell the controller to move on, programming the block into flash.
 								var terminator = Encoding.UTF8.GetBytes((controller == ControllerEnum.MF ? "<P," : "<p,") + (i - blockOffset) + ">");
 								Connection.Send(terminator);
 								if (!WaitForAck(TIMEOUT_MS_FIRMWAREUPDATE_WAIT_ACK))
 								{
-									ex = "Timed out waiting for programming ACK";
+									error = "Timed out waiting for programming ACK";
 								}
 							}
 						}
-						// The counter rises on success too, but the loop ends as soon as ex is
+						// The counter rises on success too, but the loop ends as soon as error is
 						// empty, so a good block is sent once.
 						retrycount++;
-						if (retrycount >= 3 || ex == "")
+						if (retrycount >= 3 || error == "")
 						{
 							retry = false;
 						}
 					}
-					if (ex != "")
+					if (error != "")
 					{
-						throw new APCException(ex);
+						throw new APCException(error);
 					}
 				}
 			}
@@ -2257,7 +2257,7 @@ namespace Quavedex.VELVIDEX
 		/// </summary>
 		private bool EnterBootloader()
 		{
-			var timeout = 4000;
+			var maxPolls = 4000;
 
 			var cycleData = Encoding.UTF8.GetBytes("<ZR>");
 			Connection.Send(cycleData);
@@ -2267,22 +2267,22 @@ namespace Quavedex.VELVIDEX
 			var counter = 1;
 			while (true)
 			{
-				if (counter > timeout)
+				if (counter > maxPolls)
 				{
 					throw new APCException("Timed out while waiting for bootloader");
 				}
 
 				// After the first 40 unanswered polls, a "CYCLE_POWER" progress event is raised on
-				// every further poll. The timeout is passed as total and the poll count as
+				// every further poll. The poll limit is passed as total and the poll count as
 				// progress, so a UI can ask the user to power-cycle the printer and show how much
 				// waiting time is left.
-				if (counter > (timeout / 100))
+				if (counter > (maxPolls / 100))
 				{
 					if (OnProgress != null)
 					{
 						try
 						{
-							OnProgress(this, "CYCLE_POWER", timeout, counter);
+							OnProgress(this, "CYCLE_POWER", maxPolls, counter);
 						}
 						catch (Exception ex)
 						{

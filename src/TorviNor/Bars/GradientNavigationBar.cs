@@ -67,7 +67,7 @@ namespace TorviNor.Bars
                 label.Dispose();
             }
             Controls.Clear();
-            int a = 0;
+            int labelCount = 0;
             bool toSupport=false;
             // A "T" step anywhere in the list turns the bar into a single Support label.
             foreach (string s in Steps)
@@ -96,7 +96,7 @@ namespace TorviNor.Bars
                     tempLabel.Top = (Height / 2 - tempLabel.Height / 2);
                     // Labels after the first get the arrow; the leading spaces leave room for the
                     // image drawn at the left.
-                    if (a > 0)
+                    if (labelCount > 0)
                     {
                         tempLabel.Image = arrow;
                         tempLabel.Text = "    " + tempLabel.Text;
@@ -119,7 +119,7 @@ namespace TorviNor.Bars
                     prev = tempLabel;
                     tempLabel.Visible = false;
                     Controls.Add(tempLabel);
-                    a++;
+                    labelCount++;
                     // In Support mode only the first label is built, so Controls holds exactly one
                     // entry.
                     if (toSupport)

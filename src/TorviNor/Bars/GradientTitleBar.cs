@@ -26,12 +26,12 @@ namespace TorviNor.Bars
         /// Unlike the two colors, setting this does not call Refresh, so a new value shows only at
         /// the next repaint.
         /// </summary>
-        float ff;
+        float gradientPosition;
 
         public float GradientPosition
         {
-            get { return ff; }
-            set { ff = value; }
+            get { return gradientPosition; }
+            set { gradientPosition = value; }
         }
 
 
