@@ -379,7 +379,7 @@ namespace TorviNor.Others
             flexButton28.UpdateEnabled = true;
             flexButton28.UseMouseOver = true;
             flexButton28.UseVisualStyleBackColor = false;
-            flexButton28.Click += flexButton28_Click;
+            flexButton28.Click += spaceKey_Click;
             
             cmdUnicode.AutoSize = true;
             cmdUnicode.BackColor = Color.Transparent;
@@ -514,7 +514,7 @@ namespace TorviNor.Others
             flexButton27.UpdateEnabled = true;
             flexButton27.UseMouseOver = true;
             flexButton27.UseVisualStyleBackColor = false;
-            flexButton27.Click += flexButton1_Click;
+            flexButton27.Click += characterKey_Click;
             
             flexButton26.AutoSize = true;
             flexButton26.BackColor = Color.Transparent;
@@ -566,7 +566,7 @@ namespace TorviNor.Others
             flexButton26.UpdateEnabled = true;
             flexButton26.UseMouseOver = true;
             flexButton26.UseVisualStyleBackColor = false;
-            flexButton26.Click += flexButton1_Click;
+            flexButton26.Click += characterKey_Click;
             
             cmdBack.AutoSize = true;
             cmdBack.BackColor = Color.Transparent;
@@ -671,7 +671,7 @@ namespace TorviNor.Others
             flexButton24.UpdateEnabled = true;
             flexButton24.UseMouseOver = true;
             flexButton24.UseVisualStyleBackColor = false;
-            flexButton24.Click += flexButton1_Click;
+            flexButton24.Click += characterKey_Click;
             
             flexButton23.AutoSize = true;
             flexButton23.BackColor = Color.Transparent;
@@ -723,7 +723,7 @@ namespace TorviNor.Others
             flexButton23.UpdateEnabled = true;
             flexButton23.UseMouseOver = true;
             flexButton23.UseVisualStyleBackColor = false;
-            flexButton23.Click += flexButton1_Click;
+            flexButton23.Click += characterKey_Click;
             
             flexButton22.AutoSize = true;
             flexButton22.BackColor = Color.Transparent;
@@ -775,7 +775,7 @@ namespace TorviNor.Others
             flexButton22.UpdateEnabled = true;
             flexButton22.UseMouseOver = true;
             flexButton22.UseVisualStyleBackColor = false;
-            flexButton22.Click += flexButton1_Click;
+            flexButton22.Click += characterKey_Click;
             
             cmdShift.BackColor = Color.Transparent;
             cmdShift.BackImage = ac.Controls.Properties.Resources.Shift;
@@ -879,7 +879,7 @@ namespace TorviNor.Others
             flexButton20.UpdateEnabled = true;
             flexButton20.UseMouseOver = true;
             flexButton20.UseVisualStyleBackColor = false;
-            flexButton20.Click += flexButton1_Click;
+            flexButton20.Click += characterKey_Click;
             
             flexButton19.AutoSize = true;
             flexButton19.BackColor = Color.Transparent;
@@ -931,7 +931,7 @@ namespace TorviNor.Others
             flexButton19.UpdateEnabled = true;
             flexButton19.UseMouseOver = true;
             flexButton19.UseVisualStyleBackColor = false;
-            flexButton19.Click += flexButton1_Click;
+            flexButton19.Click += characterKey_Click;
             
             tableLayoutPanel3.BackColor = Color.Transparent;
             tableLayoutPanel3.ColumnCount = 11;
@@ -1015,7 +1015,7 @@ namespace TorviNor.Others
             flexButton18.UpdateEnabled = true;
             flexButton18.UseMouseOver = true;
             flexButton18.UseVisualStyleBackColor = false;
-            flexButton18.Click += flexButton1_Click;
+            flexButton18.Click += characterKey_Click;
             
             flexButton17.AutoSize = true;
             flexButton17.BackColor = Color.Transparent;
@@ -1067,7 +1067,7 @@ namespace TorviNor.Others
             flexButton17.UpdateEnabled = true;
             flexButton17.UseMouseOver = true;
             flexButton17.UseVisualStyleBackColor = false;
-            flexButton17.Click += flexButton1_Click;
+            flexButton17.Click += characterKey_Click;
             
             flexButton16.AutoSize = true;
             flexButton16.BackColor = Color.Transparent;
@@ -1119,7 +1119,7 @@ namespace TorviNor.Others
             flexButton16.UpdateEnabled = true;
             flexButton16.UseMouseOver = true;
             flexButton16.UseVisualStyleBackColor = false;
-            flexButton16.Click += flexButton1_Click;
+            flexButton16.Click += characterKey_Click;
             
             flexButton15.AutoSize = true;
             flexButton15.BackColor = Color.Transparent;
@@ -1171,7 +1171,7 @@ namespace TorviNor.Others
             flexButton15.UpdateEnabled = true;
             flexButton15.UseMouseOver = true;
             flexButton15.UseVisualStyleBackColor = false;
-            flexButton15.Click += flexButton1_Click;
+            flexButton15.Click += characterKey_Click;
             
             flexButton13.AutoSize = true;
             flexButton13.BackColor = Color.Transparent;
@@ -1223,7 +1223,7 @@ namespace TorviNor.Others
             flexButton13.UpdateEnabled = true;
             flexButton13.UseMouseOver = true;
             flexButton13.UseVisualStyleBackColor = false;
-            flexButton13.Click += flexButton1_Click;
+            flexButton13.Click += characterKey_Click;
             
             flexButton11.AutoSize = true;
             flexButton11.BackColor = Color.Transparent;
@@ -1275,7 +1275,7 @@ namespace TorviNor.Others
             flexButton11.UpdateEnabled = true;
             flexButton11.UseMouseOver = true;
             flexButton11.UseVisualStyleBackColor = false;
-            flexButton11.Click += flexButton1_Click;
+            flexButton11.Click += characterKey_Click;
             
             flexButton12.AutoSize = true;
             flexButton12.BackColor = Color.Transparent;
@@ -1327,7 +1327,7 @@ namespace TorviNor.Others
             flexButton12.UpdateEnabled = true;
             flexButton12.UseMouseOver = true;
             flexButton12.UseVisualStyleBackColor = false;
-            flexButton12.Click += flexButton1_Click;
+            flexButton12.Click += characterKey_Click;
             
             flexButton14.AutoSize = true;
             flexButton14.BackColor = Color.Transparent;
@@ -1379,7 +1379,7 @@ namespace TorviNor.Others
             flexButton14.UpdateEnabled = true;
             flexButton14.UseMouseOver = true;
             flexButton14.UseVisualStyleBackColor = false;
-            flexButton14.Click += flexButton1_Click;
+            flexButton14.Click += characterKey_Click;
             
             flexButton32.AutoSize = true;
             flexButton32.BackColor = Color.Transparent;
@@ -1431,7 +1431,7 @@ namespace TorviNor.Others
             flexButton32.UpdateEnabled = true;
             flexButton32.UseMouseOver = true;
             flexButton32.UseVisualStyleBackColor = false;
-            flexButton32.Click += flexButton1_Click;
+            flexButton32.Click += characterKey_Click;
             
             tableLayoutPanel2.ColumnCount = 10;
             tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 10F));
@@ -1514,7 +1514,7 @@ namespace TorviNor.Others
             flexButton10.UpdateEnabled = true;
             flexButton10.UseMouseOver = true;
             flexButton10.UseVisualStyleBackColor = false;
-            flexButton10.Click += flexButton1_Click;
+            flexButton10.Click += characterKey_Click;
             
             flexButton9.AutoSize = true;
             flexButton9.BackColor = Color.Transparent;
@@ -1566,7 +1566,7 @@ namespace TorviNor.Others
             flexButton9.UpdateEnabled = true;
             flexButton9.UseMouseOver = true;
             flexButton9.UseVisualStyleBackColor = false;
-            flexButton9.Click += flexButton1_Click;
+            flexButton9.Click += characterKey_Click;
             
             flexButton8.AutoSize = true;
             flexButton8.BackColor = Color.Transparent;
@@ -1618,7 +1618,7 @@ namespace TorviNor.Others
             flexButton8.UpdateEnabled = true;
             flexButton8.UseMouseOver = true;
             flexButton8.UseVisualStyleBackColor = false;
-            flexButton8.Click += flexButton1_Click;
+            flexButton8.Click += characterKey_Click;
             
             flexButton7.AutoSize = true;
             flexButton7.BackColor = Color.Transparent;
@@ -1670,7 +1670,7 @@ namespace TorviNor.Others
             flexButton7.UpdateEnabled = true;
             flexButton7.UseMouseOver = true;
             flexButton7.UseVisualStyleBackColor = false;
-            flexButton7.Click += flexButton1_Click;
+            flexButton7.Click += characterKey_Click;
             
             flexButton6.AutoSize = true;
             flexButton6.BackColor = Color.Transparent;
@@ -1722,7 +1722,7 @@ namespace TorviNor.Others
             flexButton6.UpdateEnabled = true;
             flexButton6.UseMouseOver = true;
             flexButton6.UseVisualStyleBackColor = false;
-            flexButton6.Click += flexButton1_Click;
+            flexButton6.Click += characterKey_Click;
             
             flexButton5.AutoSize = true;
             flexButton5.BackColor = Color.Transparent;
@@ -1774,7 +1774,7 @@ namespace TorviNor.Others
             flexButton5.UpdateEnabled = true;
             flexButton5.UseMouseOver = true;
             flexButton5.UseVisualStyleBackColor = false;
-            flexButton5.Click += flexButton1_Click;
+            flexButton5.Click += characterKey_Click;
             
             flexButton4.AutoSize = true;
             flexButton4.BackColor = Color.Transparent;
@@ -1826,7 +1826,7 @@ namespace TorviNor.Others
             flexButton4.UpdateEnabled = true;
             flexButton4.UseMouseOver = true;
             flexButton4.UseVisualStyleBackColor = false;
-            flexButton4.Click += flexButton1_Click;
+            flexButton4.Click += characterKey_Click;
             
             flexButton3.AutoSize = true;
             flexButton3.BackColor = Color.Transparent;
@@ -1878,7 +1878,7 @@ namespace TorviNor.Others
             flexButton3.UpdateEnabled = true;
             flexButton3.UseMouseOver = true;
             flexButton3.UseVisualStyleBackColor = false;
-            flexButton3.Click += flexButton1_Click;
+            flexButton3.Click += characterKey_Click;
             
             flexButton2.AutoSize = true;
             flexButton2.BackColor = Color.Transparent;
@@ -1930,7 +1930,7 @@ namespace TorviNor.Others
             flexButton2.UpdateEnabled = true;
             flexButton2.UseMouseOver = true;
             flexButton2.UseVisualStyleBackColor = false;
-            flexButton2.Click += flexButton1_Click;
+            flexButton2.Click += characterKey_Click;
             
             flexButton1.AutoSize = true;
             flexButton1.BackColor = Color.Transparent;
@@ -1982,7 +1982,7 @@ namespace TorviNor.Others
             flexButton1.UpdateEnabled = true;
             flexButton1.UseMouseOver = true;
             flexButton1.UseVisualStyleBackColor = false;
-            flexButton1.Click += flexButton1_Click;
+            flexButton1.Click += characterKey_Click;
             
             AutoScaleDimensions = new SizeF(6F, 13F);
             AutoScaleMode = AutoScaleMode.Font;
@@ -2371,7 +2371,7 @@ namespace TorviNor.Others
 			this.Visible = true;
 		}
 	#region <send functions>
-	private void flexButton1_Click(object sender, System.EventArgs e)
+	private void characterKey_Click(object sender, System.EventArgs e)
 	{
 		// Character keys with no text skip sending and are only unselected.
 		if (sender != null && ((FlexButton)sender).ControlText != null)
@@ -2385,7 +2385,7 @@ namespace TorviNor.Others
 		flexButton.UnSelect();
 	}
 
-	private void flexButton28_Click(object sender, EventArgs e)
+	private void spaceKey_Click(object sender, EventArgs e)
 	{
             SendKey(sender, " ");
         }
