@@ -9,21 +9,21 @@ namespace ac.Controls
             ClickThrough = true;
         }
 
-        private bool _ct;
+        private bool _clickThrough;
 
         public bool ClickThrough
         {
-            get { return _ct; }
-            set { _ct = value; }
+            get { return _clickThrough; }
+            set { _clickThrough = value; }
         }
         protected override void WndProc(ref System.Windows.Forms.Message m)
         {
             base.WndProc(ref m);
             // Checked after the base handler, so only its answer is changed. With ClickThrough
             // off, the default result stays.
-            if (ClickThrough && m.Msg == 33 && m.Result == (IntPtr)2)
+            if (ClickThrough && m.Msg == NativeConstants.WM_MOUSEACTIVATE && m.Result == (IntPtr)NativeConstants.MA_ACTIVATEANDEAT)
             {
-                m.Result = (IntPtr)1;
+                m.Result = (IntPtr)NativeConstants.MA_ACTIVATE;
             }
         }
     }
